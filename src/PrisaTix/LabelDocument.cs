@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+
+
+namespace PrisaTix
+{
+    /// <summary>
+    /// Prints one label with the MAC, the serial number as a Code 39 barcode, and the readable
+    /// serial number.
+    /// </summary>
+    public class LabelDocument : PrintDocument 
+    {
+        string _MAC;
+        string _SerialNunber;
+        string _PrinterName;
+
+        public string MAC
+        {
+            get { return _MAC; }
+            set { _MAC = value; }
+        }
+        public string SerialNunber
+        {
+            get { return _SerialNunber; }
+            set { _SerialNunber = value; }
+        }
+        public string PrinterName
+        {
+            get { return _PrinterName; }
+            set { _PrinterName = value; }
+        }
+
+        public LabelDocument()
+        {
+            _MAC = "";
+            _SerialNunber = "";
+
+            // This is the default target; it can be overridden through PrinterName before
+            // printing.
+            _PrinterName = "DYMO LabelWriter 450 DUO Tape";
+        }
+
+
+
+        protected override void OnBeginPrint(PrintEventArgs e)
+        {
+            DocumentName = "EasyPrinter Label";
+            PrinterSettings.PrinterName = _PrinterName;   
+            // StandardPrintController prints without showing the progress dialog.
+            PrintController = new StandardPrintController();
+
+            // PaperSize is in hundredths of an inch, so this page is 0.5 by 2.3 inches.
+            PrinterSettings.DefaultPageSettings.PaperSize = new PaperSize("EsayPrinterLabel", 50, 230);
+            PrinterSettings.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
+
+            // Copying the settings makes each page use the custom label size and the zero margins.
+            base.DefaultPageSettings = base.PrinterSettings.DefaultPageSettings;
+        }
+
+        protected override void OnPrintPage(PrintPageEventArgs e)
+        {
+            // Millimetre units, so the positions given to DrawString below are in mm.
+            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+            e.Graphics.Clear(Color.White);
+
+            Graphics Gfx = e.Graphics;
+            StringFormat sf = new StringFormat();
+            sf.Alignment = StringAlignment.Near;
+            sf.LineAlignment = StringAlignment.Center;
+            System.Drawing.Font f = new System.Drawing.Font("Courier New", 8, FontStyle.Bold);
+            System.Drawing.Font f1 = new System.Drawing.Font("Bar-Code 39", 14, FontStyle.Regular);
+
+            Gfx.DrawString("MAC: " + _MAC.Trim(), f, Brushes.Black, 5, 2, sf);
+            // Code 39 needs '*' start and stop characters around the data for the barcode to be
+            // read.
+            Gfx.DrawString("*" + _SerialNunber.Trim() + "*", f1, Brushes.Black, 2, 6, sf);
+            Gfx.DrawString(" S/N: " + _SerialNunber.Trim(), f, Brushes.Black, 5, 10, sf);
+
+            sf.Dispose();
+            sf = null;
+            f.Dispose();
+            f = null;
+            f1.Dispose();
+            f1 = null;
+        }
+    }
+}
