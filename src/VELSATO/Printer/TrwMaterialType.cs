@@ -30,6 +30,10 @@ namespace VELSATO.Printer
         /// Special high quality ribbon using a blue panel instead <br />
         /// of a once colored panel.
         /// </summary>
-        HIGH_QUALITY_BT1  = 53
+        HIGH_QUALITY_BT1  = 53,
+        /// <summary>
+        /// No type read yet, or a name that is no type.
+        /// </summary>
+        ERR = -1
     }
 }
