@@ -8,6 +8,10 @@ namespace PrisaTix
     /// </summary>
     class KeplerPrintCardAuto : BasicPrinterState
     {
+        public KeplerPrintCardAuto()
+        {
+            MessageFilter = PrinterMessageEventArgs.PrinterMessageType.msgCXone;
+        }
         protected override void StartCommand()
         {
             base.StartCommand();
