@@ -72,16 +72,16 @@ namespace VELSATO.Tests
                 Assert.Equal(0, d.FeedCardFromFrontSlot());
                 Assert.Equal(0, d.PrinterState(ref state));
                 Assert.Equal(0x08, state & 0x08);
-                // Without waiting, the call returns at once and the reply comes as a message.
+                // Without waiting, the calls return at once and only the answer to the last
+                // request comes as a message, as the state machines need it.
                 List<PrinterMessageEventArgs> replies = new List<PrinterMessageEventArgs>();
                 d.MsgEvent += (s, e) => replies.Add(e);
                 d.Printer.WaitForAnswer = false;
                 Assert.Equal(0, d.ExitCard());
                 Assert.Equal(0, d.PrinterState());
-                for (int i = 0; i < 50 && replies.Count < 2; i++)
-                    Thread.Sleep(100);
-                Assert.Equal(PrinterMessageEventArgs.PrinterMessageType.msgCXone, replies[1].MessageType);
-                Assert.Equal(0x02, replies[1].Data[0] & 0x0E);
+                Thread.Sleep(1000);
+                Assert.Equal(PrinterMessageEventArgs.PrinterMessageType.msgCXone, Assert.Single(replies).MessageType);
+                Assert.Equal(0x02, replies[0].Data[0] & 0x0E);
             }
         }
 

@@ -12,10 +12,12 @@ namespace VELSATO.Printer
     /// Base of the printer classes. Each command goes to the printer as one frame over ComPort,
     /// ESC '#' cmd len(4 bytes, big-endian) payload, and the printer answers each with one frame,
     /// STX cmd status len(4) payload ETX; status is the printer's state byte, 0xFF an error whose
-    /// text is the payload. With WaitForAnswer the call waits for the reply (port Timeout) and
-    /// fills its ref value; without it the call returns 0 at once and the exchange runs later on a
-    /// worker thread, in call order. Every reply is raised as MessageEvent (not while
-    /// _MessageToStateHandler is false).
+    /// text is the payload. With WaitForAnswer the call waits for the reply (port Timeout), fills
+    /// its ref value and raises the reply as MessageEvent. Without it the call returns 0 at once
+    /// and the exchange runs later on a worker thread, in call order; its reply is raised only if
+    /// no later command has been given by then: the state machines ask for the state right after
+    /// an action, and only the answer to their last request may drive the next step. No reply is
+    /// raised while _MessageToStateHandler is false.
     /// </summary>
     public abstract partial class BasicPrinter
     {
@@ -54,6 +56,7 @@ namespace VELSATO.Printer
         private readonly object _PortLock = new object();
         private readonly BlockingCollection<Action> _Jobs = new BlockingCollection<Action>();
         private Thread _Worker;
+        private int _Issued;
         #endregion
 
         #region Properties
@@ -139,7 +142,18 @@ namespace VELSATO.Printer
             if (_ComPort == null || !_ComPort.IsOpen)
                 return (int)PrinterErrorList.ERR_NO_DEVICE;
             if (_WaitForAnswer)
-                return Exchange((byte)Command, Payload, RecLen, StartPrint, out Status, out Reply);
+                return Exchange((byte)Command, Payload, RecLen, StartPrint, 0, out Status, out Reply);
+            int issued = Interlocked.Increment(ref _Issued);
+            Enqueue(() => Exchange((byte)Command, Payload, RecLen, StartPrint, issued, out _, out _));
+            return 0;
+        }
+        protected int Command(Cmd Command, byte[] Payload = null)
+        {
+            return this.Command(Command, Payload, out _, out _);
+        }
+
+        private void Enqueue(Action Job)
+        {
             lock (_Jobs)
             {
                 if (_Worker == null)
@@ -149,12 +163,7 @@ namespace VELSATO.Printer
                     _Worker.Start();
                 }
             }
-            _Jobs.Add(() => Exchange((byte)Command, Payload, RecLen, StartPrint, out _, out _));
-            return 0;
-        }
-        protected int Command(Cmd Command, byte[] Payload = null)
-        {
-            return this.Command(Command, Payload, out _, out _);
+            _Jobs.Add(Job);
         }
 
         private void RunJobs()
@@ -167,7 +176,8 @@ namespace VELSATO.Printer
             }
         }
 
-        private int Exchange(byte Command, byte[] Payload, int RecLen, bool StartPrint, out byte Status, out byte[] Reply)
+        /// <summary>Issued: number of the asynchronous command, 0 for a waiting call.</summary>
+        private int Exchange(byte Command, byte[] Payload, int RecLen, bool StartPrint, int Issued, out byte Status, out byte[] Reply)
         {
             int ret, pos = 0, len = Payload == null ? 0 : Payload.Length;
             lock (_PortLock)
@@ -206,7 +216,7 @@ namespace VELSATO.Printer
                 e = new PrinterMessageEventArgs(PrinterMessageEventArgs.PrinterMessageType.msgError,
                     "No valid answer from printer: " + (PrinterErrorList)ret, null, 0, ret);
             PrinterMessageEventHandler handler = MessageEvent;
-            if (_MessageToStateHandler && handler != null)
+            if (_MessageToStateHandler && handler != null && (Issued == 0 || Issued == _Issued))
                 handler(this, e);
             return ret;
         }
@@ -293,12 +303,24 @@ namespace VELSATO.Printer
                 return (int)PrinterErrorList.ERR_NO_DEVICE;
             return _ComPort.IsOpen ? _ComPort.ClosePort() : 0;
         }
+        /// <summary>
+        /// Drops the bytes received so far; without WaitForAnswer in call order after the commands
+        /// given before, whose replies are then no longer raised.
+        /// </summary>
         public virtual int FlushReceiveBuffer()
         {
             if (_ComPort == null)
                 return (int)PrinterErrorList.ERR_NO_DEVICE;
-            lock (_PortLock)
-                _ComPort.FlushReceiveBuffer();
+            if (_WaitForAnswer)
+            {
+                lock (_PortLock)
+                    _ComPort.FlushReceiveBuffer();
+            }
+            else
+            {
+                Interlocked.Increment(ref _Issued);
+                Enqueue(() => { lock (_PortLock) _ComPort.FlushReceiveBuffer(); });
+            }
             return 0;
         }
         #endregion
