@@ -7,10 +7,6 @@ namespace PrisaTix
 	using System.Windows.Forms;
 	using VELSATO.Imaging;
 	using VELSATO.Printer;
-	using CardCollector;
-	using IniFileProcessor;
-	using IrDA;
-	using USBNotification;
 	
 	
 	public partial class Form1 : Form

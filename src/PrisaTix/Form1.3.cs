@@ -973,7 +973,7 @@ namespace PrisaTix
         /// bfChangeIntercard is flipped on every click, before either print runs. rbText chooses
         /// between the two Intercard layouts.
         /// </summary>
-        private void btnPrintIntercard_Click(object sender, EventArgs e)
+        private void btnPrintQuanenia_Click(object sender, EventArgs e)
         {
 
             bfChangeIntercard = !bfChangeIntercard;

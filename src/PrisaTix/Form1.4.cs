@@ -15,9 +15,9 @@ namespace PrisaTix
     {
 
         /// <summary>
-        /// Prints a test pattern into a 40-unit band starting at numIntercardX. Each step runs only
+        /// Prints a test pattern into a 40-unit band starting at numQuaneniaX. Each step runs only
         /// when the previous one returned 0. The first nonzero result stops the chain, so no card
-        /// is printed and lblMsg keeps its colour. Example: numIntercardX = 100 gives the band
+        /// is printed and lblMsg keeps its colour. Example: numQuaneniaX = 100 gives the band
         /// 100..140, dashed lines at 110..116, 138 and 139, and letter rows at 120, 125, 130 and
         /// 135.
         /// </summary>
@@ -34,22 +34,22 @@ namespace PrisaTix
                 // The cast needs an EasyPrinterComm; any other printer type yields null and the
                 // call throws NullReferenceException. SendEraseArea takes the 0..1160 span first
                 // and AddPrintArea takes it last, so both get the same band. The uint casts throw
-                // OverflowException for a negative numIntercardX.
-                if ((printerDispatcher.Printer as EasyPrinterComm).SendEraseArea(0, 1160, (int)numIntercardX.Value, (int)numIntercardX.Value + 40, erasetype) == 0)
-                    if(printerDispatcher.Printer.AddPrintArea((uint)numIntercardX.Value, (uint)numIntercardX.Value + 40, 0, 1160)==0)
-                        if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numIntercardX.Value + 10, 1200, true, chkRotateIntercard.Checked, PrinterFonts.Small,false) == 0)
-                            if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numIntercardX.Value + 11, 1200, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numIntercardX.Value + 12, 1200, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                    if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numIntercardX.Value + 13, 1200, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                        if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numIntercardX.Value + 14, 1200, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                            if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numIntercardX.Value + 15, 1200, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                                if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numIntercardX.Value + 16, 1200, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                                    if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numIntercardX.Value + 38, 1200, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                                        if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numIntercardX.Value + 39, 1200, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                                            if (printerDispatcher.Printer.AddText("ABCDEFGHIJKLMNOPQRSTUVWXYZABCDEFGHIJKLMNOPQRSTUVW", (uint)numIntercardX.Value + 20, 1100, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                                                if (printerDispatcher.Printer.AddText("abcdefghijklmnopqrstuvwxyz °!§$%&/()=?", (uint)numIntercardX.Value + 25, 1100, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                                                    if (printerDispatcher.Printer.AddText("ABCDEFGHIJKLMNOPQRSTUVWXYZABCDEFGHIJKLMNOPQRSTUVW", (uint)numIntercardX.Value + 30, 1100, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
-                                                                        if (printerDispatcher.Printer.AddText("abcdefghijklmnopqrstuvwxyz °!§$%&/()=?", (uint)numIntercardX.Value + 35, 1100, true, chkRotateIntercard.Checked, PrinterFonts.Small, false) == 0)
+                // OverflowException for a negative numQuaneniaX.
+                if ((printerDispatcher.Printer as EasyPrinterComm).SendEraseArea(0, 1160, (int)numQuaneniaX.Value, (int)numQuaneniaX.Value + 40, erasetype) == 0)
+                    if(printerDispatcher.Printer.AddPrintArea((uint)numQuaneniaX.Value, (uint)numQuaneniaX.Value + 40, 0, 1160)==0)
+                        if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numQuaneniaX.Value + 10, 1200, true, chkRotateQuanenia.Checked, PrinterFonts.Small,false) == 0)
+                            if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numQuaneniaX.Value + 11, 1200, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numQuaneniaX.Value + 12, 1200, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                    if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numQuaneniaX.Value + 13, 1200, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                        if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numQuaneniaX.Value + 14, 1200, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                            if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numQuaneniaX.Value + 15, 1200, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                                if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numQuaneniaX.Value + 16, 1200, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                                    if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numQuaneniaX.Value + 38, 1200, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                                        if (printerDispatcher.Printer.AddText("--------------------------------------------------------------------------------------------------------------------------------------------------------------------", (uint)numQuaneniaX.Value + 39, 1200, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                                            if (printerDispatcher.Printer.AddText("ABCDEFGHIJKLMNOPQRSTUVWXYZABCDEFGHIJKLMNOPQRSTUVW", (uint)numQuaneniaX.Value + 20, 1100, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                                                if (printerDispatcher.Printer.AddText("abcdefghijklmnopqrstuvwxyz °!§$%&/()=?", (uint)numQuaneniaX.Value + 25, 1100, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                                                    if (printerDispatcher.Printer.AddText("ABCDEFGHIJKLMNOPQRSTUVWXYZABCDEFGHIJKLMNOPQRSTUVW", (uint)numQuaneniaX.Value + 30, 1100, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
+                                                                        if (printerDispatcher.Printer.AddText("abcdefghijklmnopqrstuvwxyz °!§$%&/()=?", (uint)numQuaneniaX.Value + 35, 1100, true, chkRotateQuanenia.Checked, PrinterFonts.Small, false) == 0)
                                                                             if (printerDispatcher.PrintCard() == 0)
                                                                             {
                                                                                 lblMsg.ForeColor = Color.Black;
@@ -59,7 +59,7 @@ namespace PrisaTix
 
         /// <summary>
         /// Uses the same band and chain as IntercardPrint1, but with two rows at offsets 25 and 30
-        /// and rotation always off, so chkRotateIntercard has no effect here.
+        /// and rotation always off, so chkRotateQuanenia has no effect here.
         /// </summary>
         private void IntercardPrint2()
         {
@@ -70,10 +70,10 @@ namespace PrisaTix
                 {
                     erasetype = EasyPrinterComm.EasyAreaEraseType.CARD_EDGE;
                 }
-                if ((printerDispatcher.Printer as EasyPrinterComm).SendEraseArea(0, 1160, (int)numIntercardX.Value, (int)numIntercardX.Value + 40, erasetype) == 0)
-                    if (printerDispatcher.Printer.AddPrintArea((uint)numIntercardX.Value, (uint)numIntercardX.Value + 40, 0, 1160) == 0)
-                        if (printerDispatcher.Printer.AddText("############################################################################################################################", (uint)numIntercardX.Value + 25, 1100, true, false, PrinterFonts.Small,false) == 0)
-                            if (printerDispatcher.Printer.AddText("############################################################################################################################", (uint)numIntercardX.Value + 30, 1100, true, false, PrinterFonts.Small, false) == 0)
+                if ((printerDispatcher.Printer as EasyPrinterComm).SendEraseArea(0, 1160, (int)numQuaneniaX.Value, (int)numQuaneniaX.Value + 40, erasetype) == 0)
+                    if (printerDispatcher.Printer.AddPrintArea((uint)numQuaneniaX.Value, (uint)numQuaneniaX.Value + 40, 0, 1160) == 0)
+                        if (printerDispatcher.Printer.AddText("############################################################################################################################", (uint)numQuaneniaX.Value + 25, 1100, true, false, PrinterFonts.Small,false) == 0)
+                            if (printerDispatcher.Printer.AddText("############################################################################################################################", (uint)numQuaneniaX.Value + 30, 1100, true, false, PrinterFonts.Small, false) == 0)
                                 if (printerDispatcher.PrintCard() == 0)
                                 {
                                     lblMsg.ForeColor = Color.Black;
@@ -503,7 +503,6 @@ namespace PrisaTix
 
         #endregion
 
-        private CheckBox chkRotateIntercard;
 
 
     }
