@@ -129,7 +129,7 @@ namespace PrisaTix
             _Settings[3, 2] = this.cmbInternalOption.SelectedItem as string;
             _Settings[4, 2] = this.txtMemo.Text;
             _Settings[5, 2] = this.txtFirmware.Text;
-            _Settings[6, 2] = this.date_prodDate.Value.ToString();
+            _Settings[6, 2] = this.date_prodDate.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             _Settings[7, 2] = this.txtMAC.Text;
             
             // With no entry picked, SelectedItem is null and the exception is swallowed, leaving

@@ -778,4 +778,46 @@ namespace PrisaTix
 			return TypeValue.ToString();
 		}
 	}
+	public abstract class BasicOdbcResult
+	{
+		protected string _Name;
+		protected object _Value;
+		protected string _Type;
+
+		public string Name
+		{
+			get { return _Name; }
+		}
+		public object Value
+		{
+			set { _Value = value; }
+			get { return _Value; }
+		}
+		public abstract void Clear();
+		public abstract string GetValueString();
+	}
+	public class Customer
+	{
+		private string _Name;
+		private int _ID;
+
+		public string Name
+		{
+			get { return _Name; }
+		}
+		public int ID
+		{
+			get { return _ID; }
+		}
+		public Customer(string Name, int ID)
+		{
+			_Name = Name;
+			_ID = ID;
+		}
+		// The combo boxes show the objects without a DisplayMember.
+		public override string ToString()
+		{
+			return _Name;
+		}
+	}
 }

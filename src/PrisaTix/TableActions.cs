@@ -119,12 +119,12 @@ namespace PrisaTix
                     if (Settings[i, 0].Contains(TabName) && !Settings[i, 0].Contains(key))
                     {
                         int keyIndex = 0;
-                        // Finds the row whose bare column name (column 1) appears in this
-                        // qualified name, so its value in column 2 is used; running past the end
-                        // is caught below and the column is skipped.
+                        // Finds the row whose bare column name (column 1) ends this qualified
+                        // name, so its value in column 2 is used; running past the end is caught
+                        // below and the column is skipped.
                         for (keyIndex = 0; keyIndex < Settings.Length; keyIndex++)
                         {
-                            if (Settings[i, 0].Contains(Settings[keyIndex, 1]))
+                            if (Settings[i, 0].EndsWith("." + Settings[keyIndex, 1]))
                                 break;
                         }
                         string value = Settings[keyIndex, 2] ?? "";
@@ -194,7 +194,7 @@ namespace PrisaTix
             {
                 if (ColumnNames[i].Substring(0, 3).Equals("txt"))
                     _Result.Add(new StringOdbcResult(ColumnNames[i]));
-                else if (ColumnNames[i].Substring(0, 3).Equals("lng") || ColumnNames[i].Substring(0, 2).Equals("ID") )
+                else if (ColumnNames[i].Substring(0, 3).Equals("lng") || ColumnNames[i].Substring(0, 2).Equals("ID") || ColumnNames[i].Substring(0, 3).Equals("num"))
                     _Result.Add(new Int32OdbcResult(ColumnNames[i]));
                 else if (ColumnNames[i].Substring(0, 3).Equals("dat"))
                     _Result.Add(new DateOdbcResult(ColumnNames[i]));
