@@ -321,8 +321,8 @@ namespace PrisaTix
 
             // The "_OPEN" suffix marks an unfinished repair and is the name FinishOoRepairDoc
             // reads back. Example: serial 4711 gives RepairFolder + "4711_" + short date +
-            // "_OPEN.odt". The date format follows the current culture.
-            string FileName = _RepairFolder + _EasyPrinterData.SerialNumber + "_" + System.DateTime.Now.ToShortDateString() + "_OPEN.odt";
+            // "_OPEN.odt". The date format follows the current culture; slashes become dots.
+            string FileName = _RepairFolder + _EasyPrinterData.SerialNumber + "_" + System.DateTime.Now.ToShortDateString().Replace('/', '.') + "_OPEN.odt";
             oOdt.OpenInOo(FileName);
             oOdt = null;
         }
@@ -384,6 +384,9 @@ namespace PrisaTix
                     // This modal box holds the flow until the user has closed the open repair
                     // report, before that file is read and replaced.
                     MessageBox.Show("Reparaturbericht bitte schliesen! Dann mit OK betätigen!");
+                    // The open document Start wrote for this serial, named without "_OPEN".
+                    string[] OpenDocs = Directory.GetFiles(_RepairFolder, _EasyPrinterData.SerialNumber + "_*_OPEN.odt");
+                    if (OpenDocs.Length > 0) FileName = OpenDocs[0].Replace("_OPEN.odt", ".odt");
                     FinishOoRepairDoc(FileName);
                 }
                 else if (iError == ERROR_NO_DEVICE_CONNECTED)
