@@ -384,8 +384,9 @@ namespace PrisaTix
                     // This modal box holds the flow until the user has closed the open repair
                     // report, before that file is read and replaced.
                     MessageBox.Show("Reparaturbericht bitte schliesen! Dann mit OK betätigen!");
-                    // The open document Start wrote for this serial, named without "_OPEN".
-                    string[] OpenDocs = Directory.GetFiles(_RepairFolder, _EasyPrinterData.SerialNumber + "_*_OPEN.odt");
+                    // The open document Start wrote for this serial, named without "_OPEN"; the
+                    // "." lets an empty folder stand for the current one.
+                    string[] OpenDocs = Directory.GetFiles(_RepairFolder + ".", _EasyPrinterData.SerialNumber + "_*_OPEN.odt");
                     if (OpenDocs.Length > 0) FileName = OpenDocs[0].Replace("_OPEN.odt", ".odt");
                     FinishOoRepairDoc(FileName);
                 }
