@@ -27,11 +27,12 @@ namespace PrisaTix
         public OdtInputs Inputs { get; }
 
         /// <summary>
-        /// Reads the document; a relative name is looked up in the program folder.
+        /// Reads the document; a relative name not found in the current folder is looked up in
+        /// the program folder.
         /// </summary>
         public Odt(string odtFile)
         {
-            _Package = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, odtFile));
+            _Package = File.ReadAllBytes(File.Exists(odtFile) ? odtFile : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, odtFile));
             _Content = new XmlDocument { PreserveWhitespace = true };
             using (ZipArchive zip = new ZipArchive(new MemoryStream(_Package), ZipArchiveMode.Read))
             using (Stream s = zip.GetEntry("content.xml").Open())
