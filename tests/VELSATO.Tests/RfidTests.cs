@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using Subsembly.SmartCard;
+using VELSATO.Printer;
 using VELSATO.RFID;
 using Xunit;
 
@@ -98,6 +99,24 @@ namespace VELSATO.Tests
             standin_set_card(0);
             try { Assert.Equal(10003, Mars("FFFFFFFFFFFF").ReadChipCardNumber()); }
             finally { standin_set_card(1); }
+        }
+
+        [Fact]
+        public void GigatekReaderReadsThroughEasyPrinter()
+        {
+            using (StandInPrinter standIn = new StandInPrinter("easy"))
+            {
+                PrinterDispatcher d = StandInPrinter.Connect(PrinterDispatcher.PrinterType.EasyPrinter, standIn.Port);
+                var reader = new GIGATEK125kHzEasyPrinterChipReader();
+                Assert.Equal(0, reader.Open(d.Printer));
+                Assert.Equal(-1002, reader.ReadChipCardNumber()); // no card in the printer
+                d.Printer.WaitForAnswer = true;
+                Assert.Equal(0, d.FeedCardFromFrontSlot());
+                Assert.Equal(0, reader.ReadChipCardNumber());
+                Assert.Equal("0013530221", reader.CardNrId);
+                reader.Close();
+                Assert.Equal(-1011, reader.ReadChipCardNumber());
+            }
         }
 
         [Fact]
