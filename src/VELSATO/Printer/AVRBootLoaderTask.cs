@@ -20,7 +20,7 @@ namespace VELSATO.Printer
         internal const byte CMD_WRITE_RECORD = 0x73;   // payload: one HEX record as bytes (count, address, type, data, checksum)
         internal const byte CMD_VERIFY = 0x74;         // reply: sum of all data bytes written, 4 bytes big-endian
         internal const byte CMD_LEAVE_LOADER = 0x75;   // starts the application
-        public const int ERROR_BOOTLOADER_VERSION = -99;
+        private const int ERROR_BOOTLOADER_VERSION = -99;
 
         public delegate void ProgressChangedEventHandler(int ProgressPercent);
         public delegate void ProgressInfoEventHandler(string StatusInfo);
