@@ -11,7 +11,7 @@ namespace VELSATO.Controls
     /// check, optional chip read, eject, then back to step 0. _AutoState holds the step whose reply
     /// is awaited.
     /// </summary>
-    class DD_Smart_Auto : BasicPrinterState
+    public class DD_Smart_Auto : BasicPrinterState
     {
         private bool _IncludeLegicRead;
         public bool IncludeLegicRead
