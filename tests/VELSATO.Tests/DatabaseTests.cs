@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PrisaTix;
+using VELSATO.Printer;
 using Xunit;
 
 namespace VELSATO.Tests
@@ -87,19 +88,29 @@ namespace VELSATO.Tests
         }
 
         [Fact]
-        public void RegisterStoresThePrinterWithItsMacCustomerAndMaterial()
+        public void RegisterStoresTheConnectedPrinterAndWritesSerialAndMacBackToIt()
         {
-            var db = new PrinterDb();
             int customer = Customer();
-            int mac = FreeMac(db);
-            string address = Value(db, "txtMAC");
-            string serial = "T" + Run + "R";
-            Assert.Equal(0, db.RegisterPrinterInDatabase(Printer(serial, mac, customer)));
-            Assert.Equal(0, db.GetPrinterFromDatabase(serial));
-            Assert.Equal(address, Value(db, "txtMAC"));
-            Assert.Equal("Customer " + Run, Value(db, "txtCustomer"));
-            Assert.Equal("BLACK_TYPE_1", Value(db, "txtMaterialName"));
-            Assert.Equal("-6", Value(db, "numUserPrintEnergyOffset"));
+            FreeMac(new PrinterDb());
+            using (var standIn = new StandInPrinter("easy"))
+            {
+                var printer = StandInPrinter.Connect(PrinterDispatcher.PrinterType.EasyPrinter, standIn.Port).Printer;
+                var form = new RegisterPrinter2Db((EasyPrinterComm)printer);
+                form.Show();
+                Call(form, "btnGetSerialnumber_Click");
+                Call(form, "btnGetMAC_Click");
+                Get<ComboBox>(form, "cmbCustomer").SelectedItem = Get<ComboBox>(form, "cmbCustomer").Items.Cast<Customer>().First(c => c.ID == customer);
+                Assert.Equal("Printer has been registered successfully", Click(form, "btnRegisterPrinter_Click"));
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                string serial = "", mac = "";
+                printer.GetPrinterSerialNumber(ref serial);
+                printer.GetPrinterMAC(ref mac);
+                Assert.Equal(form.PrinterInfo.Serialnumber, serial);
+                var db = new PrinterDb();
+                Assert.Equal(0, db.GetPrinterFromDatabase(serial));
+                Assert.Equal(mac, Value(db, "txtMAC"));
+                Assert.Equal("Customer " + Run, Value(db, "txtCustomer"));
+            }
         }
 
         [Fact]
