@@ -70,7 +70,7 @@ namespace PrisaTix
 			DisableControls();
 			if (printerDispatcher.DisableFeed()==0) {
 				lblMsg.ForeColor = Color.Black; 
-				PrinterCommandToLog("Printercommand (Card from front) to " + comPort.Port + "!");
+				PrinterCommandToLog("Printercommand (Disable feed) to " + comPort.Port + "!");
 			}
 			EnableControls();
 		}

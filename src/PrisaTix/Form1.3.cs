@@ -243,7 +243,7 @@ namespace PrisaTix
             if (printerDispatcher.GetChipreaderType(ref Value) == (int)PrinterErrorList.ERR_NONE)
             {
                 lblMsg.ForeColor = Color.Black;
-                PrinterCommandToLog("(Printer SetChipreaderType: " + grpSubnetMask.ValueText + " )");
+                PrinterCommandToLog("(Printer SetChipreaderType: " + printerDispatcher.Printer.GetInternalOptionName(Value) + " )");
                 PrinterCommandToLog("Printercommand (Printer SetChipreaderType) to " + comPort.Port + "!");
 
                 // The byte read back is turned into a name through GetInternalOptionName, so it

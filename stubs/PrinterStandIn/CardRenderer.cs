@@ -23,6 +23,8 @@ namespace PrinterStandIn
         bool[] _Dots = new bool[Width * Lines];
         readonly List<Tuple<int, int, char, string>> _Texts = new List<Tuple<int, int, char, string>>();
         readonly Dictionary<char, string> _Settings = new Dictionary<char, string>();
+        /// <summary>Set when a form feed has ended the page: the printer prints it then.</summary>
+        public bool PageEnded;
 
         /// <summary>Appends RAW bytes to the job; returns the reply of a data-echo job, else null.</summary>
         public byte[] Feed(byte[] data)
@@ -57,6 +59,7 @@ namespace PrinterStandIn
                 bmp.Save(file, ImageFormat.Png);
             }
             _Job.Clear();
+            PageEnded = false;
             _Texts.Clear();
             _Dots = new bool[Width * Lines];
             _Pos = _X = _Y = 0;
@@ -72,6 +75,7 @@ namespace PrinterStandIn
             {
                 if (_Job[_Pos] != ESC) // form feed and stray bytes
                 {
+                    PageEnded |= _Job[_Pos] == FF;
                     _Pos++;
                     continue;
                 }

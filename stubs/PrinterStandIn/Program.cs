@@ -7,7 +7,8 @@
 // printed, 0x80 an error is pending (until a reset); 0xFF answers an error, its text as payload.
 // The SMART and MARS types answer card commands with texts. The printer keeps the card's place and
 // every setting it is given, counts printed cards, prints through CardRenderer into the output
-// folder (RAW 0x50 collects the job, START_PRINT 0x51 prints it) and passes bootloader commands
+// folder (RAW 0x50 collects the job, a form feed in it or START_PRINT 0x51 prints it; a card fed
+// from the front slot comes back out there once printed) and passes bootloader commands
 // (0x70..0x7F) to Firmware.
 using System;
 using System.Collections.Generic;
@@ -31,7 +32,7 @@ namespace PrinterStandIn
 
         static Place Card = Place.None;
         static int CardPos, Cards, PrinterCounter = 1532, PrintheadCounter = 1532, CleaningCounter = 212;
-        static bool Printed, Transparent, PeripheralPosition;
+        static bool Printed, Transparent, PeripheralPosition, FromFront, Pending;
         static int ErrorNumber;
         static byte[] DD = new byte[5];
         static readonly byte[] CardDD = { 0x3A, 0x07, 0xC4, 0x5D, 0x12 };
@@ -189,7 +190,7 @@ namespace PrinterStandIn
                 case 0x03: // feed from the front slot, from the hopper
                 case 0x04:
                     if (Card != Place.Inside)
-                        Feed();
+                        Feed(cmd == 0x03);
                     cardCommand = true;
                     break;
                 case 0x06: // exit
@@ -283,19 +284,18 @@ namespace PrinterStandIn
                 case 0x42:
                     reply = Shorts(SensorAreas);
                     break;
-                case 0x50: // raw job bytes
+                case 0x50: // raw job bytes; a form feed ends the page and prints it
                     reply = Renderer.Feed(p);
                     cardCommand = reply == null;
                     reply = reply ?? new byte[0];
+                    if (Renderer.PageEnded)
+                        Print();
+                    else
+                        Pending = true;
                     break;
-                case 0x51: // print the job; without a card one comes from the hopper
-                    if (Card != Place.Inside)
-                        Feed();
-                    Console.WriteLine("Printed " + Renderer.PrintCard(Folder, ++Cards));
-                    PrinterCounter++;
-                    PrintheadCounter++;
-                    CleaningCounter++;
-                    Printed = true;
+                case 0x51: // print the job its form feed has not printed yet
+                    if (Pending)
+                        Print();
                     cardCommand = true;
                     break;
                 default:
@@ -309,8 +309,25 @@ namespace PrinterStandIn
             return status;
         }
 
-        static void Feed()
+        /// <summary>Prints the job; without a card one comes from the hopper. A card put in at the
+        /// front slot is given back there once printed.</summary>
+        static void Print()
         {
+            if (Card != Place.Inside)
+                Feed(false);
+            Console.WriteLine("Printed " + Renderer.PrintCard(Folder, ++Cards));
+            PrinterCounter++;
+            PrintheadCounter++;
+            CleaningCounter++;
+            Printed = true;
+            Pending = false;
+            if (FromFront)
+                Card = Place.Ejected;
+        }
+
+        static void Feed(bool front)
+        {
+            FromFront = front;
             Card = Place.Inside;
             CardPos = 300;
             Printed = false;

@@ -34,6 +34,8 @@ namespace VELSATO.Interface
         public int SendData(byte[] Data, int Count)
         {
             if (!IsOpen) return -1;
+            // Logged before the write, so that the answer never stands above its request.
+            Log("TX " + Count + ": " + BitConverter.ToString(Data, 0, Count));
             try
             {
                 WritePort(Data, Count);
@@ -43,7 +45,6 @@ namespace VELSATO.Interface
                 Log("TX error: " + ex.Message);
                 return -2;
             }
-            Log("TX " + Count + ": " + BitConverter.ToString(Data, 0, Count));
             return Count;
         }
 

@@ -357,7 +357,15 @@ namespace VELSATO.Printer
         public virtual int ReadMagnetData(MagnetTrack Type, ref string Data) { return ReadText(Cmd.MagnetData, ref Data, new byte[] { (byte)Type }); }
         public virtual int ResetDirectionDetection() { return Command(Cmd.ResetDD); }
         public virtual int ReadDirectionDetection(ref string Data) { return ReadText(Cmd.ReadDD, ref Data); }
-        public virtual int GetAdValue(ref int Value, int Channel) { return ReadInt(Cmd.AdValue, ref Value, new byte[] { (byte)Channel }); }
+        /// <summary>The reply's message carries the two reading bytes as its Data.</summary>
+        public virtual int GetAdValue(ref int Value, int Channel)
+        {
+            byte[] r;
+            int ret = Command(Cmd.AdValue, new byte[] { (byte)Channel }, out _, out r, 2);
+            if (ret == 0 && r != null)
+                Value = (short)((r[0] << 8) | r[1]);
+            return ret;
+        }
         #endregion
 
         #region Settings
