@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Linq;
+using PrisaTix;
+using Xunit;
+
+namespace VELSATO.Tests
+{
+    public class Avr32Tests
+    {
+        readonly string _Flash = Path.GetTempFileName();
+
+        public Avr32Tests()
+        {
+            // avr32program is the stand-in of stubs/avr32program; its board's flash is a file of this test.
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs", "avr32program"))) dir = Path.GetDirectoryName(dir);
+            string path = Environment.GetEnvironmentVariable("PATH");
+            string stub = Path.Combine(dir, "stubs", "avr32program");
+            if (!path.StartsWith(stub)) Environment.SetEnvironmentVariable("PATH", stub + ":" + path);
+            Environment.SetEnvironmentVariable("AVR32_BOARD_FLASH", _Flash);
+        }
+
+        [Fact]
+        public void DetectEraseAndProgramABinaryImage()
+        {
+            string bin = Path.GetTempFileName() + ".bin";
+            File.WriteAllBytes(bin, new byte[] { 0xD7, 0x03, 0x12, 0x34 });
+            var avr32 = new AVR32_JTAG_ICEmkII();
+            Assert.Equal(0, avr32.DetectProgrammer());
+            Assert.Equal(new[] { avr32.SelectedProgrammer }, avr32.AvailableProgrammers);
+            Assert.Equal(0, avr32.ChipEraseDevice());
+            Assert.Equal(0, avr32.LoadDevice(bin));
+            Assert.Equal(new byte[] { 0xD7, 0x03, 0x12, 0x34, 0xFF }, File.ReadAllBytes(_Flash).Take(5));
+        }
+
+        [Fact]
+        public void ProgramWithAMissingFileFails()
+        {
+            var avr32 = new AVR32_JTAG_ICEmkII();
+            avr32.DetectProgrammer();
+            Assert.Equal(-3, avr32.LoadDevice("/nonexistent/loader.elf"));
+            Assert.Contains("cannot open file", avr32.ProgrammerOutput);
+        }
+    }
+}
