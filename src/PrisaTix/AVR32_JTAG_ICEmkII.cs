@@ -253,10 +253,9 @@ namespace PrisaTix
             else
             {
                 Return = (int)Programmer_Errors.ERROR_EXECUTION;
-                // ProgrammerOutput is replaced only on failure; after success it keeps the text of
-                // the last call that set it.
-                _ProgrammerOutput = programmersString;
             }
+            // The output is kept after success as well as after failure.
+            _ProgrammerOutput = programmersString;
             avr32program.Close();
             avr32program.Dispose();
             return Return;

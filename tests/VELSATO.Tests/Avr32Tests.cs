@@ -31,6 +31,7 @@ namespace VELSATO.Tests
             Assert.Equal(new[] { avr32.SelectedProgrammer }, avr32.AvailableProgrammers);
             Assert.Equal(0, avr32.ChipEraseDevice());
             Assert.Equal(0, avr32.LoadDevice(bin));
+            Assert.Equal("Programmed 4 bytes.", avr32.ProgrammerOutput.Trim());
             Assert.Equal(new byte[] { 0xD7, 0x03, 0x12, 0x34, 0xFF }, File.ReadAllBytes(_Flash).Take(5));
         }
 
