@@ -69,13 +69,23 @@ namespace VELSATO.Tests
             Run(() => v = c.GetType().GetProperty(property).GetValue(c));
             return v;
         }
+        /// <summary>Posts to this window's UI thread. Mono's WinForms context posts to the UI thread
+        /// the process had first, which in a test run may be gone already.</summary>
+        sealed class FormContext : SynchronizationContext
+        {
+            readonly Control _Form;
+            public FormContext(Control form) { _Form = form; }
+            public override void Post(SendOrPostCallback d, object state) { _Form.BeginInvoke(d, state); }
+        }
+
         /// <summary>Runs a handler on the UI thread, as its button does.</summary>
         public void Click(string handler)
         {
             Run(() =>
             {
+                SynchronizationContext.SetSynchronizationContext(new FormContext(Form));
                 try { typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, EventArgs.Empty }); }
-                catch (TargetInvocationException e) { throw e.InnerException; }
+                catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             });
         }
         public string Log
@@ -156,15 +166,33 @@ namespace VELSATO.Tests
 
         static string HexFile(int records)
         {
-            string file = Path.GetTempFileName(), text = "";
-            for (int r = 0; r < records; r++)
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, Enumerable.Range(0, records).Select(r =>
             {
                 byte[] rec = { 4, (byte)(r >> 6), (byte)(r << 2), 0, (byte)r, 1, 2, 3, 0 };
                 rec[8] = (byte)-rec.Take(8).Sum(b => b);
-                text += ":" + BitConverter.ToString(rec).Replace("-", "") + "\r\n";
-            }
-            File.WriteAllText(file, text + ":00000001FF\r\n");
+                return ":" + BitConverter.ToString(rec).Replace("-", "");
+            }).Concat(new[] { ":00000001FF" }));
             return file;
+        }
+
+        static int Items(MainWindow w, string list)
+        {
+            int n = 0;
+            w.Run(() => n = w.Get<ListBox>(list).Items.Count);
+            return n;
+        }
+
+        /// <summary>Starts an automatic test by its button, waits for its work, cancels it by the button.</summary>
+        static void StartAndCancel(MainWindow w, string handler, string button, Func<bool> working, string testField = "printerAutoTest")
+        {
+            w.Run(() => w.Get<RichTextBox>("rtData").Clear());
+            w.Click(handler);
+            Assert.NotEqual("Start", w.Value(button, "Text"));
+            MainWindow.Until(working, handler + " works", 10000);
+            w.Click(handler);
+            Assert.Equal("Start", w.Value(button, "Text"));
+            MainWindow.Until(() => w.Get<object>(testField) == null, handler + " ends");
         }
 
         [Fact]
@@ -235,6 +263,182 @@ namespace VELSATO.Tests
                 Assert.Equal(Ink(Get(w).PrintDC), Ink("PrinterDC.bmp"));
                 Thread.Sleep(300);
                 Assert.Equal(cards, w.Cards.Length);
+            }
+        }
+
+        [Fact]
+        public void EveryServiceBoxSavesWhatItReadsBack()
+        {
+            using (MainWindow w = new MainWindow("easy", 4))
+            {
+                w.Click("tgbPrinterCounter_Read_Click");
+                Assert.Equal("1532", w.Value("tgbPrinterCounter", "ValueText"));
+                object[][] boxes = {
+                    new object[] { "grpSerialnumber", "ValueText", "2025210042" }, new object[] { "grpMacAddress", "ValueText", "0050C2FFEE01" },
+                    new object[] { "grpIPAddress", "ValueText", "192.0.2.7" }, new object[] { "grpSubnetMask", "ValueText", "255.255.0.0" },
+                    new object[] { "grpGateway", "ValueText", "192.0.2.1" }, new object[] { "grpPrintEnergy", "ValueText", "-17" },
+                    new object[] { "grpPrintEnergyFactory", "ValueText", "23" }, new object[] { "grpPrintPosition", "ValueText", "9" },
+                    new object[] { "grpHeadPosition", "ValueText", "-4" }, new object[] { "ngbCardPositionOffset", "Value", (short)-120 },
+                    new object[] { "eP_DefinitionBits1", "PrinterDefinitionBits", (byte)0xA5 },
+                    new object[] { "eP_DefinitionBitsExt1", "PrinterDefinitionBitsExt", (byte)0x3C },
+                    new object[] { "grpChipreadertype", "SelectedName", "TWN3_LEGIC (0x00)", "GIGATEK_EPS3 (0xFF)" },
+                    new object[] { "grpMaterialType", "SelectedName", "HIGH_QUALITY", "BLUE_TYPE_1" } };
+                foreach (object[] b in boxes)
+                {
+                    string box = (string)b[0], property = (string)b[1];
+                    w.Set(box, property, b[2]);
+                    w.Click(box + (box.StartsWith("eP_") ? "_Send_Click" : "_Save_Click"));
+                    w.Set(box, property, b.Length > 3 ? b[3] : b[2] is string ? "" : Activator.CreateInstance(b[2].GetType()));
+                    w.Click(box + "_Read_Click");
+                    Assert.Equal(b[2], w.Value(box, property));
+                }
+                Assert.Contains("(Printer SetChipreaderType: TWN3_LEGIC (0x00) )", w.Log);
+                w.Click("tgbPrinterCounter_Save_Click");
+                w.Click("tgbPrintheadCounter_Read_Click");
+                w.Click("tgbCleaningCounter_Read_Click");
+                Assert.Equal("0", w.Value("tgbPrintheadCounter", "ValueText"));
+                Assert.Equal("0", w.Value("tgbCleaningCounter", "ValueText"));
+                w.Expect("tgbPrintheadCounter_Save_Click", "Reset Printhead Counter");
+                w.Click("tgbErrorNumber_Read_Click");
+                w.Click("btnReadPhState_Click");
+                w.Click("tgbPrintheadCorrectionOffset_Read_Click");
+                Assert.Equal("0", w.Value("tgbErrorNumber", "ValueText"));
+                Assert.Equal("Printhead OK, 1180 Ohm", w.Value("txtPhState", "Text"));
+                Assert.Equal("2", w.Value("tgbPrintheadCorrectionOffset", "ValueText"));
+                w.Run(() => w.Get<RichTextBox>("rtData").Clear());
+                w.Set("tbEraseTemp", "Value", 40);
+                w.Click("numTemporaryPrintEnergy_Save_Click");
+                Assert.Matches(@"(?s)^\(\) :: 0x00\n\n\(Printer SetEraseTemperatur: 40 \).*\(\) :: 0x00\n\n\(Printer Temporary PrintEnergy: 0 \)", w.Log.Replace("\r", ""));
+            }
+        }
+
+        [Fact]
+        public void MagnetRfidAndSensorAreReadFromTheCard()
+        {
+            using (MainWindow w = new MainWindow("easy", 4))
+            {
+                w.Click("btnMagRead_Click");
+                Assert.Equal("000", w.Value("txtMagData", "Text"));
+                Assert.Contains("No card in printer", w.Log);
+                w.Expect("btnEnable_Click", ":: 0x8c");
+                w.Click("btnMagRead_Click");
+                Assert.Equal("JIS2 TESTCARD 0042", w.Value("txtMagData", "Text"));
+                w.Click("btnPrinterRfid_Click");
+                Assert.Equal("0013530221", w.Value("txtReadRFID", "Text"));
+                w.Click("btnReadRfidData_Click");
+                Assert.Equal("VELSATO TESTCARD", w.Value("txtReadRFID", "Text"));
+                string jpeg = Path.GetTempFileName();
+                w.Set("txtSensorPicture", "Text", jpeg);
+                w.Click("btnReadSensorBuffer_Click");
+                Assert.Equal("DD: D3A07C45D", w.Value("lblDDValues", "Text"));
+                using (Image chart = Image.FromFile(jpeg))
+                {
+                    Assert.Equal(new Size(1024, 768), chart.Size);
+                    Assert.True(Ink(chart) > 2000);
+                }
+            }
+        }
+
+        [Fact]
+        public void EasyPrinterAutoTestsRunUntilCancelled()
+        {
+            // D:\HeadTemp.csv: with MONO_IOMAP=all the folder "D:" of the working directory.
+            Directory.CreateDirectory("D:");
+            File.Delete("D:/HeadTemp.csv");
+            using (MainWindow w = new MainWindow("easy", 4))
+            {
+                StartAndCancel(w, "btnEasyPrinter_Auto_Click", "btnEasyPrinter_Auto", () => Items(w, "lstAdValue") >= 2);
+                object[] ad = w.Get<ListBox>("lstAdValue").Items.Cast<object>().ToArray();
+                Assert.Matches("^0;[0-9:]+;02 D3;;0$", ad[0].ToString());
+                Assert.Matches("^1;[0-9:]+;;02 D3;0$", ad[1].ToString());
+                Assert.Equal(ad.Select(a => a.ToString()), File.ReadAllLines("D:/HeadTemp.csv").Take(ad.Length));
+                Assert.NotEmpty(w.Cards);
+                StartAndCancel(w, "btnAutoDD_Easy_Click", "btnAutoDD_Easy", () => Items(w, "lstAutoDD_Easy") >= 2);
+                Assert.Equal("3A 07 C4 5D ", w.Get<ListBox>("lstAutoDD_Easy").Items[1]);
+                // Each echo that matches sends the next block: the replies go on.
+                StartAndCancel(w, "btnDataTest_Click", "btnDataTest", () => w.Log.Split(new[] { "() :: 0x" }, StringSplitOptions.None).Length > 10);
+                StartAndCancel(w, "button3_Click_1", "btnStateLoop", () => w.Log.Split(new[] { "() :: 0x02" }, StringSplitOptions.None).Length > 3);
+                int cards = w.Cards.Length;
+                StartAndCancel(w, "btnQUARALIO_Click", "btnQUARALIO", () => w.Cards.Length > cards, "bg");
+            }
+        }
+
+        [Fact]
+        public void SmartAndCXoneAutoTestsRunUntilCancelled()
+        {
+            using (Bitmap logo = new Bitmap(96, 12))
+            {
+                using (Graphics g = Graphics.FromImage(logo))
+                    g.FillEllipse(Brushes.Black, 30, 0, 12, 12);
+                // GDI+ opens D:\mvvlogosicher.bmp unmapped: a file of that name in the working directory.
+                logo.Save("D:\\mvvlogosicher.bmp");
+            }
+            using (MainWindow w = new MainWindow("smart", 0))
+            {
+                StartAndCancel(w, "btnDDAuto_Click", "btnDDAuto", () => Items(w, "lbDD") >= 1);
+                Assert.Equal("3A 07 C4 5D 12", w.Get<ListBox>("lbDD").Items[0]);
+                StartAndCancel(w, "btnAutoErase_Click", "btnAutoErase", () => w.Cards.Length >= 2);
+                Drawn(w, "btnPrintGraphiktestSmart_Click");
+            }
+            using (MainWindow w = new MainWindow("cxone", 1))
+            {
+                StartAndCancel(w, "btnAutoPrintcard_Click", "btnAutoPrintcard", () => w.Log.Contains("() :: 0x0c") && w.Log.Contains("() :: 0x02"));
+                StartAndCancel(w, "btnAutoCxPrint_Click", "btnAutoCxPrint", () => w.Cards.Length >= 2);
+            }
+        }
+
+        [Fact]
+        public void LoaderProgramsAHexFileAndIsCancelled()
+        {
+            using (MainWindow w = new MainWindow("easy", 4))
+            {
+                w.Set("txtLoaderFile", "Text", HexFile(50));
+                w.Click("button3_Click");
+                MainWindow.Until(() => !w.Get<bool>("_bfLoaderRunning"), "loader ends");
+                Assert.Equal(100, w.Value("pbLoader", "Value"));
+                Assert.Contains("Loader: firmware programmed", w.Log);
+                w.Set("chkRebootBeforeLoader", "Checked", true);
+                w.Set("txtLoaderFile", "Text", HexFile(5000));
+                w.Click("button3_Click");
+                w.Click("button3_Click");
+                MainWindow.Until(() => !w.Get<bool>("_bfLoaderRunning"), "loader cancelled");
+                Assert.Contains("Loader: cancelled", w.Log);
+                Assert.InRange((int)w.Value("pbLoader", "Value"), 0, 99);
+                // A damaged file is refused before anything is sent.
+                File.WriteAllText(w.Value("txtLoaderFile", "Text").ToString(), ":0400000001020304F1\r\n");
+                w.Set("chkRebootBeforeLoader", "Checked", false);
+                w.Click("button3_Click");
+                MainWindow.Until(() => w.Log.Contains("checksum error") && !w.Get<bool>("_bfLoaderRunning"), "loader refuses the file");
+            }
+        }
+
+        [Fact]
+        public void LogFileMenuWritesThePortTraffic()
+        {
+            using (MainWindow w = new MainWindow("easy", 4))
+            {
+                string file = Path.GetTempFileName();
+                File.Delete(file);
+                w.Set("openFileDialog", "FileName", file);
+                using (System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    // Chooses the file in the dialog the menu opens.
+                    w.Run(() =>
+                    {
+                        ok.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != w.Form && f.AcceptButton != null).ToArray()) f.AcceptButton.PerformClick(); };
+                        ok.Start();
+                    });
+                    w.Click("logfileToolStripMenuItem_Click");
+                }
+                Assert.Equal("LogFile (" + file + ")", w.Value("logfileToolStripMenuItem", "Text"));
+                // The file applies from the next open of the port.
+                w.Click("btnOpenClose_Click");
+                w.Click("btnOpenClose_Click");
+                w.Expect("btnFirmware_Click", "EP V2.31");
+                w.Click("logfileToolStripMenuItem_Click");
+                string[] log = File.ReadAllLines(file);
+                Assert.Matches("127.0.0.1 TX 7: 1B-23-01-00-00-00-00$", log[0]);
+                Assert.Matches("127.0.0.1 RX 16: 02-01-00-00-00-00-08-45-50-20-56-32-2E-33-31-03$", log[1]);
             }
         }
 
