@@ -114,6 +114,8 @@ namespace VELSATO.Tests
 
         public void Dispose()
         {
+            // Closed without saving its settings: the user's settings stay as they were.
+            typeof(Form1).GetField("_Settings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, null);
             Run(() => Form.Close());
             _Ui.Join(5000);
             StandIn.Dispose();
@@ -327,7 +329,7 @@ namespace VELSATO.Tests
                 Assert.Equal("0013530221", w.Value("txtReadRFID", "Text"));
                 w.Click("btnReadRfidData_Click");
                 Assert.Equal("VELSATO TESTCARD", w.Value("txtReadRFID", "Text"));
-                string jpeg = Path.GetTempFileName();
+                string jpeg = "/tmp/jobs_chart.jpg";
                 w.Set("txtSensorPicture", "Text", jpeg);
                 w.Click("btnReadSensorBuffer_Click");
                 Assert.Equal("DD: D3A07C45D", w.Value("lblDDValues", "Text"));
