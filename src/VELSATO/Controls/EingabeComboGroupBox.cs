@@ -1,46 +1,19 @@
-using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace VELSATO.Controls
 {
     /// <summary>
-    /// Group box captioned ValueName with a drop-down list (ComboItems) and a Read and a Save
-    /// button. SelectedIdx -1 and a SelectedName not in the list both mean no selection.
+    /// Input group box with a drop-down list (ComboItems). SelectedIdx -1 and a SelectedName not
+    /// in the list both mean no selection.
     /// </summary>
-    public class EingabeComboGroupBox : UserControl
+    public class EingabeComboGroupBox : EingabeGroupBox
     {
-        private GroupBox grpValue = new GroupBox();
         private ComboBox cmbValue = new ComboBox();
-        private Button btnRead = new Button();
-        private Button btnSave = new Button();
 
-        public event EventHandler Read_Click;
-        public event EventHandler Save_Click;
-
-        //**********************************************************************
         public EingabeComboGroupBox()
         {
-            Size = new Size(361, 51);
-            grpValue.Dock = DockStyle.Fill;
             cmbValue.DropDownStyle = ComboBoxStyle.DropDownList;
-            cmbValue.SetBounds(6, 18, 193, 21);
-            cmbValue.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            btnRead.SetBounds(203, 16, 75, 23);
-            btnSave.SetBounds(280, 16, 75, 23);
-            btnRead.Anchor = btnSave.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            btnRead.Text = "Read";
-            btnSave.Text = "Save";
-            btnRead.Click += delegate(object sender, EventArgs e) { if (Read_Click != null) Read_Click(this, e); };
-            btnSave.Click += delegate(object sender, EventArgs e) { if (Save_Click != null) Save_Click(this, e); };
-            grpValue.Controls.AddRange(new Control[] { cmbValue, btnRead, btnSave });
-            Controls.Add(grpValue);
-        }
-
-        public string ValueName
-        {
-            get { return grpValue.Text; }
-            set { grpValue.Text = value; }
+            PlaceValueField(cmbValue, 51, 18, 16);
         }
 
         public string[] ComboItems
