@@ -49,6 +49,8 @@ namespace PrisaTix
                     this.txtConfigBits.Text = _Settings[2, 2];
                 }
 
+            // The Register dialog stores the printer class's option names, so they join the list.
+            this.cmbInternalOption.Items.AddRange( new VELSATO.Printer.EasyPrinterComm().GetInternalOptions() );
             this.cmbInternalOption.SelectedItem = _Settings[3, 2];
             this.txtMemo.Text = _Settings[4, 2];
             this.txtFirmware.Text = _Settings[5, 2];

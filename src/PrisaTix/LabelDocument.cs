@@ -47,8 +47,9 @@ namespace PrisaTix
         {
             DocumentName = "EasyPrinter Label";
             PrinterSettings.PrinterName = _PrinterName;   
-            // StandardPrintController prints without showing the progress dialog.
-            PrintController = new StandardPrintController();
+            // StandardPrintController prints without showing the progress dialog; a preview keeps
+            // its own controller, which Mono reads only after this method.
+            if (!PrintController.IsPreview) PrintController = new StandardPrintController();
 
             // PaperSize is in hundredths of an inch, so this page is 0.5 by 2.3 inches.
             PrinterSettings.DefaultPageSettings.PaperSize = new PaperSize("EsayPrinterLabel", 50, 230);

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Odbc;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -18,20 +19,27 @@ namespace VELSATO.Tests
         static int _NextMac;
 
         static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, Priv).GetValue(o);
-        static void Call(object o, string handler) => o.GetType().GetMethod(handler, Priv).Invoke(o, new object[] { null, EventArgs.Empty });
+        static void Call(object o, string handler) => o.GetType().GetMethod(handler, Priv).Invoke(o, new object[] { null, null });
+
+        // Runs a handler that opens a modal form of the named type, hands it to look and closes it;
+        // a message box shown instead is closed unlooked.
+        static void Modal(object form, string handler, string type, Action<Form> look)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == type || f.GetType().Name == "MessageBoxForm").ToList())
+                { timer.Stop(); if (f.GetType().Name == type) look(f); f.Close(); }
+            };
+            timer.Start();
+            try { Call(form, handler); } finally { timer.Stop(); }
+        }
 
         // Runs a handler that ends in a message box and returns the box's text.
         static string Click(object form, string handler)
         {
             string text = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                { text = Get<string>(f, "msgbox_text"); f.Close(); }
-            };
-            timer.Start();
-            try { Call(form, handler); } finally { timer.Stop(); }
+            Modal(form, handler, "MessageBoxForm", f => text = Get<string>(f, "msgbox_text"));
             return text;
         }
 
@@ -64,7 +72,7 @@ namespace VELSATO.Tests
         }
 
         static PrinterData Printer(string serial, int mac, int customer, short energy = 10) =>
-            new PrinterData(serial, "V1.23", 0xC8, "GIGATEK Reader", "", mac, new DateTime(2024, 12, 13), customer, "memo", 5, energy, -20, 3, 4, 50, 5, -6);
+            new PrinterData(serial, "V1.23", 0xC8, "GIGATEK_EPS3 (0xFF)", "", mac, new DateTime(2024, 12, 13), customer, "memo", 5, energy, -20, 3, 4, 50, 5, -6);
 
         static string Register(string tag, int customer, short energy = 10)
         {
@@ -135,7 +143,7 @@ namespace VELSATO.Tests
             int customer = Customer();
             for (short i = 1; i <= 3; i++) Register("S" + i, customer, (short)(i * 10));
             var f = new Search_Printer();
-            Call(f, "Search_Printer_Load");
+            f.Show();
             Get<CheckedListBox>(f, "chklstSelColumns").SetItemChecked(14, true);
             Call(f, "chklstSelColumns_SelectedIndexChanged");
             Get<NumericUpDown>(f, "nmrcond").Value = 2;
@@ -152,6 +160,10 @@ namespace VELSATO.Tests
             var headers = list.Columns.Cast<ColumnHeader>().Select(h => h.Text).ToList();
             Assert.Equal(new[] { "T" + Run + "S3", "T" + Run + "S2" }, list.Items.Cast<ListViewItem>().Select(r => r.SubItems[headers.IndexOf("Serialnumber")].Text));
             Assert.Equal(new[] { "30", "20" }, list.Items.Cast<ListViewItem>().Select(r => r.SubItems[headers.IndexOf("numPrintEnergyOffsetFactory")].Text));
+            list.Items[1].Selected = true;
+            string shown = null;
+            Modal(f, "lstResult_MouseDoubleClick", "Edit_Printer_in_Database", e => shown = Get<TextBox>(e, "txtSerialnumber").Text);
+            Assert.Equal("T" + Run + "S2", shown);
         }
 
         [Fact]
@@ -169,6 +181,27 @@ namespace VELSATO.Tests
             Assert.Equal("0xC8", Scalar("SELECT txtConfigBits FROM tabPrinter WHERE txtSerialnumber=?", serial));
             Assert.Equal("5", Scalar("SELECT txtConfigBitsExt FROM tabPrinter WHERE txtSerialnumber=?", serial));
             Assert.Equal(new DateTime(2024, 12, 13), Scalar("SELECT datProdDate FROM tabPrinter WHERE txtSerialnumber=?", serial));
+            Assert.Equal("GIGATEK_EPS3 (0xFF)", Scalar("SELECT txtInternalOption FROM tabPrinter WHERE txtSerialnumber=?", serial));
+        }
+
+        // Needs the label printer "LabelPrinter" that .ci/labelprinter sets up.
+        [Fact]
+        public void PrintLabelShowsTheLabelInThePreview()
+        {
+            new PrisaTix.Properties.Settings { LabelPrinterName = "LabelPrinter" }.Save();
+            var form = new RegisterPrinter2Db();
+            form.PrinterInfo.Serialnumber = "T" + Run + "L";
+            PreviewPageInfo[] pages = null;
+            Modal(form, "btnPrintLabel_Click", "PrintPreviewDialog", f =>
+            {
+                var label = (LabelDocument)((PrintPreviewDialog)f).Document;
+                var preview = new PreviewPrintController();
+                label.PrintController = preview;
+                label.Print();
+                pages = preview.GetPreviewPageInfo();
+                Assert.Equal("T" + Run + "L", label.SerialNunber);
+            });
+            Assert.Single(pages);
         }
 
         [Fact]
