@@ -202,6 +202,8 @@ namespace VELSATO.Tests
         {
             using (MainWindow w = new MainWindow("easy", 4))
             {
+                Assert.Equal("COM is initialized to EasyPrinter", w.Value("lblComInit", "Text"));
+                Assert.Equal(6, w.Value("tabCommand", "TabCount"));
                 w.Expect("btnFirmware_Click", "EP V2.31");
                 w.Expect("btnReadBuild_Click", "Build 0417");
                 w.Expect("btnEnable_Click", "() :: 0x0c");
