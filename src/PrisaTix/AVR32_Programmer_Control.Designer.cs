@@ -137,7 +137,7 @@ namespace PrisaTix {
             // AVR32_Programmer
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.groupBox1);
             this.MaximumSize = new System.Drawing.Size(500, 184);
             this.MinimumSize = new System.Drawing.Size(328, 184);

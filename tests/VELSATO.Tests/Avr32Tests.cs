@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using PrisaTix;
 using Xunit;
 
@@ -42,6 +43,22 @@ namespace VELSATO.Tests
             avr32.DetectProgrammer();
             Assert.Equal(-3, avr32.LoadDevice("/nonexistent/loader.elf"));
             Assert.Contains("cannot open file", avr32.ProgrammerOutput);
+        }
+
+        [Fact]
+        public void MainWindowShowsTheBoxButtonsInsideTheBox()
+        {
+            using (MainWindow w = new MainWindow("easy", 4))
+            {
+                string outside = "";
+                w.Run(() =>
+                {
+                    Control box = w.Get<Control>("avR32_Programmer1").Controls["groupBox1"];
+                    foreach (string b in new[] { "btnAVR32ProgrammerRefresh", "btnLoaderFile", "btnProgramm" })
+                        if (!box.ClientRectangle.Contains(box.Controls[b].Bounds)) outside += b + " ";
+                });
+                Assert.Equal("", outside);
+            }
         }
     }
 }
