@@ -51,12 +51,14 @@ namespace PrisaTix
             // its own controller, which Mono reads only after this method.
             if (!PrintController.IsPreview) PrintController = new StandardPrintController();
 
-            // PaperSize is in hundredths of an inch, so this page is 0.5 by 2.3 inches.
-            PrinterSettings.DefaultPageSettings.PaperSize = new PaperSize("EsayPrinterLabel", 50, 230);
-            PrinterSettings.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
+            // The printer's default page settings come as a new copy on each read, so one copy is
+            // taken. PaperSize is in hundredths of an inch, so this page is 0.5 by 2.3 inches.
+            PageSettings LabelPage = PrinterSettings.DefaultPageSettings;
+            LabelPage.PaperSize = new PaperSize("EsayPrinterLabel", 50, 230);
+            LabelPage.Margins = new Margins(0, 0, 0, 0);
 
-            // Copying the settings makes each page use the custom label size and the zero margins.
-            base.DefaultPageSettings = base.PrinterSettings.DefaultPageSettings;
+            // Handing on the copy makes each page use the custom label size and the zero margins.
+            base.DefaultPageSettings = LabelPage;
         }
 
         protected override void OnPrintPage(PrintPageEventArgs e)

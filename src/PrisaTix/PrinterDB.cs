@@ -198,6 +198,7 @@ namespace PrisaTix
 			catch (Exception e) 
 			{
 				Result[0].Value = null;
+				Customers.Clear();
 				_ErrorMsg = e.Message;            
 			}
 			finally 

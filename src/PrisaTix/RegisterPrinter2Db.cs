@@ -415,8 +415,10 @@ namespace PrisaTix
             // Serial layout is the year in four digits, the week in two digits, then a four-digit
             // counter per week. If the last serial with this prefix ends in "0012", the new one
             // ends in "0013". The first serial of a week ends in "0000". D4 pads but does not cut,
-            // so a count past 9999 adds a fifth digit.
-            _PrinterInfo.Serialnumber = DateTime.Now.Year.ToString("D4") + GetWeekNumber(DateTime.Now).ToString("D2");
+            // so a count past 9999 adds a fifth digit. Year and week are those of the week's
+            // Thursday, so the first days of January stay in the old year's last week.
+            DateTime Thursday = DateTime.Now.AddDays(3 - ((int)DateTime.Now.DayOfWeek + 6) % 7);
+            _PrinterInfo.Serialnumber = Thursday.Year.ToString("D4") + GetWeekNumber(Thursday).ToString("D2");
             PrinterDb db = new PrinterDb();
             string last = db.GetLastPrinterSerial(_PrinterInfo.Serialnumber);
             if (last != "")
@@ -433,8 +435,8 @@ namespace PrisaTix
         private int GetWeekNumber(DateTime dtPassed)
         {
             System.Globalization.CultureInfo ciCurr = System.Globalization.CultureInfo.CurrentCulture;
-            // GetWeekOfYear can return 52 or 53 for the first days of January, while the year part
-            // of the serial comes from DateTime.Now.Year.
+            // GetWeekOfYear returns 52 or 53 for the first days of January; the caller passes the
+            // week's Thursday, whose week and year belong together.
             int weekNum = ciCurr.Calendar.GetWeekOfYear(dtPassed, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
             return weekNum;
         }
@@ -489,6 +491,8 @@ namespace PrisaTix
                 if (ret == 0) ret = _EasyPrinter.SetPrinterMAC(_PrinterInfo.MAC);
                 if (ret == 0) ret = _EasyPrinter.PrinterState(ref ps);
                 if (ret == 0) ret = _EasyPrinter.SetPrinterDefinitionBits(_PrinterInfo.ConfigFlags);
+                if (ret == 0) ret = _EasyPrinter.PrinterState(ref ps);
+                if (ret == 0) ret = _EasyPrinter.SetPrinterDefinitionBitsExt(_PrinterInfo.ConfigFlagsExt);
                 if (ret == 0) ret = _EasyPrinter.PrinterState(ref ps);
                 if (ret == 0) ret = _EasyPrinter.SetChipreaderType(_EasyPrinter.GetInternalOptionValue(_PrinterInfo.InternalOption));
                 if (ret == 0) ret = _EasyPrinter.PrinterState(ref ps);

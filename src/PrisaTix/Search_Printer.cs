@@ -67,6 +67,8 @@ namespace PrisaTix
                };
         TableActions tabactns=new TableActions();
         TableActions.GetEntry _MyGetEntry = new TableActions.GetEntry();
+        // The typed condition values, in the order of their ? marks in the search query.
+        List<string> _SearchValues = new List<string>();
 
         public Search_Printer()
         {
@@ -273,7 +275,8 @@ namespace PrisaTix
             string[,] printerdetails;
             try
             {
-                printerdetails=tabactns.GetPrinterInfobyID((int.Parse(lstResult.SelectedItems[0].Text)), _NameOfAllAvailableColumns, _AllColumnsWithTabname );
+                // The ID stands in the IDPrinter column wherever it is; without that column the index throws.
+                printerdetails=tabactns.GetPrinterInfobyID((int.Parse(lstResult.SelectedItems[0].SubItems[Array.IndexOf(_ColumnNames, "IDPrinter")].Text)), _NameOfAllAvailableColumns, _AllColumnsWithTabname );
               
             }
             catch (Exception ex)
@@ -296,13 +299,14 @@ namespace PrisaTix
         {
             TableActions.GetEntry temp = new TableActions.GetEntry();
             TableActions.GetEntry tab = new TableActions.GetEntry();
-            string SearchSQLString = BuildSearchSQLString(tab);
             lstResult.Columns.Clear();
             lstResult.Items.Clear();
             List<string[]> allresult = null;
             try
             {
-                allresult= tabactns.RUNSearch(SearchSQLString, _ColumnNames);
+                // Built inside the try: a condition row without a column or operand fails here.
+                string SearchSQLString = BuildSearchSQLString(tab);
+                allresult= tabactns.RUNSearch(SearchSQLString, _ColumnNames, _SearchValues);
             }
             catch (Exception vEx)
             {
@@ -330,19 +334,15 @@ namespace PrisaTix
         {
             string tempstring = "";
             string TempTextValue = txtValue.Text.Replace("*", "%");
-            if (gettabnames.GetTabName(cmbColumn.SelectedItem.ToString()).StartsWith("txt"))
-            {
-                tempstring = gettabnames.GetTabName(cmbColumn.SelectedItem.ToString()) + " " + cmbOperand.SelectedItem.ToString() + " '" + TempTextValue.Replace("'", "''") + "' ";
-            }
-            else
-            {
-                tempstring = gettabnames.GetTabName(cmbColumn.SelectedItem.ToString()) + " " + cmbOperand.SelectedItem.ToString() + " " + TempTextValue + " ";
-            }
+            // The value goes in as a parameter, for text and other columns alike.
+            tempstring = gettabnames.GetTabName(cmbColumn.SelectedItem.ToString()) + " " + cmbOperand.SelectedItem.ToString() + " ? ";
+            _SearchValues.Add(TempTextValue);
             return tempstring;
         }
 
         private string BuildSearchSQLString(TableActions.GetEntry gettabnames)
         {
+            _SearchValues.Clear();
             string SearchSQLString = "SELECT * from ((tabprinter INNER JOIN tabcustomer ON tabprinter.lngCustomer=tabcustomer.IDCustomer) INNER JOIN tabmac on tabprinter.lngMAC=tabmac.IDMAC) WHERE " +
                                      BuildWhereClause(gettabnames, cmbColumn1, cmbOperand1, txtValue1);
 

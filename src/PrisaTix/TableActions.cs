@@ -60,13 +60,13 @@ namespace PrisaTix
                 Info[j, 0] = AllColumnswithTable[j];
             for (int j = 0; j < LogOdbc.Count; j++)
                 Info[j, 1] = LogOdbc[j].Name;
-            OdbcConnection Connection = new OdbcConnection(_ConnectionString);
+            using OdbcConnection Connection = new OdbcConnection(_ConnectionString);
             Connection.Open();
             _Command = new OdbcCommand(CMD, Connection);
             _Reader = _Command.ExecuteReader();
-            // The reader is read once after HasRows without calling Read, so the values come from
-            // whatever row the provider exposes; only one row per IDPrinter is expected.
-            if (_Reader.HasRows)
+            // Read moves to the first row, the only one expected per IDPrinter; the connection
+            // and the reader with it are released when the method ends.
+            if (_Reader.Read())
             {
                 for (int j = 0; j < LogOdbc.Count; j++)
                 {
@@ -147,7 +147,7 @@ namespace PrisaTix
             CMD += ("WHERE " + key + "=?;");
             // The key value is added last because its ? comes last, in the WHERE clause.
             values.Add(keyValue);
-            OdbcConnection Connection = new OdbcConnection(_ConnectionString);
+            using OdbcConnection Connection = new OdbcConnection(_ConnectionString);
             Connection.Open();
             OdbcCommand command = new OdbcCommand(CMD, Connection);
             for (int n = 0; n < values.Count; n++)
@@ -184,8 +184,9 @@ namespace PrisaTix
         /// </summary>
         /// <param name="CMD">The SQL Query</param>
         /// <param name="ColumnNames">The Names of the Columns that are expected for the fetching</param>
+        /// <param name="Values">The values for the ? marks of the query, in their order</param>
         /// <returns>A List of String Arrays that corresponds to a RowInformation for each row</returns>
-        public List<string[]> RUNSearch(string CMD, string[] ColumnNames)
+        public List<string[]> RUNSearch(string CMD, string[] ColumnNames, List<string> Values = null)
         {
             List<string[]> Returninfo = new List<string[]>();
             // _Result is a field shared across calls, so this method is not reentrant.
@@ -199,9 +200,12 @@ namespace PrisaTix
                 else if (ColumnNames[i].Substring(0, 3).Equals("dat"))
                     _Result.Add(new DateOdbcResult(ColumnNames[i]));
             }
-            _Connection = new OdbcConnection(_ConnectionString);
-            _Connection.Open();
-           _Command = new OdbcCommand(CMD, _Connection);
+            using OdbcConnection Connection = new OdbcConnection(_ConnectionString);
+            Connection.Open();
+           _Command = new OdbcCommand(CMD, Connection);
+            if (Values != null)
+                foreach (string value in Values)
+                    _Command.Parameters.AddWithValue("@p", value);
            _Reader = _Command.ExecuteReader();
             if (_Reader.HasRows)
             {
@@ -231,9 +235,9 @@ namespace PrisaTix
             double All = (double)LastAddress - (double)FirstAddress + (double)1;
             if (All > 0)
             {
-                _Connection = new OdbcConnection(_ConnectionString);
-                _Connection.Open();
-                _Command = new OdbcCommand("SELECT IDMAC FroM tabmac ORDER BY IDMAC DESC", _Connection);
+                using OdbcConnection Connection = new OdbcConnection(_ConnectionString);
+                Connection.Open();
+                _Command = new OdbcCommand("SELECT IDMAC FroM tabmac ORDER BY IDMAC DESC", Connection);
                 _Reader = _Command.ExecuteReader();
                 _Reader.Read();
                 string CMD;
@@ -253,7 +257,7 @@ namespace PrisaTix
                         n++;
                     }
                     CMD = "INSERT INTO tabMAC (IDMAC,txtMAC) VALUES (" + IDMAC.ToString() + ", ?);";
-                    _Command = new OdbcCommand(CMD, _Connection);
+                    _Command = new OdbcCommand(CMD, Connection);
                     _Command.Parameters.AddWithValue("@txtMAC", OUI + HexAddr);
                     _Command.ExecuteNonQuery();
                     IDMAC++;
@@ -267,7 +271,7 @@ namespace PrisaTix
                     System.Threading.Thread.Sleep(1);
                     
                 }
-                _Connection.Close();
+                Connection.Close();
                 }
             else
                 throw new Exception("Please insert a valid MAC Address");

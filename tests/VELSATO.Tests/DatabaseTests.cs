@@ -107,13 +107,19 @@ namespace VELSATO.Tests
                 form.Show();
                 Call(form, "btnGetSerialnumber_Click");
                 Call(form, "btnGetMAC_Click");
+                // The user ticks an extended configuration bit; closing writes it to the printer too.
+                CheckBox bit3 = (CheckBox)Get<EP_DefinitionBitsExt>(form, "frmConfigurarionExt").Controls[3];
+                bit3.Checked = !bit3.Checked;
                 Get<ComboBox>(form, "cmbCustomer").SelectedItem = Get<ComboBox>(form, "cmbCustomer").Items.Cast<Customer>().First(c => c.ID == customer);
                 Assert.Equal("Printer has been registered successfully", Click(form, "btnRegisterPrinter_Click"));
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 string serial = "", mac = "";
+                byte ext = 0;
                 printer.GetPrinterSerialNumber(ref serial);
                 printer.GetPrinterMAC(ref mac);
+                printer.GetPrinterDefinitionBitsExt(ref ext);
                 Assert.Equal(form.PrinterInfo.Serialnumber, serial);
+                Assert.Equal(form.PrinterInfo.ConfigFlagsExt, ext);
                 var db = new PrinterDb();
                 Assert.Equal(0, db.GetPrinterFromDatabase(serial));
                 Assert.Equal(mac, Value(db, "txtMAC"));
@@ -144,18 +150,23 @@ namespace VELSATO.Tests
             for (short i = 1; i <= 3; i++) Register("S" + i, customer, (short)(i * 10));
             var f = new Search_Printer();
             f.Show();
+            // A condition row without a column is reported, not thrown.
+            Assert.StartsWith("Fehler bei der Datenbankoperation", Click(f, "Start_Search"));
             Get<CheckedListBox>(f, "chklstSelColumns").SetItemChecked(14, true);
             Call(f, "chklstSelColumns_SelectedIndexChanged");
-            Get<NumericUpDown>(f, "nmrcond").Value = 2;
+            Get<NumericUpDown>(f, "nmrcond").Value = 3;
             Get<ComboBox>(f, "cmbColumn1").SelectedItem = "Serialnumber";
             Get<ComboBox>(f, "cmbOperand1").SelectedItem = "LIKE";
             Get<TextBox>(f, "txtValue1").Text = "T" + Run + "S*";
             Get<ComboBox>(f, "cmbColumn2").SelectedItem = "numPrintEnergyOffsetFactory";
             Get<ComboBox>(f, "cmbOperand2").SelectedItem = ">";
             Get<TextBox>(f, "txtValue2").Text = "10";
+            Get<ComboBox>(f, "cmbColumn3").SelectedItem = "Production Date";
+            Get<ComboBox>(f, "cmbOperand3").SelectedItem = "=";
+            Get<TextBox>(f, "txtValue3").Text = "2024-12-13";
             Get<ComboBox>(f, "cmbOrderBy1").SelectedItem = "numPrintEnergyOffsetFactory";
             Get<ComboBox>(f, "cmbOrderAscDesc1").SelectedItem = "Desc";
-            Call(f, "Start_Search");
+            Assert.Null(Click(f, "Start_Search"));
             var list = Get<ListView>(f, "lstResult");
             var headers = list.Columns.Cast<ColumnHeader>().Select(h => h.Text).ToList();
             Assert.Equal(new[] { "T" + Run + "S3", "T" + Run + "S2" }, list.Items.Cast<ListViewItem>().Select(r => r.SubItems[headers.IndexOf("Serialnumber")].Text));
