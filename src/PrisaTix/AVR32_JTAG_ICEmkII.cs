@@ -86,20 +86,20 @@ namespace PrisaTix
             // Returns 0 when at least one programmer is listed, -1 when none is listed or
             // avr32program cannot be run.
             int Return = -1;
+            System.Diagnostics.Process avr32program = null;
             try
             {
-                System.Diagnostics.Process avr32program = new System.Diagnostics.Process();
+                avr32program = new System.Diagnostics.Process();
                 avr32program.StartInfo.CreateNoWindow = true;
                 avr32program.StartInfo.FileName = "avr32program";
                 avr32program.StartInfo.Arguments = "-l";
                 avr32program.StartInfo.UseShellExecute = false;
                 avr32program.StartInfo.RedirectStandardOutput = true;
                 avr32program.Start();
-                // The process is waited for before its output is read; if it writes more than the
-                // pipe buffer holds, the wait would not end.
-                avr32program.WaitForExit();
-
+                // The output is read to its end before the wait, so a long output cannot fill the
+                // pipe and block the tool.
                 String programmersString = avr32program.StandardOutput.ReadToEnd();
+                avr32program.WaitForExit();
 
                 ///RETURN MESSAGE :
                 ///Go through the output string of avr32-program and generate a string array
@@ -108,10 +108,9 @@ namespace PrisaTix
                 // Each listed programmer is taken as the last space-separated word of its line,
                 // with the trailing carriage return removed.
                 String[] tempString = programmersString.Split('\n');
-                // The array gets one slot per line minus one, because the output ends with a
-                // newline and the last piece is empty. Lines without a space leave their slot
-                // null.
-                _AvailableProgrammers = new String[tempString.Length - 1];
+                // Lines without a space, such as the empty piece after the last newline, list no
+                // programmer; the array is cut to the programmers found.
+                _AvailableProgrammers = new String[tempString.Length];
                 int ItemPos = 0;
                 foreach (String item in tempString)
                 {
@@ -121,6 +120,7 @@ namespace PrisaTix
                         _AvailableProgrammers[ItemPos++] = item.Substring(temp).Replace('\r', ' ').Trim();
                     }
                 }
+                Array.Resize(ref _AvailableProgrammers, ItemPos);
 
                 //Only one programmer (at position 0) can be connected to a source.
                 if (_AvailableProgrammers.Length > 0)
@@ -138,6 +138,7 @@ namespace PrisaTix
             }
             catch
             {
+                if (avr32program != null) avr32program.Dispose();
                 // On failure the list holds one empty entry, so callers can index element 0
                 // without a null check.
                 _SelectedProgrammer = "";
@@ -174,9 +175,8 @@ namespace PrisaTix
             avr32program.StartInfo.UseShellExecute = false;
             avr32program.StartInfo.RedirectStandardOutput = true;
             avr32program.Start();
-            avr32program.WaitForExit();
-
             String programmersString = avr32program.StandardOutput.ReadToEnd();
+            avr32program.WaitForExit();
 
             if (avr32program.ExitCode == 0)
             {
@@ -209,9 +209,9 @@ namespace PrisaTix
             int Return = -1;
             bool ElfFile = true;
 
-            // Any name containing ".bin", even in the middle, is handled as a raw binary image;
+            // A name with the extension .bin, in any case, is handled as a raw binary image;
             // everything else is handled as ELF.
-            if (ElfFileName.Contains(".bin"))
+            if (System.IO.Path.GetExtension(ElfFileName).Equals(".bin", StringComparison.OrdinalIgnoreCase))
             {
                 ElfFile = false;
             }
@@ -242,9 +242,8 @@ namespace PrisaTix
             avr32program.StartInfo.UseShellExecute = false;
             avr32program.StartInfo.RedirectStandardOutput = true;
             avr32program.Start();
-            avr32program.WaitForExit();
-
             String programmersString = avr32program.StandardOutput.ReadToEnd();
+            avr32program.WaitForExit();
 
             if (avr32program.ExitCode == 0)
             {

@@ -143,7 +143,7 @@ namespace PrisaTix
 
                     if (AVR32.ProgrammerOutput != "")
                     {
-                        AVR32_Programmer_ViewSuccess(AVR32.ProgrammerOutput);
+                        AVR32_Programmer_ViewError(AVR32.ProgrammerOutput);
                     }
                 }
             }
@@ -181,7 +181,7 @@ namespace PrisaTix
 
                     if (AVR32.ProgrammerOutput != "")
                     {
-                        AVR32_Programmer_ViewSuccess(AVR32.ProgrammerOutput);
+                        AVR32_Programmer_ViewError(AVR32.ProgrammerOutput);
                     }
                 }          
             }

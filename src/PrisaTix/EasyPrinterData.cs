@@ -65,9 +65,8 @@ namespace PrisaTix
             int ErrorNbr = 0;
             bool DataWrite = true;
             // The file name carries the serial and the current date in the local short date
-            // format, so one printer gets one summary per day; a date format with slashes would
-            // add folder levels to the path.
-            String FileName = Path + SerialNumber + "_" + DateTime.Now.ToShortDateString() + ".eps3";
+            // format, so one printer gets one summary per day; slashes of the date become dots.
+            String FileName = Path + SerialNumber + "_" + DateTime.Now.ToShortDateString().Replace('/', '.') + ".eps3";
             if (System.IO.File.Exists(FileName))
             {
                 if (MessageBox.Show("Datei existiert bereits! Überschreiben?", "Overwrite",
@@ -113,7 +112,7 @@ namespace PrisaTix
                 bool DataWrite = true;
                 // The closing record is meant for the summary started today; UpdateFileName is
                 // handed back so the caller knows which file was written.
-                UpdateFileName = Path + SerialNumber + "_" + DateTime.Now.ToShortDateString() + ".eps3";
+                UpdateFileName = Path + SerialNumber + "_" + DateTime.Now.ToShortDateString().Replace('/', '.') + ".eps3";
                 if (!System.IO.File.Exists(UpdateFileName))
                 {
                     DirectoryInfo Directory = new DirectoryInfo(Path);

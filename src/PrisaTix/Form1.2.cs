@@ -50,7 +50,9 @@ namespace PrisaTix
 				{
 					Algo = Ditheringalgorithm.Stucki;
 				}
-				printerDispatcher.Printer.AddBitmap(6, 100, new Bitmap(strBitmapFileName), 90-6, 1000,Algo);
+				Bitmap Picture = new Bitmap(strBitmapFileName);
+				printerDispatcher.Printer.AddBitmap(6, 100, Picture, 90-6, 1000,Algo);
+				Picture.Dispose();
 				// The preview always shows the rendered page. The printer is only driven when
 				// preview mode is off.
 				pbPreview.Image = printerDispatcher.Printer.PrintDC;
@@ -327,8 +329,8 @@ namespace PrisaTix
 			EnableControls();
 		}
 		/// <summary>
-		/// printerAutoTest is one field shared with the AutoDD button. A click on either button
-		/// while any auto test exists stops that test and resets only this button's text.
+		/// printerAutoTest is one field shared with the AutoDD button. A click while this button's
+		/// test runs stops it; while another auto test runs, the click does nothing.
 		/// </summary>
 		void btnEasyPrinter_Auto_Click(object sender, EventArgs e)
 		{
@@ -352,7 +354,7 @@ namespace PrisaTix
 				printerAutoTest.StartPrintJob();
 				btnEasyPrinter_Auto.Text = "Cancel";
 			}
-			else {
+			else if (printerAutoTest is Auto_EasyPrinter_PrintCard) {
 				printerAutoTest.StopPrintJob();
 				if (printerAutoTest != null) {
 					printerAutoTest = null;
@@ -773,6 +775,9 @@ namespace PrisaTix
 							Str = "";
 						}
 					}
+					if (Str != "") {
+						printerDispatcher.Printer.AddText(Str, 10, X, false , false, Font);
+					}
 				}
 				if (printerDispatcher.PrintCard() == 0) {
 					lblMsg.ForeColor = Color.Black;
@@ -813,7 +818,7 @@ namespace PrisaTix
 				printerAutoTest.StartPrintJob();
 				btnAutoDD_Easy.Text = "Cancel";
 			}
-			else {
+			else if (printerAutoTest is Auto_EasyPrinter_DD) {
 				printerAutoTest.StopPrintJob();
 				if (printerAutoTest != null) {
 					printerAutoTest = null;

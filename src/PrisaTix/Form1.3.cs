@@ -92,8 +92,8 @@ namespace PrisaTix
 
         /// <summary>
         /// One button both starts and cancels the data test. A null printerAutoTest means no test
-        /// is running. The field is shared with the state-loop test below, so starting one while
-        /// the other runs turns that click into a cancel of the running test.
+        /// is running. The field is shared with the state-loop test below, so a click while the
+        /// other test runs does nothing.
         /// </summary>
         private void btnDataTest_Click(object sender, EventArgs e)
         {
@@ -106,7 +106,7 @@ namespace PrisaTix
 
                 btnDataTest.Text = "Cancel";
             }
-            else
+            else if (printerAutoTest is Auto_EasyPrinter_DataTest)
             {
                 printerAutoTest.StopPrintJob();
 
@@ -138,7 +138,7 @@ namespace PrisaTix
 
                 btnStateLoop.Text = "Cancel";
             }
-            else
+            else if (printerAutoTest is Auto_EasyPrinter_StateLoop)
             {
                 printerAutoTest.StopPrintJob();
 
@@ -326,6 +326,7 @@ namespace PrisaTix
             }
             else
             {
+                registerForm.Dispose();
                 MessageBox.Show("Error: getting printers actual settings/configuration!");
             }
 
@@ -742,6 +743,7 @@ namespace PrisaTix
                 {
                     lblMsg.ForeColor = Color.Black;
                 }
+                bitmap.Dispose();
             }
             EnableControls();
         }
@@ -804,6 +806,7 @@ namespace PrisaTix
             }
             catch (Exception)
             { }
+            bitmap.Dispose();
 
 
         }

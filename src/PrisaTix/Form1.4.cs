@@ -304,6 +304,7 @@ namespace PrisaTix
 			Value.RotateFlip(RotateFlipType.Rotate90FlipX);
 
             printerDispatcher.Printer.AddBitmap(10, 600, Value, 12, 96, VELSATO.Imaging.Ditheringalgorithm.None);
+            Value.Dispose();
 
             printerDispatcher.PrintCard();
         }

@@ -703,7 +703,7 @@ namespace PrisaTix
         {
             // Only one auto test runs at a time, since all the start buttons share
             // printerAutoTest. Pressing the same button again stops the test and clears the
-            // reference so a new one can start.
+            // reference so a new one can start; another test's button does nothing meanwhile.
             if (printerAutoTest == null)
             {
                 printerAutoTest = new KeplerPrintCardAuto();
@@ -711,7 +711,7 @@ namespace PrisaTix
                 printerAutoTest.StartPrintJob();
                 btnAutoPrintcard.Text = "Cancel";
             }
-            else 
+            else if (printerAutoTest is KeplerPrintCardAuto)
             {
                 printerAutoTest.StopPrintJob();
                 if (printerAutoTest != null)
@@ -741,7 +741,7 @@ namespace PrisaTix
                 printerAutoTest.StartPrintJob();
                 btnDDAuto.Text = "Cancel";
             }
-            else 
+            else if (printerAutoTest is DD_Smart_Auto)
             {
                 printerAutoTest.StopPrintJob();
                 if (printerAutoTest != null)
@@ -821,7 +821,7 @@ namespace PrisaTix
                 printerAutoTest.StartPrintJob();
                 btnAutoErase.Text = "Cancel";
             }
-            else
+            else if (printerAutoTest is EraseCard_Auto)
             {
                 printerAutoTest.StopPrintJob();
                 if (printerAutoTest != null)
@@ -854,7 +854,7 @@ namespace PrisaTix
                 printerAutoTest.StartPrintJob();
                 btnAutoCxPrint.Text = "Cancel";
             }
-            else
+            else if (printerAutoTest is CxPrintCard_Auto)
             {
                 printerAutoTest.StopPrintJob();
                 if (printerAutoTest != null)
@@ -921,7 +921,7 @@ namespace PrisaTix
             {
                 // The whole file is read one byte at a time into a buffer as large as the file and
                 // sent unchanged.
-                using (FileStream fsPrintFile = new FileStream(lblPrnFileName.Text, FileMode.Open))
+                using (FileStream fsPrintFile = new FileStream(lblPrnFileName.Text, FileMode.Open, FileAccess.Read))
                 {
                     byte[] PrintData = new byte[fsPrintFile.Length];
                     for (int i = 0; i < fsPrintFile.Length; i++)

@@ -37,6 +37,29 @@ namespace VELSATO.Tests
         }
 
         [Fact]
+        public void ALongToolOutputIsReadToItsEnd()
+        {
+            // A tool that prints more progress than a pipe holds.
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "avr32-" + Guid.NewGuid().ToString("N"))).FullName;
+            string tool = Path.Combine(dir, "avr32program");
+            File.WriteAllText(tool, "#!/bin/sh\nyes 'Programming flash page' | head -n 10000\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + tool).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                var avr32 = new AVR32_JTAG_ICEmkII { SelectedProgrammer = "070000004711" };
+                int result = -9;
+                var run = new System.Threading.Thread(() => result = avr32.LoadDevice("loader.bin")) { IsBackground = true };
+                run.Start();
+                Assert.True(run.Join(20000));
+                Assert.Equal(0, result);
+                Assert.Equal(230000, avr32.ProgrammerOutput.Length);
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+        }
+
+        [Fact]
         public void ProgramWithAMissingFileFails()
         {
             var avr32 = new AVR32_JTAG_ICEmkII();

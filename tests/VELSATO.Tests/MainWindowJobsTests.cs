@@ -246,9 +246,13 @@ namespace VELSATO.Tests
                 foreach (string job in new[] { "btnPrint_Click", "btnPrintUpdate_Click", "btnPaperticket_Click", "btnErrorCard_Click", "btnPrintPrnFile_Click", "btnPrintPrnTxtFile_Click" })
                     Printed(w, job);
                 foreach (string job in new[] { "btnFont_Click", "btnFont90_Click", "btnFont180_Click", "btnFont240_Click", "btnFontLandscape_Click",
-                    "btnFontPotrait_Click", "btnPosition_Click", "btnPosition180_Click", "btnPrintPartialCard_Click", "btnUniSweden_Click",
-                    "btnCheckErasePrintArea_Click", "btnAreaPicTest_Click", "btnPrintQuanenia_Click", "btnSELSATRO_Fetch2Cards_Click" })
+                    "btnPosition_Click", "btnPosition180_Click", "btnPrintPartialCard_Click", "btnUniSweden_Click",
+                    "btnCheckErasePrintArea_Click", "btnAreaPicTest_Click", "btnPrintQuanenia_Click", "btnSELSATRO_Fetch2Cards_Click", "btnFontPotrait_Click" })
                     Drawn(w, job);
+                // The portrait font card ends with the short line "yz{|}~" at 500.
+                using (Bitmap page = new Bitmap(Get(w).PrintDC))
+                using (Bitmap last = page.Clone(new Rectangle(0, 490, page.Width, 30), page.PixelFormat))
+                    Assert.True(Ink(last) > 0);
                 w.Set("rbMedium", "Checked", true);
                 w.Set("rbText", "Checked", false);
                 Drawn(w, "btnFontLandscape_Click");

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -18,12 +19,21 @@ namespace VELSATO.Tests
         /// <summary>Runs a button handler of the form; the message boxes it shows are closed as OK.</summary>
         static void Click(Form form, string handler)
         {
+            Closing(() =>
+            {
+                try { form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }); }
+                catch (TargetInvocationException e) { throw e.InnerException; }
+            });
+        }
+
+        /// <summary>Runs the action; the message boxes it shows are closed as OK.</summary>
+        static void Closing(Action run)
+        {
             using (Timer closer = new Timer { Interval = 100 })
             {
                 closer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToArray()) box.Close(); };
                 closer.Start();
-                try { form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }); }
-                catch (TargetInvocationException e) { throw e.InnerException; }
+                run();
             }
         }
 
@@ -61,6 +71,21 @@ namespace VELSATO.Tests
                 Assert.Equal(field("SerialNumber"), field("SerialNumber_Ende"));
                 Assert.Equal(DateTime.Now.ToShortDateString(), field("Datum_Ende"));
             }
+        }
+
+        [Fact]
+        public void ExportNamesTheSummaryWithDotsForTheSlashesOfTheDate()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                int result = -9;
+                Closing(() => result = new EasyPrinterData { SerialNumber = "4711" }.ExportToTxt(_Folder + "/"));
+                Assert.Equal(0, result);
+                Assert.Equal("4711_" + DateTime.Now.ToString("M.d.yyyy") + ".eps3", Path.GetFileName(Directory.GetFiles(_Folder).Single()));
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]
