@@ -14,10 +14,10 @@ namespace VELSATO
             _OutIdx;
 
         /// <summary>
-        /// This is a plain bool spin flag, not a lock: the check and the set are two separate
-        /// steps, so two threads can both pass the check.
+        /// Held while the count and the indices change, so a producer and a consumer thread never
+        /// update them at the same time.
         /// </summary>
-        bool _Busy;
+        readonly object _Lock = new object();
 
         public int DataCount
         {
@@ -28,7 +28,6 @@ namespace VELSATO
         public DataRingBuffer()
         {
             InitBuffer(4096);
-            _Busy = false;
         }
         /// <summary>
         /// Constructor.
@@ -37,7 +36,6 @@ namespace VELSATO
         public DataRingBuffer(int SizeInBytes)
         {
             InitBuffer(SizeInBytes);
-            _Busy = false;
         }
         /// <summary>
         /// Destructor.
@@ -66,23 +64,18 @@ namespace VELSATO
         /// </summary>
         public void FlushBuffer()
         {
-            while (_Busy) System.Threading.Thread.Sleep(5);
-
-            _Busy = true;
+            System.Threading.Monitor.Enter(_Lock);
 
             _Count = 0;
             _InIdx = 0;
             _OutIdx = 0;
 
-            _Busy = false;
+            System.Threading.Monitor.Exit(_Lock);
         }
 
         public int AddData(byte InData)
         {
-            while (_Busy)
-                System.Threading.Thread.Sleep(5);
-
-            _Busy = true;
+            System.Threading.Monitor.Enter(_Lock);
 
             if (_Count < _BufferSize)
             {
@@ -92,21 +85,25 @@ namespace VELSATO
             }
             else
             {
-                _Busy = false;
+                System.Threading.Monitor.Exit(_Lock);
                 // Returns -1 if the buffer is full; the byte is dropped.
                 return -1;
             }
 
-            _Busy = false;
+            System.Threading.Monitor.Exit(_Lock);
             return 0;
         }
 
         public int AddData(byte[] InData, int Count)
         {
-            while (_Busy)
-                System.Threading.Thread.Sleep(5);
+            System.Threading.Monitor.Enter(_Lock);
 
-            _Busy = true;
+            // A block that does not fit is refused whole, so -1 means nothing of it was stored.
+            if (Count > _BufferSize - _Count)
+            {
+                System.Threading.Monitor.Exit(_Lock);
+                return -1;
+            }
 
             for (int i = 0; i < Count; i++)
             {
@@ -118,13 +115,11 @@ namespace VELSATO
                 }
                 else
                 {
-                    _Busy = false;
-                    // The bytes copied before the buffer filled up stay in the buffer, and -1 is
-                    // returned anyway.
+                    System.Threading.Monitor.Exit(_Lock);
                     return -1;
                 }
             }
-            _Busy = false;
+            System.Threading.Monitor.Exit(_Lock);
             return 0;
         }
 
@@ -138,8 +133,7 @@ namespace VELSATO
         {
             int Count = 0;
 
-            while (_Busy)
-                System.Threading.Thread.Sleep(5);
+            System.Threading.Monitor.Enter(_Lock);
 
             // get count untile seperator
             int lCount = 0;
@@ -166,23 +160,20 @@ namespace VELSATO
             else
                 Count = -1;
 
-
+            System.Threading.Monitor.Exit(_Lock);
             return Count;
         }
 
 
         public int ReadData(ref byte[] OutData, int Count)
         {
-            while (_Busy)
-                System.Threading.Thread.Sleep(5);
-
-            _Busy = true;
+            System.Threading.Monitor.Enter(_Lock);
 
             // An all-or-nothing read: -2 is returned and nothing is consumed when fewer than Count
             // bytes are stored.
             if (_Count < Count)
             {
-                _Busy = false;
+                System.Threading.Monitor.Exit(_Lock);
                 return -2;
             }
 
@@ -196,11 +187,11 @@ namespace VELSATO
                 }
                 else
                 {
-                    _Busy = false;
+                    System.Threading.Monitor.Exit(_Lock);
                     return -1;
                 }
             }
-            _Busy = false;
+            System.Threading.Monitor.Exit(_Lock);
             return 0;
         }
 
@@ -210,15 +201,12 @@ namespace VELSATO
         /// </summary>
         public int ReadDataBlocking(ref byte[] OutData, int Count)
         {
-            while (_Busy)
-                System.Threading.Thread.Sleep(5);
-
             while (_Count < Count)
             {
                 System.Threading.Thread.Sleep(10);
             }
 
-            _Busy = true;
+            System.Threading.Monitor.Enter(_Lock);
 
             for (int i = 0; i < Count; i++)
             {
@@ -230,28 +218,31 @@ namespace VELSATO
                 }
                 else
                 {
-                    _Busy = false;
+                    System.Threading.Monitor.Exit(_Lock);
                     return -1;
                 }
             }
-            _Busy = false;
+            System.Threading.Monitor.Exit(_Lock);
             return 0;
         }
 
         public int ReadDataBlocking(ref byte[] OutData, int Count, int Timeout)
         {
-            while (_Busy)
-                System.Threading.Thread.Sleep(5);
-
-            // After the timeout, whatever is there is read; -1 comes back if the data ran out,
-            // with the bytes already read consumed.
+            // After the timeout, -1 comes back if fewer than Count bytes are stored, and they stay
+            // in the buffer for a later call.
             while ((_Count < Count) && (Timeout > 0))
             {
                 System.Threading.Thread.Sleep(10);
                 Timeout -= 10;
             }
 
-            _Busy = true;
+            System.Threading.Monitor.Enter(_Lock);
+
+            if (_Count < Count)
+            {
+                System.Threading.Monitor.Exit(_Lock);
+                return -1;
+            }
 
             int _iCount = 0;
             for (int i = 0; i < Count; i++)
@@ -264,20 +255,17 @@ namespace VELSATO
                 }
                 else
                 {
-                    _Busy = false;
+                    System.Threading.Monitor.Exit(_Lock);
                     return -1;
                 }
             }
-            _Busy = false;
+            System.Threading.Monitor.Exit(_Lock);
             return 0;
         }
 
         public int ReadByte(ref byte OutData)
         {
-            while (_Busy)
-                System.Threading.Thread.Sleep(5);
-
-            _Busy = true;
+            System.Threading.Monitor.Enter(_Lock);
 
             if (_Count > 0)
             {
@@ -289,29 +277,26 @@ namespace VELSATO
             {
                 // 0xff is written as a placeholder, and -2 signals that the buffer is empty.
                 OutData = 0xff;
-                _Busy = false;
+                System.Threading.Monitor.Exit(_Lock);
                 return -2;
             }
-            _Busy = false;
+            System.Threading.Monitor.Exit(_Lock);
 
             return 0;
         }
 
         public int ReadByteBlocking (ref byte OutData)
         {
-            while (_Busy)
-                System.Threading.Thread.Sleep(10);
-
             // Waits until at least one byte has arrived, with no time limit.
             while (_Count == 0)
                 System.Threading.Thread.Sleep(10);
 
-            _Busy = true;
+            System.Threading.Monitor.Enter(_Lock);
             OutData = Data[_OutIdx++];
             _Count--;
             if (_OutIdx >= _BufferSize) _OutIdx = 0;
             
-            _Busy = false;
+            System.Threading.Monitor.Exit(_Lock);
 
             return 0;
         }

@@ -20,12 +20,14 @@ namespace VELSATO
             foreach (string sName in regK.GetSubKeyNames())
             {
                 k = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine,
-                                            RegistryView.Default).OpenSubKey(regK.ToString().Replace("HKEY_LOCAL_MACHINE\\",
+                                            RegistryView.Default).OpenSubKey((regK.ToString() + @"\").Replace("HKEY_LOCAL_MACHINE\\",
                                                                                                      "") +
-                                                                             @"\" + sName);
+                                                                             sName);
 
-                // OpenSubKey returns null when a subkey cannot be opened, and this line then
-                // throws.
+                // OpenSubKey returns null when a subkey cannot be opened, for example one that
+                // vanished; it is skipped.
+                if (k == null)
+                    continue;
                 Trace.WriteLine("subKeyNames: " + k.ToString());
                 subKeys.Add(k);
             }
@@ -51,14 +53,17 @@ namespace VELSATO
                 try
                 {
                     // The path is rebuilt by removing the hive prefix, for example
-                    // "HKEY_CURRENT_USER\Software\X" with sName "Y" becomes "Software\X\Y". An
-                    // exception skips the subkey, but a null result is not caught.
-                    k = RegistryKey.OpenBaseKey(rHive, RegistryView.Default).OpenSubKey(regK.ToString().Replace(replacement + @"\", "") + @"\" + sName);
+                    // "HKEY_CURRENT_USER\Software\X" with sName "Y" becomes "Software\X\Y", and
+                    // the hive root "HKEY_CURRENT_USER" with "Software" becomes "Software". An
+                    // exception or a subkey that cannot be opened skips the subkey.
+                    k = RegistryKey.OpenBaseKey(rHive, RegistryView.Default).OpenSubKey((regK.ToString() + @"\").Replace(replacement + @"\", "") + sName);
                 }
                 catch
                 {
                     continue;
                 }
+                if (k == null)
+                    continue;
                 Trace.WriteLine("subKey: " + k.ToString());
 
                 for (i = 0; i < k.GetValueNames().Length; i++)
@@ -66,9 +71,9 @@ namespace VELSATO
                     Trace.WriteLine("k.GetValueNames()[i]: " + k.GetValueNames()[i]);
                     if (k.GetValueNames()[i] == Name)
                     {
-                        // The cast throws if the value is not a string, for example a DWORD, and
-                        // there is no catch around it.
-                        regValue = (string)k.GetValue(Name);
+                        // A value that is not a string, for example a DWORD, gives null and does
+                        // not match.
+                        regValue = k.GetValue(Name) as string;
                         if (regValue == Value)
                         {
                             retVal = k;
@@ -82,6 +87,8 @@ namespace VELSATO
                 {
                     retVal = SearchSubKeyValue(k, Name, Value);
                 }
+                if (retVal != k)
+                    k.Close();
                 if (retVal != null)
                     break;
             }
@@ -107,13 +114,15 @@ namespace VELSATO
             {
                 try
                 {
-                    k = RegistryKey.OpenBaseKey(rHive, RegistryView.Default).OpenSubKey(regK.ToString().Replace(replacement + @"\", "") + @"\" + sName);
+                    k = RegistryKey.OpenBaseKey(rHive, RegistryView.Default).OpenSubKey((regK.ToString() + @"\").Replace(replacement + @"\", "") + sName);
                 }
                 catch
                 {
                    
                     continue;
                 }
+                if (k == null)
+                    continue;
                 Trace.WriteLine("subKey: " + k.ToString());
                 // The test is on the full path, so a fragment that is found in a parent's name
                 // matches that parent's first subkey already.
@@ -128,6 +137,8 @@ namespace VELSATO
                 {
                     retVal = SearchSubKey(k, NameFragment);
                 }
+                if (retVal != k)
+                    k.Close();
                 if (retVal != null)
                     break;
             }

@@ -20,7 +20,7 @@ namespace VELSATO.Imaging
             try
             {
                 // A zero maximum gives an infinite ratio and then a zero size, which makes the
-                // Bitmap constructor throw, so the empty fallback below is returned.
+                // Bitmap constructor throw, so the 1x1 fallback below is returned.
                 double DblAR = (double)bmpOrg.Width / (double)iMaxWidth;
                 double DblIAR = (double)bmpOrg.Height / (double)iMaxHeight;
 
@@ -48,8 +48,8 @@ namespace VELSATO.Imaging
             }
             catch
             {
-                // Callers get this fallback instead of an exception and should check its size.
-                Bitmap bmp = new Bitmap(0, 0);
+                // Callers get this 1x1 fallback instead of an exception and should check its size.
+                Bitmap bmp = new Bitmap(1, 1);
                 return bmp;
             }
         }
@@ -92,7 +92,7 @@ namespace VELSATO.Imaging
             }
             catch
             {
-                Bitmap bmp = new Bitmap(0, 0);
+                Bitmap bmp = new Bitmap(1, 1);
                 return bmp;
             }
  
@@ -107,10 +107,10 @@ namespace VELSATO.Imaging
         {
             bool  bExitcode = false;
             Size size = new Size();
+            Bitmap bmpOrg = null, bmpResized = null;
 
             try
             {
-                Bitmap bmpOrg;
                 // Check if file exits.
                 if (File.Exists(strSource))
                     bmpOrg = new Bitmap(strSource);
@@ -143,7 +143,7 @@ namespace VELSATO.Imaging
                 if (!bExitcode)
                 {
                     Image imgOrg = (Image)bmpOrg;
-                    Bitmap bmpResized = new Bitmap(imgOrg, size);
+                    bmpResized = new Bitmap(imgOrg, size);
 
                     // If the target folder does not exist, the method reports failure instead of
                     // creating the folder.
@@ -163,6 +163,11 @@ namespace VELSATO.Imaging
             {
                 bExitcode = true;
             }
+            finally
+            {
+                if (bmpResized != null) bmpResized.Dispose();
+                if (bmpOrg != null) bmpOrg.Dispose();
+            }
 
             return (!bExitcode);
         }
@@ -174,10 +179,10 @@ namespace VELSATO.Imaging
         {
             bool bExitcode = false;
             Size size = new Size();
+            Bitmap bmpOrg = null, bmpResized = null;
 
             try
             {
-                Bitmap bmpOrg;
                 // Check if file exits.
                 if (File.Exists(strSource))
                     bmpOrg = new Bitmap(strSource);
@@ -208,7 +213,7 @@ namespace VELSATO.Imaging
                 if (!bExitcode)
                 {
                     Image imgOrg = (Image)bmpOrg;
-                    Bitmap bmpResized = new Bitmap(size.Width, size.Height, PixelFormat.Format24bppRgb);
+                    bmpResized = new Bitmap(size.Width, size.Height, PixelFormat.Format24bppRgb);
                     bmpResized.SetResolution(imgOrg.HorizontalResolution, imgOrg.VerticalResolution);
 
                     Graphics gr = Graphics.FromImage(bmpResized);
@@ -234,6 +239,11 @@ namespace VELSATO.Imaging
             {
                 bExitcode = true;
             }
+            finally
+            {
+                if (bmpResized != null) bmpResized.Dispose();
+                if (bmpOrg != null) bmpOrg.Dispose();
+            }
 
             return (!bExitcode);
         }
@@ -252,7 +262,7 @@ namespace VELSATO.Imaging
             }
             catch
             {
-                Bitmap bmp = new Bitmap(0, 0);
+                Bitmap bmp = new Bitmap(1, 1);
                 return bmp;
             }
         }
@@ -263,9 +273,8 @@ namespace VELSATO.Imaging
             {
                 Size size = new Size(iNewWidth, iNewHeight);
                 Image imgOrg = (Image)bmpOrg;
-                Bitmap bmpResized = new Bitmap(imgOrg, size);
-                bmpResized.Save(strFilename, ifSaveType);
-                bmpResized.Dispose();
+                using (Bitmap bmpResized = new Bitmap(imgOrg, size))
+                    bmpResized.Save(strFilename, ifSaveType);
 
                 return true;
             }
@@ -283,10 +292,10 @@ namespace VELSATO.Imaging
                                              ImageFormat ifSaveType)
         {
             bool bExitcode = false;
+            Bitmap bmpOrg = null, bmpResized = null;
             try
             {
                 Size size;
-                Bitmap bmpOrg, bmpResized;
                 Image imgOrg;
 
                 // Check if file exits.
@@ -321,6 +330,11 @@ namespace VELSATO.Imaging
             {
                 bExitcode = true;
             }
+            finally
+            {
+                if (bmpResized != null) bmpResized.Dispose();
+                if (bmpOrg != null) bmpOrg.Dispose();
+            }
 
             return (bExitcode);
         }
@@ -330,10 +344,10 @@ namespace VELSATO.Imaging
         public static bool ResizeImageBySize(string strSource, string strTarget, int iNewHeight, int iNewWidth)
         {
             bool bExitcode = false;
+            Bitmap bmpOrg = null, bmpResized = null;
             try
             {
                 Size size;
-                Bitmap bmpOrg, bmpResized;
                 Image imgOrg;
 
                 // Check if file exits.
@@ -368,6 +382,11 @@ namespace VELSATO.Imaging
             {
                 bExitcode = true;
             }
+            finally
+            {
+                if (bmpResized != null) bmpResized.Dispose();
+                if (bmpOrg != null) bmpOrg.Dispose();
+            }
 
             return (bExitcode);
         }
@@ -386,7 +405,7 @@ namespace VELSATO.Imaging
             }
             catch
             {
-                Bitmap bmp = new Bitmap(0, 0);
+                Bitmap bmp = new Bitmap(1, 1);
                 return bmp;
             }
         }
@@ -397,9 +416,8 @@ namespace VELSATO.Imaging
                 Size size = new Size((int)(bmpOrg.Width * iWidthFactor),
                                       (int)(bmpOrg.Height * iHeightFactor));
                 Image imgOrg = (Image)bmpOrg;
-                Bitmap bmpResized = new Bitmap(imgOrg, size);
-                bmpResized.Save(strFilename, ifSaveType);
-                bmpResized.Dispose();
+                using (Bitmap bmpResized = new Bitmap(imgOrg, size))
+                    bmpResized.Save(strFilename, ifSaveType);
                 return true;
             }
             catch
@@ -416,10 +434,10 @@ namespace VELSATO.Imaging
         {
             bool bExitcode = false;
 
+            Bitmap bmpOrg = null, bmpResized = null;
             try
             {
                 Size size;
-                Bitmap bmpOrg, bmpResized;
                 Image imgOrg;
 
                 // Check if file exits.
@@ -455,6 +473,11 @@ namespace VELSATO.Imaging
             {
                 bExitcode = true;
             }
+            finally
+            {
+                if (bmpResized != null) bmpResized.Dispose();
+                if (bmpOrg != null) bmpOrg.Dispose();
+            }
 
             return (bExitcode);
         }
@@ -466,10 +489,10 @@ namespace VELSATO.Imaging
         {
             bool bExitcode = false;
 
+            Bitmap bmpOrg = null, bmpResized = null;
             try
             {
                 Size size;
-                Bitmap bmpOrg, bmpResized;
                 Image imgOrg;
 
                 // Check if file exits.
@@ -505,29 +528,34 @@ namespace VELSATO.Imaging
             {
                 bExitcode = true;
             }
+            finally
+            {
+                if (bmpResized != null) bmpResized.Dispose();
+                if (bmpOrg != null) bmpOrg.Dispose();
+            }
 
             return (bExitcode);
         }
 
 
         /// <summary>
-        /// Any format not listed here gets ".pic". The comparison relies on ImageFormat equality,
-        /// which matches by format GUID.
+        /// Any format not listed here gets ".pic". The comparison uses ImageFormat.Equals, which
+        /// matches by format GUID.
         /// </summary>
         private static string GetFileExtensionToString(ImageFormat ifSaveType)
         {
             string strFileExt = "";
 
-            if (ifSaveType == ImageFormat.Bmp) strFileExt = ".bmp";
-            else if (ifSaveType == ImageFormat.Jpeg) strFileExt = ".jpg";
-            else if (ifSaveType == ImageFormat.Png) strFileExt = ".png";
-            else if (ifSaveType == ImageFormat.Gif) strFileExt = ".gif";
-            else if (ifSaveType == ImageFormat.Emf) strFileExt = ".emf";
-            else if (ifSaveType == ImageFormat.Exif) strFileExt = ".exif";
-            else if (ifSaveType == ImageFormat.Icon) strFileExt = ".ico";
-            else if (ifSaveType == ImageFormat.MemoryBmp) strFileExt = ".mbmp";
-            else if (ifSaveType == ImageFormat.Tiff) strFileExt = ".tif";
-            else if (ifSaveType == ImageFormat.Wmf) strFileExt = ".wmf";
+            if (ImageFormat.Bmp.Equals(ifSaveType)) strFileExt = ".bmp";
+            else if (ImageFormat.Jpeg.Equals(ifSaveType)) strFileExt = ".jpg";
+            else if (ImageFormat.Png.Equals(ifSaveType)) strFileExt = ".png";
+            else if (ImageFormat.Gif.Equals(ifSaveType)) strFileExt = ".gif";
+            else if (ImageFormat.Emf.Equals(ifSaveType)) strFileExt = ".emf";
+            else if (ImageFormat.Exif.Equals(ifSaveType)) strFileExt = ".exif";
+            else if (ImageFormat.Icon.Equals(ifSaveType)) strFileExt = ".ico";
+            else if (ImageFormat.MemoryBmp.Equals(ifSaveType)) strFileExt = ".mbmp";
+            else if (ImageFormat.Tiff.Equals(ifSaveType)) strFileExt = ".tif";
+            else if (ImageFormat.Wmf.Equals(ifSaveType)) strFileExt = ".wmf";
             else strFileExt = ".pic";
 
             return strFileExt;
