@@ -132,6 +132,37 @@ namespace VELSATO.Tests
             }
         }
 
+        /// <summary>A state machine that counts the answers it handles; the first one throws.</summary>
+        private class CountingState : BasicPrinterState
+        {
+            public int Handled;
+            public CountingState() { MessageFilter = PrinterMessageEventArgs.PrinterMessageType.msgCXone; }
+            protected override void StateHandler(object sender, PrinterMessageEventArgs e)
+            {
+                if (++Handled == 1) throw new InvalidOperationException("handler fails");
+            }
+        }
+
+        [Fact]
+        public void StateMachineGoesOnAfterAFailingHandlerAndARestart()
+        {
+            using (StandInPrinter standIn = new StandInPrinter("easy"))
+            {
+                PrinterDispatcher d = StandInPrinter.Connect(PrinterDispatcher.PrinterType.EasyPrinter, standIn.Port);
+                CountingState state = new CountingState();
+                state.PrinterDisp = d;
+                state.StartPrintJob();
+                for (int i = 0; i < 2; i++) { d.PrinterState(); Thread.Sleep(500); }
+                Assert.Equal(2, state.Handled);
+                state.StopPrintJob();
+                state.StartPrintJob();
+                d.PrinterState();
+                Thread.Sleep(500);
+                Assert.Equal(3, state.Handled);
+                state.StopPrintJob();
+            }
+        }
+
         [Fact]
         public void ErrorsWithoutTypeOrSupportOrAnswer()
         {

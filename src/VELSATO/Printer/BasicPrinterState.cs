@@ -120,18 +120,25 @@ namespace VELSATO.Printer
          // a message takes longer than the 100 ms interval.
          this.StopWorkTimer();
          this._InWorkTimer = true;
-         this.TimerHandleRecvData();
-         // Zero means keep running. Any other value means a stop was asked for: the timer stays
-         // off, and the increment tells StopTimerSave that this tick has finished.
-         if (this._bfSignalTimerToStopp == 0)
+         try
          {
-            this.StartWorkTimer();
+            this.TimerHandleRecvData();
          }
-         else
+         finally
          {
-            this._bfSignalTimerToStopp++;
+            // Zero means keep running. Any other value means a stop was asked for: the timer
+            // stays off, and the increment tells StopTimerSave that this tick has finished. This
+            // runs also when a handler throws, so later messages are still handled.
+            if (this._bfSignalTimerToStopp == 0)
+            {
+               this.StartWorkTimer();
+            }
+            else
+            {
+               this._bfSignalTimerToStopp++;
+            }
+            this._InWorkTimer = false;
          }
-         this._InWorkTimer = false;
       }
       protected virtual void TimerHandleRecvData()
       {
@@ -139,8 +146,13 @@ namespace VELSATO.Printer
          // 100 ms to drain, in arrival order.
          if (this._AnswerBuffers.Count > 0)
          {
-            PrinterMessageEventArgs e = this._AnswerBuffers[0];
-            this._AnswerBuffers.RemoveAt(0);
+            PrinterMessageEventArgs e;
+            // The list is shared with ReRouteHandler on the thread that raises the messages.
+            lock (this._AnswerBuffers)
+            {
+               e = this._AnswerBuffers[0];
+               this._AnswerBuffers.RemoveAt(0);
+            }
             this.HandlePrinterMessage(this, e);
          }
       }
@@ -170,7 +182,10 @@ namespace VELSATO.Printer
          PrinterMessageEventArgs item = new PrinterMessageEventArgs(e.MessageType, e.Message, array, e.DataCount, e.ErrorNumber);
          // Only queues the message. All state handling happens later on the timer thread, not on
          // the thread that raised the event.
-         this._AnswerBuffers.Add(item);
+         lock (this._AnswerBuffers)
+         {
+            this._AnswerBuffers.Add(item);
+         }
       }
       private void HandlePrinterMessage(object sender, PrinterMessageEventArgs e)
       {
@@ -197,6 +212,12 @@ namespace VELSATO.Printer
       public void StartPrintJob()
       {
          this._bRun = true;
+         // A job started again after StopPrintJob turns the stopped tick loop back on.
+         if (this._bfSignalTimerToStopp != 0)
+         {
+            this._bfSignalTimerToStopp = 0;
+            this.StartWorkTimer();
+         }
          // UseDispatcher decides which object is subscribed here. It must not change before
          // StopPrintJob, or the unsubscribe goes to the other object and the handler stays
          // attached.

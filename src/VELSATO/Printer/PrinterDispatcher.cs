@@ -38,10 +38,13 @@ namespace VELSATO.Printer
                         case PrinterType.EasyPrinter:
                             printer = new EasyPrinterComm();
                             break;
+                        default:
+                            // UNKNOWN drops the printer, so every command returns -1 again.
+                            printer = null;
+                            break;
                     }
-                    // Setting UNKNOWN matches no case, so this re-hooks the handler to the old
-                    // printer, or throws when there is none yet.
-                    printer.MessageEvent += new PrinterMessageEventHandler(DeliverMessage);
+                    if (printer != null)
+                        printer.MessageEvent += new PrinterMessageEventHandler(DeliverMessage);
                 }
             }
         }
