@@ -52,11 +52,16 @@ namespace VELSATO.Tests
         public void PcscReaderErrors()
         {
             var reader = new MifarePCSCReader();
+            var failed = new MifarePCSCReader();
+            Assert.Equal(-1, failed.Open("NoSuchReader"));
+            failed.Close();
             Assert.Equal(-1, reader.Open("NoSuchReader"));
             reader.Close();
             reader.SetAuthentificationData(Keys("A0A1A2A3A4A5"));
             Assert.Equal(0, reader.Open(""));
+            Assert.False(failed.CardInReader); // a failed Open left no card handlers behind
             Assert.Equal((int)ChipcardErrors.AUTH_ERROR, reader.AuthenticateToRead(5, 'A', 0));
+            Assert.Equal((int)ChipcardErrors.AUTH_ERROR, reader.Read(5, 16, new byte[16]));
             CardTerminal.StandIn.RemoveCard();
             try
             {
@@ -127,7 +132,7 @@ namespace VELSATO.Tests
             {
                 Assert.Throws<IOException>(() => reader.Open("/dev/ttyNone:9600"));
                 Assert.Equal(-1, reader.Close());
-                reader.ReadChipCardNumber();
+                Assert.Equal((int)ChipcardErrors.READER_NOT_OPEN, reader.ReadChipCardNumber());
                 Assert.True(string.IsNullOrEmpty(reader.CardNrId));
             }
         }

@@ -94,8 +94,9 @@ namespace VELSATO.RFID
                 this.m_cSerialPort.StopBits = StopBits.One;
 	            this.m_cSerialPort.Handshake = Handshake.None;
 
-                // The handler is added on each Open while the port is closed, so reopening after
-                // Close attaches it again and each reply is handled more than once.
+                // The handler is removed before it is added, so reopening after Close keeps a
+                // single handler for each reply.
+                this.m_cSerialPort.DataReceived -= new SerialDataReceivedEventHandler(sp_DataReceived);
                 this.m_cSerialPort.DataReceived +=new SerialDataReceivedEventHandler(sp_DataReceived);
 
                 //We set a ReadTimeOut and a WriteTimeOut 
@@ -195,6 +196,11 @@ namespace VELSATO.RFID
                     iRet = -2;
                 }
             }
+            else
+            {
+                this._CardNrId = string.Empty;
+                iRet = (int)ChipcardErrors.READER_NOT_OPEN;
+            }
             return iRet;
         }
 
@@ -275,13 +281,14 @@ namespace VELSATO.RFID
 
                 cAns[0] = 0;
 
-                // Read may return fewer bytes than asked. A short reply leaves earlier or zero
-                // bytes in the buffer, which are then read as card data.
+                // Read may return fewer bytes than asked, so it is repeated until the announced
+                // count has arrived; a reply that stops short ends in a timeout.
                 m_cSerialPort.Read(cAns, 0, 1);
 
-                if (cAns[0] > 0)
+                int iRead = 1;
+                while (iRead <= cAns[0])
                 {
-                    m_cSerialPort.Read(cAns, 1, cAns[0]);
+                    iRead += m_cSerialPort.Read(cAns, iRead, cAns[0] + 1 - iRead);
                 }
 
                 // store response to command
@@ -301,6 +308,8 @@ namespace VELSATO.RFID
             }
             catch (Exception ex)
             {
+                this._ReadCardNrError = true;
+                this.m_strCardNumber = "";
             }
             
             // clear to break blocking loop while waiting for answer

@@ -50,12 +50,13 @@ namespace VELSATO.RFID
         }
         
         /// <summary>
-        /// The finalizer shuts down the shared terminal manager singleton through Close, even if
-        /// another instance is still using it.
+        /// The finalizer closes only a reader that started the shared terminal manager, so a
+        /// collected reader does not shut it down under another instance.
         /// </summary>
         ~ MifarePCSCReader()
         {
-            this.Close();
+            if (this._ReaderStarted)
+                this.Close();
             this._KeyData = null;
         }
 
@@ -330,8 +331,8 @@ namespace VELSATO.RFID
             
 
 
-            // If startup fails, the handlers stay attached while _ReaderStarted remains false, so
-            // a second Open attaches them again.
+            // If startup fails, the handlers are detached again, so a second Open attaches them
+            // only once.
             if (!this._ReaderStarted)
             {
                 // Hook up the needed card terminal change events
@@ -349,6 +350,8 @@ namespace VELSATO.RFID
                 if (!bStartOk)
                 {
                     iRet = -1;
+                    CardTerminalManager.Singleton.CardInsertedEvent -= new CardTerminalEventHandler(this.Singleton_CardInsertedEvent);
+                    CardTerminalManager.Singleton.CardRemovedEvent -= new CardTerminalEventHandler(this.Singleton_CardRemovedEvent);
                 }
                 else
                 {
@@ -613,7 +616,7 @@ namespace VELSATO.RFID
         {
             int iRet = 0;
             if (this._ErrorState != ChipcardErrors.NO_ERROR)
-                return iRet;
+                return (int)this._ErrorState;
 
             if (this._aCard == null)
             {
@@ -654,7 +657,7 @@ namespace VELSATO.RFID
         {
             int iRet = 0;
             if (this._ErrorState != ChipcardErrors.NO_ERROR)
-                return iRet;
+                return (int)this._ErrorState;
 
             if (this._aCard == null)
             {
@@ -687,7 +690,7 @@ namespace VELSATO.RFID
             int iRet = 0;
 
             if (this._ErrorState != ChipcardErrors.NO_ERROR)
-                return iRet;
+                return (int)this._ErrorState;
 
             if (this._aCard == null)
             {
@@ -742,7 +745,7 @@ namespace VELSATO.RFID
             int iRet = 0;
 
             if (this._ErrorState != ChipcardErrors.NO_ERROR)
-                return iRet;
+                return (int)this._ErrorState;
 
             if (this._aCard == null)
             {

@@ -240,6 +240,11 @@ namespace VELSATO.RFID
                     iRetCode = -2;
                 }
             }
+            else
+            {
+                _CardNrId = string.Empty;
+                iRetCode = (int)ChipcardErrors.READER_NOT_OPEN;
+            }
             return iRetCode;
 
         }
@@ -251,7 +256,7 @@ namespace VELSATO.RFID
             _PayloadDataReady = false;
             _acData[0] = 0;
             // The first bytes are stored at once; after a CR, storing stops until the next
-            // StartReceiving, so a rejected line ends collection.
+            // StartReceiving, unless the line was rejected: then the next line is collected.
             _StartReceived = true;
             
             _RecvTimer.AutoReset = false;
@@ -301,6 +306,7 @@ namespace VELSATO.RFID
                             _PayloadDataReady = false;
                             _PayloadDataCount = 0;
                             _acData[0] = 0;
+                            _StartReceived = true;
                             break;
                         }
                     }
@@ -460,8 +466,8 @@ namespace VELSATO.RFID
                 _SerialPort.Parity = Parity.None;
                 _SerialPort.StopBits = StopBits.One;
                 _SerialPort.Handshake = Handshake.None;
-                // This is added on every Open after a Close, so repeated open/close cycles attach
-                // duplicate handlers.
+                // Removed before it is added, so repeated open/close cycles keep a single handler.
+                _SerialPort.DataReceived -= new SerialDataReceivedEventHandler(sp_DataReceived);
                 _SerialPort.DataReceived += new SerialDataReceivedEventHandler(sp_DataReceived);
 
 
@@ -580,6 +586,11 @@ namespace VELSATO.RFID
                     iRetCode = -2;
                 }
             }
+            else
+            {
+                _CardNrId = string.Empty;
+                iRetCode = (int)ChipcardErrors.READER_NOT_OPEN;
+            }
             return iRetCode;
         }
         public int ReadLibraryNumber()
@@ -648,6 +659,11 @@ namespace VELSATO.RFID
                     _LibNumber = string.Empty;
                     iRetCode = -2;
                 }
+            }
+            else
+            {
+                _LibNumber = string.Empty;
+                iRetCode = (int)ChipcardErrors.READER_NOT_OPEN;
             }
             return iRetCode;
         }
@@ -718,6 +734,10 @@ namespace VELSATO.RFID
                     _CardSerialNumber = string.Empty;
                     iRetCode = -2;
                 }
+            }
+            else
+            {
+                iRetCode = (int)ChipcardErrors.READER_NOT_OPEN;
             }
             return iRetCode;
         }
