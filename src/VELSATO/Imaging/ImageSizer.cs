@@ -21,27 +21,26 @@ namespace VELSATO.Imaging
             {
                 // A zero maximum gives an infinite ratio and then a zero size, which makes the
                 // Bitmap constructor throw, so the 1x1 fallback below is returned.
-                double DblAR = (double)bmpOrg.Width / (double)iMaxWidth;
-                double DblIAR = (double)bmpOrg.Height / (double)iMaxHeight;
+                double widthRatio = (double)bmpOrg.Width / iMaxWidth;
+                double heightRatio = (double)bmpOrg.Height / iMaxHeight;
 
-                if (DblAR > DblIAR)
+                if (widthRatio > heightRatio)
                 {
-                    size.Width = (int)((double)bmpOrg.Width / DblAR);
-                    size.Height = (int)((double)bmpOrg.Height / DblAR);
+                    size.Width = (int)(bmpOrg.Width / widthRatio);
+                    size.Height = (int)(bmpOrg.Height / widthRatio);
                 }
                 else
                 {
-                    size.Width = (int)((double)bmpOrg.Width / DblIAR);
-                    size.Height = (int)((double)bmpOrg.Height / DblIAR);
+                    size.Width = (int)(bmpOrg.Width / heightRatio);
+                    size.Height = (int)(bmpOrg.Height / heightRatio);
                 }
 
-                Image imgOrg = (Image)bmpOrg;
                 Bitmap bmpResized = new Bitmap(size.Width, size.Height, PixelFormat.Format24bppRgb);
-                bmpResized.SetResolution(imgOrg.HorizontalResolution, imgOrg.VerticalResolution);
+                bmpResized.SetResolution(bmpOrg.HorizontalResolution, bmpOrg.VerticalResolution);
 
                 Graphics gr = Graphics.FromImage(bmpResized);
                 gr.InterpolationMode = InterpolationMode.NearestNeighbor;
-                gr.DrawImage((Image)imgOrg, 0, 0, size.Width, size.Height);
+                gr.DrawImage(bmpOrg, 0, 0, size.Width, size.Height);
                 gr.Dispose();
 
                 return bmpResized;
@@ -49,8 +48,7 @@ namespace VELSATO.Imaging
             catch
             {
                 // Callers get this 1x1 fallback instead of an exception and should check its size.
-                Bitmap bmp = new Bitmap(1, 1);
-                return bmp;
+                return new Bitmap(1, 1);
             }
         }
         /// <summary>
@@ -63,37 +61,35 @@ namespace VELSATO.Imaging
             Size size = new Size();
             try
             {
-                double DblAR = (double)iMaxWidth / (double)bmpOrg.Width;
-                double DblIAR = (double)iMaxHeight / (double)bmpOrg.Height;
+                double widthRatio = (double)iMaxWidth / bmpOrg.Width;
+                double heightRatio = (double)iMaxHeight / bmpOrg.Height;
 
-                if (DblAR > DblIAR)
+                if (widthRatio > heightRatio)
                 {
-                    size.Width = (int)((double)bmpOrg.Width * DblAR);
-                    size.Height = (int)((double)bmpOrg.Height * DblAR);
+                    size.Width = (int)(bmpOrg.Width * widthRatio);
+                    size.Height = (int)(bmpOrg.Height * widthRatio);
                 }
                 else
                 {
-                    size.Width = (int)((double)bmpOrg.Width * DblIAR);
-                    size.Height = (int)((double)bmpOrg.Height * DblIAR);
+                    size.Width = (int)(bmpOrg.Width * heightRatio);
+                    size.Height = (int)(bmpOrg.Height * heightRatio);
                 }
 
-                Image imgOrg = (Image)bmpOrg;
                 Bitmap bmpResized = new Bitmap(size.Width, size.Height, PixelFormat.Format24bppRgb);
-                bmpResized.SetResolution(imgOrg.HorizontalResolution, imgOrg.VerticalResolution);
+                bmpResized.SetResolution(bmpOrg.HorizontalResolution, bmpOrg.VerticalResolution);
 
                 Graphics gr = Graphics.FromImage(bmpResized);
                 gr.InterpolationMode = InterpolationMode.NearestNeighbor;
                 // The image is drawn 2 pixels larger than the target bitmap, so the right and
                 // bottom edges come out fully covered.
-                gr.DrawImage((Image)imgOrg, 0, 0, size.Width + 2, size.Height + 2);
+                gr.DrawImage(bmpOrg, 0, 0, size.Width + 2, size.Height + 2);
                 gr.Dispose();
 
                 return bmpResized;
             }
             catch
             {
-                Bitmap bmp = new Bitmap(1, 1);
-                return bmp;
+                return new Bitmap(1, 1);
             }
  
         }
@@ -124,26 +120,25 @@ namespace VELSATO.Imaging
 
                 if (!bExitcode)
                 {
-                    double DblAR = (double)bmpOrg.Width / (double)iMaxWidth;
-                    double DblIAR = (double)bmpOrg.Height / (double)iMaxHeight;
+                    double widthRatio = (double)bmpOrg.Width / iMaxWidth;
+                    double heightRatio = (double)bmpOrg.Height / iMaxHeight;
 
-                    if (DblAR > DblIAR)
+                    if (widthRatio > heightRatio)
                     {
-                        size.Width = (int)((double)bmpOrg.Width / DblAR);
-                        size.Height = (int)((double)bmpOrg.Height / DblAR);
+                        size.Width = (int)(bmpOrg.Width / widthRatio);
+                        size.Height = (int)(bmpOrg.Height / widthRatio);
                     }
                     else
                     {
-                        size.Width = (int)((double)bmpOrg.Width / DblIAR);
-                        size.Height = (int)((double)bmpOrg.Height / DblIAR);
+                        size.Width = (int)(bmpOrg.Width / heightRatio);
+                        size.Height = (int)(bmpOrg.Height / heightRatio);
                     }
                 }
 
 
                 if (!bExitcode)
                 {
-                    Image imgOrg = (Image)bmpOrg;
-                    bmpResized = new Bitmap(imgOrg, size);
+                    bmpResized = new Bitmap(bmpOrg, size);
 
                     // If the target folder does not exist, the method reports failure instead of
                     // creating the folder.
@@ -194,33 +189,32 @@ namespace VELSATO.Imaging
 
                 if (!bExitcode)
                 {
-                    double DblAR = (double)bmpOrg.Width / (double)iMaxWidth;
-                    double DblIAR = (double)bmpOrg.Height / (double)iMaxHeight;
+                    double widthRatio = (double)bmpOrg.Width / iMaxWidth;
+                    double heightRatio = (double)bmpOrg.Height / iMaxHeight;
 
-                    if (DblAR > DblIAR)
+                    if (widthRatio > heightRatio)
                     {
-                        size.Width = (int)((double)bmpOrg.Width / DblAR);
-                        size.Height = (int)((double)bmpOrg.Height / DblAR);
+                        size.Width = (int)(bmpOrg.Width / widthRatio);
+                        size.Height = (int)(bmpOrg.Height / widthRatio);
                     }
                     else
                     {
-                        size.Width = (int)((double)bmpOrg.Width / DblIAR);
-                        size.Height = (int)((double)bmpOrg.Height / DblIAR);
+                        size.Width = (int)(bmpOrg.Width / heightRatio);
+                        size.Height = (int)(bmpOrg.Height / heightRatio);
                     }
                 }
 
 
                 if (!bExitcode)
                 {
-                    Image imgOrg = (Image)bmpOrg;
                     bmpResized = new Bitmap(size.Width, size.Height, PixelFormat.Format24bppRgb);
-                    bmpResized.SetResolution(imgOrg.HorizontalResolution, imgOrg.VerticalResolution);
+                    bmpResized.SetResolution(bmpOrg.HorizontalResolution, bmpOrg.VerticalResolution);
 
                     Graphics gr = Graphics.FromImage(bmpResized);
                     gr.InterpolationMode = InterpolationMode.NearestNeighbor;
                     // Drawing starts at -1,-1 and one pixel oversize, which moves the right and
                     // bottom edges out past the bitmap.
-                    gr.DrawImage((Image)imgOrg, -1, -1, size.Width + 1, size.Height + 1);
+                    gr.DrawImage(bmpOrg, -1, -1, size.Width + 1, size.Height + 1);
                     gr.Dispose();
 
                     if (Directory.Exists(Path.GetDirectoryName(strTarget)))
@@ -256,14 +250,11 @@ namespace VELSATO.Imaging
             try
             {
                 Size size = new Size(iNewWidth, iNewHeight);
-                Image imgOrg = (Image)bmpOrg;
-                Bitmap bmpResized = new Bitmap(imgOrg, size);
-                return bmpResized;
+                return new Bitmap(bmpOrg, size);
             }
             catch
             {
-                Bitmap bmp = new Bitmap(1, 1);
-                return bmp;
+                return new Bitmap(1, 1);
             }
         }
         public static bool ResizeImageBySize(Bitmap bmpOrg, int iNewHeight, int iNewWidth, string strFilename, 
@@ -272,8 +263,7 @@ namespace VELSATO.Imaging
             try
             {
                 Size size = new Size(iNewWidth, iNewHeight);
-                Image imgOrg = (Image)bmpOrg;
-                using (Bitmap bmpResized = new Bitmap(imgOrg, size))
+                using (Bitmap bmpResized = new Bitmap(bmpOrg, size))
                     bmpResized.Save(strFilename, ifSaveType);
 
                 return true;
@@ -296,7 +286,6 @@ namespace VELSATO.Imaging
             try
             {
                 Size size;
-                Image imgOrg;
 
                 // Check if file exits.
                 if (File.Exists(strSource))
@@ -311,8 +300,7 @@ namespace VELSATO.Imaging
                 {
                     size = new Size(iNewWidth, iNewHeight);
 
-                    imgOrg = (Image)bmpOrg;
-                    bmpResized = new Bitmap(imgOrg, size);
+                    bmpResized = new Bitmap(bmpOrg, size);
 
                     if (Directory.Exists(Path.GetDirectoryName(strTarget)))
                     {
@@ -348,7 +336,6 @@ namespace VELSATO.Imaging
             try
             {
                 Size size;
-                Image imgOrg;
 
                 // Check if file exits.
                 if (File.Exists(strSource))
@@ -363,8 +350,7 @@ namespace VELSATO.Imaging
                 {
                     size = new Size(iNewWidth, iNewHeight);
 
-                    imgOrg = (Image)bmpOrg;
-                    bmpResized = new Bitmap(imgOrg, size);
+                    bmpResized = new Bitmap(bmpOrg, size);
 
                     if (Directory.Exists(Path.GetDirectoryName(strTarget)))
                     {
@@ -399,14 +385,11 @@ namespace VELSATO.Imaging
             {
                 Size size = new Size( (int) (bmpOrg.Width * iWidthFactor), 
                                       (int) (bmpOrg.Height * iHeightFactor));
-                Image imgOrg = (Image)bmpOrg;
-                Bitmap bmpResized = new Bitmap(imgOrg, size);
-                return bmpResized;
+                return new Bitmap(bmpOrg, size);
             }
             catch
             {
-                Bitmap bmp = new Bitmap(1, 1);
-                return bmp;
+                return new Bitmap(1, 1);
             }
         }
         public static bool ResizeImageByFaktor(Bitmap bmpOrg, double iHeightFactor, double iWidthFactor, string strFilename, ImageFormat ifSaveType)
@@ -415,8 +398,7 @@ namespace VELSATO.Imaging
             {
                 Size size = new Size((int)(bmpOrg.Width * iWidthFactor),
                                       (int)(bmpOrg.Height * iHeightFactor));
-                Image imgOrg = (Image)bmpOrg;
-                using (Bitmap bmpResized = new Bitmap(imgOrg, size))
+                using (Bitmap bmpResized = new Bitmap(bmpOrg, size))
                     bmpResized.Save(strFilename, ifSaveType);
                 return true;
             }
@@ -438,7 +420,6 @@ namespace VELSATO.Imaging
             try
             {
                 Size size;
-                Image imgOrg;
 
                 // Check if file exits.
                 if (File.Exists(strSource))
@@ -451,11 +432,10 @@ namespace VELSATO.Imaging
 
                 if (!bExitcode)
                 {
-                    size = new Size((int)((double)bmpOrg.Width * (double)iWidthFactor),
-                                    (int)((double)bmpOrg.Height * (double)iHeightFactor));
+                    size = new Size((int)((double)bmpOrg.Width * iWidthFactor),
+                                    (int)((double)bmpOrg.Height * iHeightFactor));
 
-                    imgOrg = (Image)bmpOrg;
-                    bmpResized = new Bitmap(imgOrg, size);
+                    bmpResized = new Bitmap(bmpOrg, size);
 
                     if (Directory.Exists(Path.GetDirectoryName(strTarget)))
                     {
@@ -493,7 +473,6 @@ namespace VELSATO.Imaging
             try
             {
                 Size size;
-                Image imgOrg;
 
                 // Check if file exits.
                 if (File.Exists(strSource))
@@ -506,11 +485,10 @@ namespace VELSATO.Imaging
 
                 if (!bExitcode)
                 {
-                    size = new Size((int)((double)bmpOrg.Width * (double)iWidthFactor), 
-                                    (int)((double)bmpOrg.Height * (double)iHeightFactor));
+                    size = new Size((int)((double)bmpOrg.Width * iWidthFactor), 
+                                    (int)((double)bmpOrg.Height * iHeightFactor));
 
-                    imgOrg = (Image)bmpOrg;
-                    bmpResized = new Bitmap(imgOrg, size);
+                    bmpResized = new Bitmap(bmpOrg, size);
 
                     if (Directory.Exists(Path.GetDirectoryName(strTarget)))
                     {
