@@ -1,10 +1,11 @@
 using System;
+using VELSATO.Misc;
 
 namespace VELSATO.Printer
 {
     /// <summary>
     /// Passes every command on to the printer object made for the chosen type; every command
-    /// returns -1 while no type has been set.
+    /// returns ERR_NO_PRINTER while no type has been set.
     /// </summary>
     public class PrinterDispatcher
     {
@@ -39,7 +40,7 @@ namespace VELSATO.Printer
                             printer = new EasyPrinterComm();
                             break;
                         default:
-                            // UNKNOWN drops the printer, so every command returns -1 again.
+                            // UNKNOWN drops the printer, so every command returns ERR_NO_PRINTER again.
                             printer = null;
                             break;
                     }
@@ -130,13 +131,13 @@ namespace VELSATO.Printer
         public int Open()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.Open();
         }
         public int Close()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.Close();
         }
 
@@ -144,14 +145,14 @@ namespace VELSATO.Printer
         {
             string Version = "";
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetFirmware(ref Version);
         }
 
         public int GetFirmware(ref string Version)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetFirmware(ref Version);
         }
 
@@ -159,56 +160,56 @@ namespace VELSATO.Printer
         public int DisableFeed()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.DisableFeed();
         }
 
         public int FeedCardFromFrontSlot()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.FeedCardFromFrontSlot();
         }
 
         public int FeedCardFromHopper()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.FeedCardFromHopper();
         }
 
         public int AbortFeed()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.AbortFeed();
         }
 
         public int ExitCard()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.ExitCard();
         }
 
         public int PrintCard()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.PrintCard();
         }
 
         public int ReadRfidCardNumber(ref string Data)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.ReadRfidCardNumber(ref Data);
         }
 
         public int ReadRfidCardData(ref string Data)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             // Always reads with 0 as the second argument.
             return printer.ReadRfidCardData(ref Data, 0);
         }
@@ -217,7 +218,7 @@ namespace VELSATO.Printer
         public int ReadMagnetData(MagnetTrack Type, ref string Data)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.ReadMagnetData(Type, ref Data);
         }
 
@@ -225,7 +226,7 @@ namespace VELSATO.Printer
         public int ResetDirectionDetection()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.ResetDirectionDetection();
         }
 
@@ -233,14 +234,14 @@ namespace VELSATO.Printer
         {
             string Data = "";
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.ReadDirectionDetection(ref Data);
         }
 
         public int ReadDirectionDetection(ref string Data)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.ReadDirectionDetection(ref Data);
         }
 
@@ -248,33 +249,33 @@ namespace VELSATO.Printer
         {
             byte State = 0;
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.PrinterState(ref State);
         }
         public int PrinterState(ref byte State)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.PrinterState(ref State);
         }
         public int PrinterReset1()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.PrinterReset1();
         }
 
         public int PrinterReset2()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.PrinterReset2();
         }
 
         public int PrinterReset3()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             // CXone reports this command as not supported, through MsgEvent, and returns -3
             // instead of calling the printer.
             if (_printerType == VELSATO.Printer.PrinterDispatcher.PrinterType.CXone)
@@ -288,26 +289,26 @@ namespace VELSATO.Printer
         public int PrinterReboot()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.PrinterReboot();
         }
 
         public int MoveCardForward(int Steps)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.MoveCardForward(Steps);
         }
         public int MoveCardBackward(int Steps)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.MoveCardBackward(Steps);
         }
         public int SetFactoryCarPositionOffset(int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             // The name here is different from the printer method it calls, so searching for one
             // name will not find the other.
             return printer.SetFactoryCardPositionOffset(Value);
@@ -315,160 +316,160 @@ namespace VELSATO.Printer
         public int GetFactoryCarPositionOffset(ref int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetFactoryCardPositionOffset(ref Value);
         }
         public int SetPrintEnergy(int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetPrintEnergy(Value);
         }
         public int SetEraseEnergy(int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetEraseEnergy(Value);
         }
         public int GetPrintEnergy(ref int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetPrintEnergy(ref Value);
         }
         public int SetFactoryPrintEnergy(int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetFactoryPrintEnergy(Value);
         }
         public int GetFactoryPrintEnergy(ref int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetFactoryPrintEnergy(ref Value);
         }
         public int SetTemporaryPrintEnergy(int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetTemporaryPrintEnergy(Value);
         }
 
         public int SetChipreaderType(byte Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetChipreaderType(Value);
         }
 
         public int GetChipreaderType(ref byte Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetChipreaderType(ref Value);
         }
 
         public int SetPrinterDefinitionBits(byte Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetPrinterDefinitionBits(Value);
         }
         public int GetPrinterDefinitionBits(ref byte Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetPrinterDefinitionBits(ref Value);
         }
         public int SetPrinterDefinitionBitsExt(byte Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetPrinterDefinitionBitsExt(Value);
         }
         public int GetPrinterDefinitionBitsExt(ref byte Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetPrinterDefinitionBitsExt(ref Value);
         }
 
         public int SetPrinterPositionCorrection(int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetPrinterPositionCorrection(Value);
         }
         public int GetPrinterPositionCorrection(ref int Value)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetPrinterPositionCorrection(ref Value);
         }
 
         public int SetPrinterSerialNumber(string SerialNumber10Digit)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetPrinterSerialNumber(SerialNumber10Digit);
         }
         public int GetPrinterSerialNumber(ref string SerialNumber10Digit)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetPrinterSerialNumber(ref SerialNumber10Digit);
         }
 
         public int SetPrinterMAC(string MacNumber12Digit)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetPrinterMAC(MacNumber12Digit);
         }
         public int GetPrinterMAC(ref string MacNumber12Digit)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetPrinterMAC(ref MacNumber12Digit);
         }
 
         public int SetPrinterIP(string IPString)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetPrinterIP(IPString);
         }
         public int GetPrinterIP(ref string IPString)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetPrinterIP(ref IPString);
         }
 
         public int SetPrinterGW(string GWString)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetPrinterGW(GWString);
         }
         public int GetPrinterGW(ref string GWString)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetPrinterGW(ref GWString);
         }
 
         public int SetPrinterSubnetMask(string SubnetMask)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SetPrinterSubnetMask(SubnetMask);
         }
         public int GetPrinterSubnetMask(ref string SubnetMask)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetPrinterSubnetMask(ref SubnetMask);
         }
 
@@ -478,28 +479,28 @@ namespace VELSATO.Printer
         public int SendPrinterData(ref byte[] bData, int iLen, Boolean StartToPrint = false)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SendPrinterData(ref bData, iLen, StartToPrint);
         }
 
         public virtual int SendPrinterData(ref byte[] bData, int iLen, int iRecLen, Boolean StartToPrint = false)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.SendPrinterData(ref bData, iLen, iRecLen, StartToPrint);
         }
 
         public virtual int ReadPrinterData(ref byte[] bData, int iLen, ref int iRecLen)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.ReadPrinterData(ref bData, iLen, ref iRecLen);
         }
 
         public virtual int ReadBuildString()
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.ReadBuildString();
         }
 
@@ -507,7 +508,7 @@ namespace VELSATO.Printer
         private void DoCmdNotSupported()
         {
             if (MsgEvent != null)
-                MsgEvent(this, new PrinterMessageEventArgs(PrinterMessageEventArgs.PrinterMessageType.msgInfo, "Printercommand not supported!", null, 0, -4));
+                MsgEvent(this, new PrinterMessageEventArgs(PrinterMessageEventArgs.PrinterMessageType.msgInfo, "Printercommand not supported!", null, 0, (int)PrinterErrorList.ERR_NOT_SUPPORTED));
         }
 
         #endregion
@@ -516,7 +517,7 @@ namespace VELSATO.Printer
         public virtual int GetAdValue(ref int Value, int Channel)
         {
             if (printer == null)
-                return -1;
+                return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.GetAdValue(ref Value, Channel);
         }
     }
