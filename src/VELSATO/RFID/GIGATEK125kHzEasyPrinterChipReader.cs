@@ -124,14 +124,14 @@ namespace VELSATO.RFID
 					_CardNrId = String.Empty;
 					// On a failed read the old number is cleared, so CardNrId never shows a card
 					// that is no longer there.
-					retVal = -1002;
+					retVal = (int)ChipcardErrors.NO_CARD;
 				}
 			}
 			else 
 			{
 				_CardNrId = String.Empty;
-				// -1011 means Open was not called with a printer, or Close has run since then.
-				retVal = -1011;
+				// READER_NOT_AVAILABLE means Open was not called with a printer, or Close has run since then.
+				retVal = (int)ChipcardErrors.READER_NOT_AVAILABLE;
 			}
 			return retVal;
 		}

@@ -682,7 +682,7 @@ namespace VELSATO.RFID
 
         /// <summary>
         /// Loads the 6-byte key whose type and number match into the reader's key slot, numbered by
-        /// KeyNumber. Returns -1010 if no stored key matches. Type matching is case-sensitive here,
+        /// KeyNumber. Returns KEY_NOT_AVAILABLE if no stored key matches. Type matching is case-sensitive here,
         /// unlike in Authenticate.
         /// </summary>
         private int SendAuthenticationToReader(char KeyType, byte KeyNumber)
@@ -713,7 +713,7 @@ namespace VELSATO.RFID
                         // least 6 bytes.
                         System.Buffer.BlockCopy(mKey.KeyByte, 0, bData, 0, 6);
 
-                        CardCommandAPDU Command = new CardCommandAPDU(255, 0x82, 0x00, (byte)mKey.KeyNumber, bData);
+                        CardCommandAPDU Command = new CardCommandAPDU(255, 0x82, 0x00, mKey.KeyNumber, bData);
                         CardResponseAPDU Response = this._aCard.SendCommand(Command);
                         if (Response.IsSuccessful == false)
                         {
@@ -726,7 +726,7 @@ namespace VELSATO.RFID
                 }
 
                 if (bKeyFound == false)
-                    iRet = -1010;
+                    iRet = (int)ChipcardErrors.KEY_NOT_AVAILABLE;
             }
             return iRet;
         }
@@ -765,15 +765,15 @@ namespace VELSATO.RFID
                 // Any key type other than 'A' or 'a' is treated as key B.
                 if (KeyType == 'A' || KeyType == 'a')
                 {
-                    bData[3] = (byte)((int)0x060);
+                    bData[3] = 0x60;
                 }
                 else
                 {
-                    bData[3] = (byte)((int)0X061);
+                    bData[3] = 0x61;
                 }
                 bData[4] = KeyNumber;
 
-                CardCommandAPDU Command = new CardCommandAPDU(255, (byte)0x86, 0x00, 0x00, bData);
+                CardCommandAPDU Command = new CardCommandAPDU(255, 0x86, 0x00, 0x00, bData);
                 CardResponseAPDU Response = this._aCard.SendCommand(Command);
                 if (Response.IsSuccessful == false)
                 {
