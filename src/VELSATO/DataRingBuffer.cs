@@ -244,12 +244,11 @@ namespace VELSATO
                 return -1;
             }
 
-            int _iCount = 0;
             for (int i = 0; i < Count; i++)
             {
                 if (_Count > 0)
                 {
-                    OutData[_iCount++] = Data[_OutIdx++];
+                    OutData[i] = Data[_OutIdx++];
                     _Count--;
                     if (_OutIdx >= _BufferSize) _OutIdx = 0;
                 }

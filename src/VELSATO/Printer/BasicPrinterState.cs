@@ -174,12 +174,12 @@ namespace VELSATO.Printer
       {
          // Copies the payload because the event's buffer may be reused after the handler returns.
          // A null Data still gives a zeroed array of DataCount bytes.
-         byte[] array = new byte[e.DataCount];
+         byte[] data = new byte[e.DataCount];
          if (e.Data != null)
          {
-            Buffer.BlockCopy(e.Data, 0, array, 0, e.DataCount);
+            Buffer.BlockCopy(e.Data, 0, data, 0, e.DataCount);
          }
-         PrinterMessageEventArgs item = new PrinterMessageEventArgs(e.MessageType, e.Message, array, e.DataCount, e.ErrorNumber);
+         PrinterMessageEventArgs item = new PrinterMessageEventArgs(e.MessageType, e.Message, data, e.DataCount, e.ErrorNumber);
          // Only queues the message. All state handling happens later on the timer thread, not on
          // the thread that raised the event.
          lock (this._AnswerBuffers)
@@ -280,13 +280,13 @@ namespace VELSATO.Printer
          // Setting 1 asks the tick loop to stop. The tick raises it to 2 or higher when it sees
          // the request.
          this._bfSignalTimerToStopp = 1;
-         int num = 0;
+         int sleeps = 0;
          do
          {
             Thread.Sleep(100);
             // Gives up after 101 sleeps of 100 ms, about 10 s, so a timer that never ticks again
             // cannot hang the caller. The loop then returns with no confirmation.
-            if (num++ > 100)
+            if (sleeps++ > 100)
             {
                return;
             }
