@@ -673,7 +673,7 @@ namespace PrisaTix
 
             DisableControls();
 
-            if (printerDispatcher.SetFactoryCarPositionOffset(Value) == (int)PrinterErrorList.ERR_NONE)
+            if (printerDispatcher.SetFactoryCardPositionOffset(Value) == (int)PrinterErrorList.ERR_NONE)
             {
                 lblMsg.ForeColor = Color.Black;
                 PrinterCommandToLog("(CardPositionOffset: " + Value.ToString() + " )");

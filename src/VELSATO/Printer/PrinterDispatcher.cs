@@ -305,15 +305,13 @@ namespace VELSATO.Printer
                 return (int)PrinterErrorList.ERR_NO_PRINTER;
             return printer.MoveCardBackward(Steps);
         }
-        public int SetFactoryCarPositionOffset(int Value)
+        public int SetFactoryCardPositionOffset(int Value)
         {
             if (printer == null)
                 return (int)PrinterErrorList.ERR_NO_PRINTER;
-            // The name here is different from the printer method it calls, so searching for one
-            // name will not find the other.
             return printer.SetFactoryCardPositionOffset(Value);
         }
-        public int GetFactoryCarPositionOffset(ref int Value)
+        public int GetFactoryCardPositionOffset(ref int Value)
         {
             if (printer == null)
                 return (int)PrinterErrorList.ERR_NO_PRINTER;
