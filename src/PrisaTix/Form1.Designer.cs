@@ -124,7 +124,7 @@ namespace PrisaTix
             this.rbStucki = new System.Windows.Forms.RadioButton();
             this.rbFloyd = new System.Windows.Forms.RadioButton();
             this.rbNone = new System.Windows.Forms.RadioButton();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnPrintBitmap = new System.Windows.Forms.Button();
             this.btnSelectBmp = new System.Windows.Forms.Button();
             this.ImagesForFileOps = new System.Windows.Forms.ImageList(this.components);
             this.pbPreview = new System.Windows.Forms.PictureBox();
@@ -793,7 +793,7 @@ namespace PrisaTix
             this.btnStateLoop.TabIndex = 14;
             this.btnStateLoop.Text = "Start";
             this.btnStateLoop.UseVisualStyleBackColor = true;
-            this.btnStateLoop.Click += new System.EventHandler(this.button3_Click_1);
+            this.btnStateLoop.Click += new System.EventHandler(this.btnStateLoop_Click);
             // 
             // pan_EPS3_AutoDataTest
             // 
@@ -1153,7 +1153,7 @@ namespace PrisaTix
             // 
             this.groupBox2.Controls.Add(this.chkPreView);
             this.groupBox2.Controls.Add(this.groupBox3);
-            this.groupBox2.Controls.Add(this.button1);
+            this.groupBox2.Controls.Add(this.btnPrintBitmap);
             this.groupBox2.Controls.Add(this.btnSelectBmp);
             this.groupBox2.Controls.Add(this.pbPreview);
             this.groupBox2.Location = new System.Drawing.Point(423, 4);
@@ -1216,15 +1216,15 @@ namespace PrisaTix
             this.rbNone.Text = "None";
             this.rbNone.UseVisualStyleBackColor = true;
             // 
-            // button1
+            // btnPrintBitmap
             // 
-            this.button1.Location = new System.Drawing.Point(6, 19);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Print";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnPrintBitmap.Location = new System.Drawing.Point(6, 19);
+            this.btnPrintBitmap.Name = "btnPrintBitmap";
+            this.btnPrintBitmap.Size = new System.Drawing.Size(75, 23);
+            this.btnPrintBitmap.TabIndex = 0;
+            this.btnPrintBitmap.Text = "Print";
+            this.btnPrintBitmap.UseVisualStyleBackColor = true;
+            this.btnPrintBitmap.Click += new System.EventHandler(this.btnPrintBitmap_Click);
             // 
             // btnSelectBmp
             // 
@@ -2266,7 +2266,7 @@ namespace PrisaTix
             this.btnRegisterPrinternew.TabIndex = 18;
             this.btnRegisterPrinternew.Text = "Register Printer";
             this.btnRegisterPrinternew.UseVisualStyleBackColor = true;
-            this.btnRegisterPrinternew.Click += new System.EventHandler(this.button2_Click);
+            this.btnRegisterPrinternew.Click += new System.EventHandler(this.btnRegisterPrinternew_Click);
             // 
             // groupBox5
             // 
@@ -2339,7 +2339,7 @@ namespace PrisaTix
             this.btnLoad.Size = new System.Drawing.Size(36, 23);
             this.btnLoad.TabIndex = 0;
             this.btnLoad.UseVisualStyleBackColor = true;
-            this.btnLoad.Click += new System.EventHandler(this.button3_Click);
+            this.btnLoad.Click += new System.EventHandler(this.btnLoad_Click);
             // 
             // tabOptionalHardware
             // 
@@ -2813,7 +2813,7 @@ namespace PrisaTix
         private System.Windows.Forms.RadioButton rbStucki;
         private System.Windows.Forms.RadioButton rbFloyd;
         private System.Windows.Forms.RadioButton rbNone;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnPrintBitmap;
         private System.Windows.Forms.Button btnSelectBmp;
         private System.Windows.Forms.PictureBox pbPreview;
         private System.Windows.Forms.ImageList ImagesForFileOps;

@@ -127,7 +127,7 @@ namespace PrisaTix
         /// This handler starts or stops the state-loop test, using the same toggle pattern and the
         /// same printerAutoTest field as the data test.
         /// </summary>
-        private void button3_Click_1(object sender, EventArgs e)
+        private void btnStateLoop_Click(object sender, EventArgs e)
         {
             if (printerAutoTest == null)
             {
@@ -337,7 +337,7 @@ namespace PrisaTix
 
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnRegisterPrinternew_Click(object sender, EventArgs e)
         {
 
             RegisterPrinter2Db registerForm = new RegisterPrinter2Db((EasyPrinterComm)printerDispatcher.Printer);

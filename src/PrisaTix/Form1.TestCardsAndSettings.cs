@@ -30,7 +30,7 @@ namespace PrisaTix
 		/// Bitmap test card. The print area starts at 96, and the bitmap is placed at 6 with a
 		/// width of 90-6 = 84 so it ends at 90.
 		/// </summary>
-		void button1_Click(object sender, EventArgs e)
+		void btnPrintBitmap_Click(object sender, EventArgs e)
 		{
 			if (File.Exists(strBitmapFileName)) {
 				printerDispatcher.Printer.InitPrintData();
@@ -77,7 +77,7 @@ namespace PrisaTix
 			EnableControls();
 		}
 		
-		void button3_Click(object sender, EventArgs e)
+		void btnLoad_Click(object sender, EventArgs e)
 		{
 			if (printerDispatcher.Type != PrinterDispatcher.PrinterType.EasyPrinter) {
 				PrinterCommandToLog("Loader not available for this Device!");

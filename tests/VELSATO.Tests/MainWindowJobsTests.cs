@@ -258,16 +258,16 @@ namespace VELSATO.Tests
                 Drawn(w, "btnFontLandscape_Click");
                 Drawn(w, "btnPrintQuanenia_Click");
                 // The bitmap: each dithering gives its own card; the preview only draws PrinterDC.bmp.
-                int none = Ink(Printed(w, "button1_Click"));
+                int none = Ink(Printed(w, "btnPrintBitmap_Click"));
                 w.Set("rbFloyd", "Checked", true);
-                int floyd = Ink(Printed(w, "button1_Click"));
+                int floyd = Ink(Printed(w, "btnPrintBitmap_Click"));
                 w.Set("rbStucki", "Checked", true);
-                Assert.InRange(Ink(Printed(w, "button1_Click")), floyd * 9 / 10, floyd * 11 / 10);
+                Assert.InRange(Ink(Printed(w, "btnPrintBitmap_Click")), floyd * 9 / 10, floyd * 11 / 10);
                 Assert.InRange(floyd, none / 2, none * 9 / 10);
                 int cards = w.Cards.Length;
                 File.Delete("PrinterDC.bmp");
                 w.Set("chkPreView", "Checked", true);
-                w.Click("button1_Click");
+                w.Click("btnPrintBitmap_Click");
                 Assert.Equal(Ink(Get(w).PrintDC), Ink("PrinterDC.bmp"));
                 Thread.Sleep(300);
                 Assert.Equal(cards, w.Cards.Length);
@@ -365,7 +365,7 @@ namespace VELSATO.Tests
                 Assert.Equal("3A 07 C4 5D ", w.Get<ListBox>("lstAutoDD_Easy").Items[1]);
                 // Each echo that matches sends the next block: the replies go on.
                 StartAndCancel(w, "btnDataTest_Click", "btnDataTest", () => w.Log.Split(new[] { "() :: 0x" }, StringSplitOptions.None).Length > 10);
-                StartAndCancel(w, "button3_Click_1", "btnStateLoop", () => w.Log.Split(new[] { "() :: 0x02" }, StringSplitOptions.None).Length > 3);
+                StartAndCancel(w, "btnStateLoop_Click", "btnStateLoop", () => w.Log.Split(new[] { "() :: 0x02" }, StringSplitOptions.None).Length > 3);
                 int cards = w.Cards.Length;
                 StartAndCancel(w, "btnQUARALIO_Click", "btnQUARALIO", () => w.Cards.Length > cards, "bg");
             }
@@ -401,21 +401,21 @@ namespace VELSATO.Tests
             using (MainWindow w = new MainWindow("easy", 4))
             {
                 w.Set("txtLoaderFile", "Text", HexFile(50));
-                w.Click("button3_Click");
+                w.Click("btnLoad_Click");
                 MainWindow.Until(() => !w.Get<bool>("_bfLoaderRunning"), "loader ends");
                 Assert.Equal(100, w.Value("pbLoader", "Value"));
                 Assert.Contains("Loader: firmware programmed", w.Log);
                 w.Set("chkRebootBeforeLoader", "Checked", true);
                 w.Set("txtLoaderFile", "Text", HexFile(5000));
-                w.Click("button3_Click");
-                w.Click("button3_Click");
+                w.Click("btnLoad_Click");
+                w.Click("btnLoad_Click");
                 MainWindow.Until(() => !w.Get<bool>("_bfLoaderRunning"), "loader cancelled");
                 Assert.Contains("Loader: cancelled", w.Log);
                 Assert.InRange((int)w.Value("pbLoader", "Value"), 0, 99);
                 // A damaged file is refused before anything is sent.
                 File.WriteAllText(w.Value("txtLoaderFile", "Text").ToString(), ":0400000001020304F1\r\n");
                 w.Set("chkRebootBeforeLoader", "Checked", false);
-                w.Click("button3_Click");
+                w.Click("btnLoad_Click");
                 MainWindow.Until(() => w.Log.Contains("checksum error") && !w.Get<bool>("_bfLoaderRunning"), "loader refuses the file");
             }
         }
