@@ -298,13 +298,13 @@ namespace PrisaTix
 
            // The Bitmap constructor throws if the file cannot be opened, and the exception leaves
            // this handler before PrintCard.
-           System.Drawing.Bitmap Value= new Bitmap("D:\\mvvlogosicher.bmp");
+           System.Drawing.Bitmap logo = new Bitmap("D:\\mvvlogosicher.bmp");
 
 			// Rotates and mirrors the bitmap in place, so AddBitmap receives the turned image.
-			Value.RotateFlip(RotateFlipType.Rotate90FlipX);
+			logo.RotateFlip(RotateFlipType.Rotate90FlipX);
 
-            printerDispatcher.Printer.AddBitmap(10, 600, Value, 12, 96, VELSATO.Imaging.Ditheringalgorithm.None);
-            Value.Dispose();
+            printerDispatcher.Printer.AddBitmap(10, 600, logo, 12, 96, VELSATO.Imaging.Ditheringalgorithm.None);
+            logo.Dispose();
 
             printerDispatcher.PrintCard();
         }

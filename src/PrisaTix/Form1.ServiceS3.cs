@@ -53,20 +53,20 @@ namespace PrisaTix
         /// </summary>
         void btnMagRead_Click(object sender, EventArgs e)
         {
-            string iData = "";
+            string magData = "";
 
             DisableControls();
 
             printerDispatcher.Printer.WaitForAnswer = true;
 
 
-            if (printerDispatcher.ReadMagnetData(MagnetTrack.JIS_II, ref iData) == (int)PrinterErrorList.ERR_NONE)
+            if (printerDispatcher.ReadMagnetData(MagnetTrack.JIS_II, ref magData) == (int)PrinterErrorList.ERR_NONE)
             {
                 lblMsg.ForeColor = Color.Black;
-                PrinterCommandToLog("(Printer Magdata: " + iData + " )");
+                PrinterCommandToLog("(Printer Magdata: " + magData + " )");
                 PrinterCommandToLog("Printercommand (Read MagData) to " + comPort.Port + "!");
 
-                txtMagData.Text = iData.ToString();
+                txtMagData.Text = magData.ToString();
 
             }
             else
@@ -158,13 +158,13 @@ namespace PrisaTix
 
             PrinterCommandToLog("Read Printer Rfid Command to " + comPort.Port + "!");
 
-            string serialnumber = "";
+            string cardNumber = "";
 
             printerDispatcher.Printer.WaitForAnswer = true;
 
-            if (printerDispatcher.ReadRfidCardNumber(ref serialnumber) == (int)PrinterErrorList.ERR_NONE)
+            if (printerDispatcher.ReadRfidCardNumber(ref cardNumber) == (int)PrinterErrorList.ERR_NONE)
             {
-                txtReadRFID.Text = serialnumber;
+                txtReadRFID.Text = cardNumber;
                 lblMsg.ForeColor = Color.Black;
             }
 
@@ -721,10 +721,9 @@ namespace PrisaTix
             {
                 Bitmap bitmap = new Bitmap(200, 1);
 
-                // The loop variable steps along x, the bitmap's width, even though it is named y.
-                for (int y = 20; y < 180; y++)
+                for (int x = 20; x < 180; x++)
                 {
-                    bitmap.SetPixel(y, 0, Color.Black);
+                    bitmap.SetPixel(x, 0, Color.Black);
                 }
 
                 if ((printerDispatcher.Printer.AddBitmap(20, 200, bitmap, 60, 1, Ditheringalgorithm.None) == (int)PrinterErrorList.ERR_NONE)
@@ -765,21 +764,21 @@ namespace PrisaTix
             // from 0 up to 1023.
             short[] areas = new short[2 * 4];
             string dd = "";
-            short i = 0;
+            short sensorValue = 0;
 
             ((EasyPrinterComm)printerDispatcher.Printer).WaitForAnswer = true;
 
             ((EasyPrinterComm)printerDispatcher.Printer).ReadSensorBuffer(ref data);
-            ((EasyPrinterComm)printerDispatcher.Printer).ReadSensorValue(ref i);
+            ((EasyPrinterComm)printerDispatcher.Printer).ReadSensorValue(ref sensorValue);
             ((EasyPrinterComm)printerDispatcher.Printer).ReadSensorBorders(ref borders);
             ((EasyPrinterComm)printerDispatcher.Printer).ReadSensorAreas(ref areas);
-            ((EasyPrinterComm)printerDispatcher.Printer).ReadDirectionDetection(ref dd);
+            printerDispatcher.Printer.ReadDirectionDetection(ref dd);
 
-            ((EasyPrinterComm)printerDispatcher.Printer).WaitForAnswer = false;
+            printerDispatcher.Printer.WaitForAnswer = false;
 
             lblDDValues.Text = "DD: " + dd;
 
-            ShowChart(data, i, borders, areas);
+            ShowChart(data, sensorValue, borders, areas);
 
             // The chart is resized to 1024x768 only for the snapshot. Its on-screen size is saved
             // here and restored after DrawToBitmap, so the form layout does not change.

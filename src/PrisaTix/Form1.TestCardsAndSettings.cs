@@ -99,15 +99,15 @@ namespace PrisaTix
 				_bfLoaderRunning = false;
 				return;
 			}
-			// nrc stays 0 when no reboot is requested, so the load goes ahead directly.
-			int nrc = 0;
+			// rebootResult stays 0 when no reboot is requested, so the load goes ahead directly.
+			int rebootResult = 0;
 			if (chkRebootBeforeLoader.Checked) {
-				nrc = printerDispatcher.PrinterReboot();
+				rebootResult = printerDispatcher.PrinterReboot();
 				// Gives the printer a second after the reboot command before bootloader traffic
 				// starts.
 				System.Threading.Thread.Sleep(1000);
 			}
-			if (nrc == 0)
+			if (rebootResult == 0)
 			{
 				// A fresh task is created for every run, so handlers from an earlier run are not
 				// attached to the new one.

@@ -1009,9 +1009,9 @@ namespace PrisaTix
             if (File.Exists(lblPrnTxtFileName.Text))
             {
                 string strTxt;
-                using (StreamReader SreamTxt = new StreamReader(lblPrnTxtFileName.Text, Encoding.ASCII))
+                using (StreamReader reader = new StreamReader(lblPrnTxtFileName.Text, Encoding.ASCII))
                 {
-                    strTxt = SreamTxt.ReadToEnd();
+                    strTxt = reader.ReadToEnd();
                 }
                 // The hex text is cut down to bare digit pairs by removing "0x", spaces, CR and
                 // LF. For example, "0x1B 0x40\r\n" becomes "1B40", which gives 2 bytes. The data
