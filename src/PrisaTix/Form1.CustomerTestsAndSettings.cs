@@ -116,8 +116,7 @@ namespace PrisaTix
         /// </summary>
         private void SetMaterialType(string Value)
         {
-            TrwMaterialType value = BasicPrinter.GetMaterialTypeValue(Value);
-            if (printerDispatcher.Printer.SetMaterialType(value) == 0)
+            if (printerDispatcher.Printer.SetMaterialType(BasicPrinter.GetMaterialTypeValue(Value)) == 0)
             {
                 lblMsg.ForeColor = Color.Black;
                 PrinterCommandToLog("(Printer SetMaterialType: " + Value + " )");
@@ -374,13 +373,11 @@ namespace PrisaTix
         private void WaitForCard()
         {
             byte v;
-            int res;
             bfWaitForCard = true;
             while (bfWaitForCard && !bg.CancellationPending)
             {
                 v = 0;
-                res = printerDispatcher.Printer.PrinterState(ref v);
-                if (res == 0)
+                if (printerDispatcher.Printer.PrinterState(ref v) == 0)
                 {
                     if ((v & 0x08) > 0)
                         bfWaitForCard = false;
@@ -398,13 +395,11 @@ namespace PrisaTix
         private void WaitForCardExit()
         {
             byte v;
-            int res;
             bfWaitForCard = true;
             while (bfWaitForCard && !bg.CancellationPending)
             {
                 v = 0;
-                res = printerDispatcher.Printer.PrinterState(ref v);
-                if (res == 0)
+                if (printerDispatcher.Printer.PrinterState(ref v) == 0)
                 {
                     if ((v & 0x0F) == 0)
                         bfWaitForCard = false;

@@ -222,9 +222,7 @@ namespace PrisaTix
         /// </summary>
         private void SetChipreaderType(string Value)
         {
-            byte tempValue = printerDispatcher.Printer.GetInternalOptionValue(Value);
-
-            if (printerDispatcher.SetChipreaderType(tempValue) == (int)PrinterErrorList.ERR_NONE)
+            if (printerDispatcher.SetChipreaderType(printerDispatcher.Printer.GetInternalOptionValue(Value)) == (int)PrinterErrorList.ERR_NONE)
             {
                 lblMsg.ForeColor = Color.Black;
                 PrinterCommandToLog("(Printer SetChipreaderType: " + Value + " )");
@@ -271,8 +269,7 @@ namespace PrisaTix
 
             printerDispatcher.Printer.WaitForAnswer = true;
 
-            int resultValue = 0;
-            resultValue = printerDispatcher.GetPrinterSerialNumber(ref tempString);
+            int resultValue = printerDispatcher.GetPrinterSerialNumber(ref tempString);
             if (resultValue == (int)PrinterErrorList.ERR_NONE)
             {
                 registerForm.PrinterInfo.Serialnumber = tempString;

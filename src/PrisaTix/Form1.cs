@@ -290,8 +290,7 @@ namespace PrisaTix
             }
             else 
             {
-                Boolean bfIP = IsIPAddress(szPort);
-                if (bfIP)
+                if (IsIPAddress(szPort))
                 {
                     basicCom = tcpPort;
                 }
@@ -354,7 +353,7 @@ namespace PrisaTix
             Boolean bfIsIP = true;
             try
             {
-                IPAddress ipadress = IPAddress.Parse(szCom);
+                IPAddress.Parse(szCom);
             }
             catch
             {
