@@ -53,7 +53,7 @@ namespace PrisaTix
             this.btnExit = new System.Windows.Forms.Button();
             this.btnEnable = new System.Windows.Forms.Button();
             this.btnPrint = new System.Windows.Forms.Button();
-            this.grpPrinterSettings = new System.Windows.Forms.GroupBox();
+            this.grpGeneralFunctions = new System.Windows.Forms.GroupBox();
             this.btnReboot = new System.Windows.Forms.Button();
             this.btnReset3 = new System.Windows.Forms.Button();
             this.btnReset1 = new System.Windows.Forms.Button();
@@ -65,7 +65,7 @@ namespace PrisaTix
             this.cmbBaud = new System.Windows.Forms.ComboBox();
             this.cmbPort = new System.Windows.Forms.ComboBox();
             this.btnOpenClose = new System.Windows.Forms.Button();
-            this.grpExtras = new System.Windows.Forms.GroupBox();
+            this.grpDirectionDetection = new System.Windows.Forms.GroupBox();
             this.btnResetDD = new System.Windows.Forms.Button();
             this.btnDirectiondetection = new System.Windows.Forms.Button();
             this.grpPrint = new System.Windows.Forms.GroupBox();
@@ -80,7 +80,7 @@ namespace PrisaTix
             this.btnPrintUpdate = new System.Windows.Forms.Button();
             this.grpLog = new System.Windows.Forms.GroupBox();
             this.tabAutoTests = new System.Windows.Forms.TabPage();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.panAutoTests = new System.Windows.Forms.Panel();
             this.pan_SMART_Graphiktest = new System.Windows.Forms.Panel();
             this.label8 = new System.Windows.Forms.Label();
             this.btnPrintGraphiktestSmart = new System.Windows.Forms.Button();
@@ -112,15 +112,15 @@ namespace PrisaTix
             this.btnAutoCxPrint = new System.Windows.Forms.Button();
             this.tabCommand = new System.Windows.Forms.TabControl();
             this.tabGeneralCommands = new System.Windows.Forms.TabPage();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.grpFontTests = new System.Windows.Forms.GroupBox();
             this.rbLarge = new System.Windows.Forms.RadioButton();
             this.rbMedium = new System.Windows.Forms.RadioButton();
             this.rbSmall = new System.Windows.Forms.RadioButton();
             this.btnFontLandscape = new System.Windows.Forms.Button();
             this.btnFontPotrait = new System.Windows.Forms.Button();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.grpPicture = new System.Windows.Forms.GroupBox();
             this.chkPreView = new System.Windows.Forms.CheckBox();
-            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.grpDithering = new System.Windows.Forms.GroupBox();
             this.rbStucki = new System.Windows.Forms.RadioButton();
             this.rbFloyd = new System.Windows.Forms.RadioButton();
             this.rbNone = new System.Windows.Forms.RadioButton();
@@ -145,7 +145,7 @@ namespace PrisaTix
             this.btnSELSATRO_Fetch2Cards = new System.Windows.Forms.Button();
             this.btnAreaPicTest = new System.Windows.Forms.Button();
             this.btnCheckErasePrintArea = new System.Windows.Forms.Button();
-            this.pan_EPS3_SELSATRO = new System.Windows.Forms.Label();
+            this.lblSELSATRO = new System.Windows.Forms.Label();
             this.pan_EPS3_PrintPartialCardUniSweden = new System.Windows.Forms.Panel();
             this.chkEraseOnly = new System.Windows.Forms.CheckBox();
             this.label7 = new System.Windows.Forms.Label();
@@ -165,48 +165,48 @@ namespace PrisaTix
             this.btnPrintPrnFile = new System.Windows.Forms.Button();
             this.tabServiceS3 = new System.Windows.Forms.TabPage();
             this.btnStartRepair = new System.Windows.Forms.Button();
-            this.tabControl1 = new System.Windows.Forms.TabControl();
-            this.tabPage1 = new System.Windows.Forms.TabPage();
-            this.groupBox4 = new System.Windows.Forms.GroupBox();
+            this.tabService = new System.Windows.Forms.TabControl();
+            this.tabSerialEthernet = new System.Windows.Forms.TabPage();
+            this.grpSerialEthernet = new System.Windows.Forms.GroupBox();
             this.tgbErrorNumber = new VELSATO.Controls.EingabeTextGroupBox();
             this.grpGateway = new VELSATO.Controls.EingabeTextGroupBox();
             this.grpSubnetMask = new VELSATO.Controls.EingabeTextGroupBox();
             this.grpIPAddress = new VELSATO.Controls.EingabeTextGroupBox();
             this.grpMacAddress = new VELSATO.Controls.EingabeTextGroupBox();
             this.grpSerialnumber = new VELSATO.Controls.EingabeTextGroupBox();
-            this.tabPage2 = new System.Windows.Forms.TabPage();
+            this.tabOptionSettings = new System.Windows.Forms.TabPage();
             this.eP_DefinitionBitsExt1 = new EP_DefinitionBitsExt();
             this.grpChipreadertype = new EingabeComboGroupBox();
             this.eP_DefinitionBits1 = new EP_DefinitionBits();
-            this.tabPage3 = new System.Windows.Forms.TabPage();
+            this.tabEnergySettings = new System.Windows.Forms.TabPage();
             this.grpPrintPosition = new VELSATO.Controls.EingabeTextGroupBox();
             this.grpPrintEnergy = new VELSATO.Controls.EingabeTextGroupBox();
             this.grpPrintEnergyFactory = new VELSATO.Controls.EingabeTextGroupBox();
             this.numTemporaryPrintEnergy = new VELSATO.Controls.EingabeNumberGroupBox();
             this.ngbCardPositionOffset = new VELSATO.Controls.EingabeNumberGroupBox();
             this.grpMaterialType = new EingabeComboGroupBox();
-            this.tabPage4 = new System.Windows.Forms.TabPage();
+            this.tabCounters = new System.Windows.Forms.TabPage();
             this.tgbPrintheadCorrectionOffset = new VELSATO.Controls.EingabeTextGroupBox();
-            this.groupBox7 = new System.Windows.Forms.GroupBox();
+            this.grpPrintheadState = new System.Windows.Forms.GroupBox();
             this.txtPhState = new System.Windows.Forms.TextBox();
             this.btnReadPhState = new System.Windows.Forms.Button();
             this.tgbPrintheadCounter = new VELSATO.Controls.EingabeTextGroupBox();
             this.tgbPrinterCounter = new VELSATO.Controls.EingabeTextGroupBox();
             this.tgbCleaningCounter = new VELSATO.Controls.EingabeTextGroupBox();
-            this.tabPage5 = new System.Windows.Forms.TabPage();
+            this.tabSensors = new System.Windows.Forms.TabPage();
             this.label9 = new System.Windows.Forms.Label();
             this.txtSensorPicture = new System.Windows.Forms.TextBox();
             this.btnExitSensor = new System.Windows.Forms.Button();
             this.btnEnableSensor = new System.Windows.Forms.Button();
             this.chkBoxDD = new System.Windows.Forms.CheckedListBox();
             this.lblDDValues = new System.Windows.Forms.Label();
-            this.chart1 = new System.Windows.Forms.DataVisualization.Charting.Chart();
+            this.chartSensor = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.btnReadSensorBuffer = new System.Windows.Forms.Button();
-            this.tabPage6 = new System.Windows.Forms.TabPage();
+            this.tabHeadPosition = new System.Windows.Forms.TabPage();
             this.grpHeadPosition = new VELSATO.Controls.EingabeTextGroupBox();
             this.btnSearchPrinter = new System.Windows.Forms.Button();
             this.btnRegisterPrinternew = new System.Windows.Forms.Button();
-            this.groupBox5 = new System.Windows.Forms.GroupBox();
+            this.grpLoader = new System.Windows.Forms.GroupBox();
             this.chkRebootBeforeLoader = new System.Windows.Forms.CheckBox();
             this.btnLoaderFile = new System.Windows.Forms.Button();
             this.btnReadBuild = new System.Windows.Forms.Button();
@@ -219,35 +219,35 @@ namespace PrisaTix
             this.btnTransparentmodeOn = new System.Windows.Forms.Button();
             this.txtReadRFID = new System.Windows.Forms.TextBox();
             this.btnPrinterRfid = new System.Windows.Forms.Button();
-            this.groupBox6 = new System.Windows.Forms.GroupBox();
+            this.grpMagnetcardReader = new System.Windows.Forms.GroupBox();
             this.txtMagData = new System.Windows.Forms.TextBox();
             this.btnMagRead = new System.Windows.Forms.Button();
             this.btnMagExit = new System.Windows.Forms.Button();
             this.btnMagEnable = new System.Windows.Forms.Button();
             this.tabPeripherie = new System.Windows.Forms.TabPage();
-            this.groupBox8 = new System.Windows.Forms.GroupBox();
+            this.grpEraseTemperature = new System.Windows.Forms.GroupBox();
             this.tbEraseTemp = new System.Windows.Forms.TrackBar();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
-            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuStripMain = new System.Windows.Forms.MenuStrip();
+            this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.logfileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openPrnFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.openLoaderFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.openBitmapFileDlg = new System.Windows.Forms.OpenFileDialog();
-            this.ctrlSteward1 = new VELSATO.Controls.CtrlSteward();
-            this.ctrlSteward2 = new VELSATO.Controls.CtrlSteward();
+            this.ctrlStewardAutoTests = new VELSATO.Controls.CtrlSteward();
+            this.ctrlStewardCustomerTests = new VELSATO.Controls.CtrlSteward();
             this.CardCollector = new KYT_CardCollector();
-            this.avR32_Programmer1 = new AVR32_Programmer();
+            this.avr32Programmer = new AVR32_Programmer();
             this.serviceController1 = new System.ServiceProcess.ServiceController();
             this.grpCardActions.SuspendLayout();
-            this.grpPrinterSettings.SuspendLayout();
+            this.grpGeneralFunctions.SuspendLayout();
             this.grpGenerals.SuspendLayout();
-            this.grpExtras.SuspendLayout();
+            this.grpDirectionDetection.SuspendLayout();
             this.grpPrint.SuspendLayout();
             this.grpLog.SuspendLayout();
             this.tabAutoTests.SuspendLayout();
-            this.panel1.SuspendLayout();
+            this.panAutoTests.SuspendLayout();
             this.pan_SMART_Graphiktest.SuspendLayout();
             this.pan_EPS3_StateLoop.SuspendLayout();
             this.pan_EPS3_AutoDataTest.SuspendLayout();
@@ -259,9 +259,9 @@ namespace PrisaTix
             this.pan_CXONE_Print.SuspendLayout();
             this.tabCommand.SuspendLayout();
             this.tabGeneralCommands.SuspendLayout();
-            this.groupBox1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
-            this.groupBox3.SuspendLayout();
+            this.grpFontTests.SuspendLayout();
+            this.grpPicture.SuspendLayout();
+            this.grpDithering.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbPreview)).BeginInit();
             this.tabCustomerTests.SuspendLayout();
             this.pan_EPS3_QUARALIO.SuspendLayout();
@@ -274,23 +274,23 @@ namespace PrisaTix
             this.pan_CXONE_KeplerDll.SuspendLayout();
             this.pan_CXONE_PrintFile.SuspendLayout();
             this.tabServiceS3.SuspendLayout();
-            this.tabControl1.SuspendLayout();
-            this.tabPage1.SuspendLayout();
-            this.groupBox4.SuspendLayout();
-            this.tabPage2.SuspendLayout();
-            this.tabPage3.SuspendLayout();
-            this.tabPage4.SuspendLayout();
-            this.groupBox7.SuspendLayout();
-            this.tabPage5.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.chart1)).BeginInit();
-            this.tabPage6.SuspendLayout();
-            this.groupBox5.SuspendLayout();
+            this.tabService.SuspendLayout();
+            this.tabSerialEthernet.SuspendLayout();
+            this.grpSerialEthernet.SuspendLayout();
+            this.tabOptionSettings.SuspendLayout();
+            this.tabEnergySettings.SuspendLayout();
+            this.tabCounters.SuspendLayout();
+            this.grpPrintheadState.SuspendLayout();
+            this.tabSensors.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.chartSensor)).BeginInit();
+            this.tabHeadPosition.SuspendLayout();
+            this.grpLoader.SuspendLayout();
             this.tabOptionalHardware.SuspendLayout();
-            this.groupBox6.SuspendLayout();
+            this.grpMagnetcardReader.SuspendLayout();
             this.tabPeripherie.SuspendLayout();
-            this.groupBox8.SuspendLayout();
+            this.grpEraseTemperature.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tbEraseTemp)).BeginInit();
-            this.menuStrip1.SuspendLayout();
+            this.menuStripMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // lblMsg
@@ -422,19 +422,19 @@ namespace PrisaTix
             this.btnPrint.UseVisualStyleBackColor = true;
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
             // 
-            // grpPrinterSettings
+            // grpGeneralFunctions
             // 
-            this.grpPrinterSettings.Controls.Add(this.btnReboot);
-            this.grpPrinterSettings.Controls.Add(this.btnReset3);
-            this.grpPrinterSettings.Controls.Add(this.btnReset1);
-            this.grpPrinterSettings.Controls.Add(this.btPrinterState);
-            this.grpPrinterSettings.Controls.Add(this.btnFirmware);
-            this.grpPrinterSettings.Location = new System.Drawing.Point(3, 4);
-            this.grpPrinterSettings.Name = "grpPrinterSettings";
-            this.grpPrinterSettings.Size = new System.Drawing.Size(414, 54);
-            this.grpPrinterSettings.TabIndex = 0;
-            this.grpPrinterSettings.TabStop = false;
-            this.grpPrinterSettings.Text = "General Functions";
+            this.grpGeneralFunctions.Controls.Add(this.btnReboot);
+            this.grpGeneralFunctions.Controls.Add(this.btnReset3);
+            this.grpGeneralFunctions.Controls.Add(this.btnReset1);
+            this.grpGeneralFunctions.Controls.Add(this.btPrinterState);
+            this.grpGeneralFunctions.Controls.Add(this.btnFirmware);
+            this.grpGeneralFunctions.Location = new System.Drawing.Point(3, 4);
+            this.grpGeneralFunctions.Name = "grpGeneralFunctions";
+            this.grpGeneralFunctions.Size = new System.Drawing.Size(414, 54);
+            this.grpGeneralFunctions.TabIndex = 0;
+            this.grpGeneralFunctions.TabStop = false;
+            this.grpGeneralFunctions.Text = "General Functions";
             // 
             // btnReboot
             // 
@@ -554,16 +554,16 @@ namespace PrisaTix
             this.btnOpenClose.UseVisualStyleBackColor = true;
             this.btnOpenClose.Click += new System.EventHandler(this.btnOpenClose_Click);
             // 
-            // grpExtras
+            // grpDirectionDetection
             // 
-            this.grpExtras.Controls.Add(this.btnResetDD);
-            this.grpExtras.Controls.Add(this.btnDirectiondetection);
-            this.grpExtras.Location = new System.Drawing.Point(6, 165);
-            this.grpExtras.Name = "grpExtras";
-            this.grpExtras.Size = new System.Drawing.Size(355, 50);
-            this.grpExtras.TabIndex = 14;
-            this.grpExtras.TabStop = false;
-            this.grpExtras.Text = "Direction Detection";
+            this.grpDirectionDetection.Controls.Add(this.btnResetDD);
+            this.grpDirectionDetection.Controls.Add(this.btnDirectiondetection);
+            this.grpDirectionDetection.Location = new System.Drawing.Point(6, 165);
+            this.grpDirectionDetection.Name = "grpDirectionDetection";
+            this.grpDirectionDetection.Size = new System.Drawing.Size(355, 50);
+            this.grpDirectionDetection.TabIndex = 14;
+            this.grpDirectionDetection.TabStop = false;
+            this.grpDirectionDetection.Text = "Direction Detection";
             // 
             // btnResetDD
             // 
@@ -707,7 +707,7 @@ namespace PrisaTix
             // 
             // tabAutoTests
             // 
-            this.tabAutoTests.Controls.Add(this.panel1);
+            this.tabAutoTests.Controls.Add(this.panAutoTests);
             this.tabAutoTests.Location = new System.Drawing.Point(4, 22);
             this.tabAutoTests.Name = "tabAutoTests";
             this.tabAutoTests.Padding = new System.Windows.Forms.Padding(3);
@@ -716,22 +716,22 @@ namespace PrisaTix
             this.tabAutoTests.Text = "Auto Tests";
             this.tabAutoTests.UseVisualStyleBackColor = true;
             // 
-            // panel1
+            // panAutoTests
             // 
-            this.panel1.AutoScroll = true;
-            this.panel1.Controls.Add(this.pan_SMART_Graphiktest);
-            this.panel1.Controls.Add(this.ctrlSteward1);
-            this.panel1.Controls.Add(this.pan_EPS3_StateLoop);
-            this.panel1.Controls.Add(this.pan_EPS3_AutoDataTest);
-            this.panel1.Controls.Add(this.pan_SMART_DD);
-            this.panel1.Controls.Add(this.pan_EPS3_AutoDD);
-            this.panel1.Controls.Add(this.pan_SMART_Erase);
-            this.panel1.Controls.Add(this.pan_EPS3_Print);
-            this.panel1.Controls.Add(this.pan_CXONE_Print);
-            this.panel1.Location = new System.Drawing.Point(6, 0);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(712, 312);
-            this.panel1.TabIndex = 16;
+            this.panAutoTests.AutoScroll = true;
+            this.panAutoTests.Controls.Add(this.pan_SMART_Graphiktest);
+            this.panAutoTests.Controls.Add(this.ctrlStewardAutoTests);
+            this.panAutoTests.Controls.Add(this.pan_EPS3_StateLoop);
+            this.panAutoTests.Controls.Add(this.pan_EPS3_AutoDataTest);
+            this.panAutoTests.Controls.Add(this.pan_SMART_DD);
+            this.panAutoTests.Controls.Add(this.pan_EPS3_AutoDD);
+            this.panAutoTests.Controls.Add(this.pan_SMART_Erase);
+            this.panAutoTests.Controls.Add(this.pan_EPS3_Print);
+            this.panAutoTests.Controls.Add(this.pan_CXONE_Print);
+            this.panAutoTests.Location = new System.Drawing.Point(6, 0);
+            this.panAutoTests.Name = "panAutoTests";
+            this.panAutoTests.Size = new System.Drawing.Size(712, 312);
+            this.panAutoTests.TabIndex = 16;
             // 
             // pan_SMART_Graphiktest
             // 
@@ -1070,9 +1070,9 @@ namespace PrisaTix
             // 
             // tabGeneralCommands
             // 
-            this.tabGeneralCommands.Controls.Add(this.groupBox1);
-            this.tabGeneralCommands.Controls.Add(this.groupBox2);
-            this.tabGeneralCommands.Controls.Add(this.grpPrinterSettings);
+            this.tabGeneralCommands.Controls.Add(this.grpFontTests);
+            this.tabGeneralCommands.Controls.Add(this.grpPicture);
+            this.tabGeneralCommands.Controls.Add(this.grpGeneralFunctions);
             this.tabGeneralCommands.Controls.Add(this.grpCardActions);
             this.tabGeneralCommands.Controls.Add(this.grpPrint);
             this.tabGeneralCommands.Location = new System.Drawing.Point(4, 22);
@@ -1082,19 +1082,19 @@ namespace PrisaTix
             this.tabGeneralCommands.Text = "General Commands";
             this.tabGeneralCommands.UseVisualStyleBackColor = true;
             // 
-            // groupBox1
+            // grpFontTests
             // 
-            this.groupBox1.Controls.Add(this.rbLarge);
-            this.groupBox1.Controls.Add(this.rbMedium);
-            this.groupBox1.Controls.Add(this.rbSmall);
-            this.groupBox1.Controls.Add(this.btnFontLandscape);
-            this.groupBox1.Controls.Add(this.btnFontPotrait);
-            this.groupBox1.Location = new System.Drawing.Point(3, 247);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(414, 83);
-            this.groupBox1.TabIndex = 3;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Fonttests (Printer has to be enabled/card inserted before!)";
+            this.grpFontTests.Controls.Add(this.rbLarge);
+            this.grpFontTests.Controls.Add(this.rbMedium);
+            this.grpFontTests.Controls.Add(this.rbSmall);
+            this.grpFontTests.Controls.Add(this.btnFontLandscape);
+            this.grpFontTests.Controls.Add(this.btnFontPotrait);
+            this.grpFontTests.Location = new System.Drawing.Point(3, 247);
+            this.grpFontTests.Name = "grpFontTests";
+            this.grpFontTests.Size = new System.Drawing.Size(414, 83);
+            this.grpFontTests.TabIndex = 3;
+            this.grpFontTests.TabStop = false;
+            this.grpFontTests.Text = "Fonttests (Printer has to be enabled/card inserted before!)";
             // 
             // rbLarge
             // 
@@ -1149,19 +1149,19 @@ namespace PrisaTix
             this.btnFontPotrait.UseVisualStyleBackColor = true;
             this.btnFontPotrait.Click += new System.EventHandler(this.btnFontPotrait_Click);
             // 
-            // groupBox2
+            // grpPicture
             // 
-            this.groupBox2.Controls.Add(this.chkPreView);
-            this.groupBox2.Controls.Add(this.groupBox3);
-            this.groupBox2.Controls.Add(this.btnPrintBitmap);
-            this.groupBox2.Controls.Add(this.btnSelectBmp);
-            this.groupBox2.Controls.Add(this.pbPreview);
-            this.groupBox2.Location = new System.Drawing.Point(423, 4);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(291, 297);
-            this.groupBox2.TabIndex = 4;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Picture (Printer has to be enabled/card inserted before!)";
+            this.grpPicture.Controls.Add(this.chkPreView);
+            this.grpPicture.Controls.Add(this.grpDithering);
+            this.grpPicture.Controls.Add(this.btnPrintBitmap);
+            this.grpPicture.Controls.Add(this.btnSelectBmp);
+            this.grpPicture.Controls.Add(this.pbPreview);
+            this.grpPicture.Location = new System.Drawing.Point(423, 4);
+            this.grpPicture.Name = "grpPicture";
+            this.grpPicture.Size = new System.Drawing.Size(291, 297);
+            this.grpPicture.TabIndex = 4;
+            this.grpPicture.TabStop = false;
+            this.grpPicture.Text = "Picture (Printer has to be enabled/card inserted before!)";
             // 
             // chkPreView
             // 
@@ -1172,17 +1172,17 @@ namespace PrisaTix
             this.chkPreView.Text = "Preview only";
             this.chkPreView.UseVisualStyleBackColor = true;
             // 
-            // groupBox3
+            // grpDithering
             // 
-            this.groupBox3.Controls.Add(this.rbStucki);
-            this.groupBox3.Controls.Add(this.rbFloyd);
-            this.groupBox3.Controls.Add(this.rbNone);
-            this.groupBox3.Location = new System.Drawing.Point(6, 78);
-            this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(74, 89);
-            this.groupBox3.TabIndex = 2;
-            this.groupBox3.TabStop = false;
-            this.groupBox3.Text = "Dithering";
+            this.grpDithering.Controls.Add(this.rbStucki);
+            this.grpDithering.Controls.Add(this.rbFloyd);
+            this.grpDithering.Controls.Add(this.rbNone);
+            this.grpDithering.Location = new System.Drawing.Point(6, 78);
+            this.grpDithering.Name = "grpDithering";
+            this.grpDithering.Size = new System.Drawing.Size(74, 89);
+            this.grpDithering.TabIndex = 2;
+            this.grpDithering.TabStop = false;
+            this.grpDithering.Text = "Dithering";
             // 
             // rbStucki
             // 
@@ -1269,7 +1269,7 @@ namespace PrisaTix
             this.tabCustomerTests.Controls.Add(this.pan_CXONE_PrintTxtFile);
             this.tabCustomerTests.Controls.Add(this.pan_CXONE_KeplerDll);
             this.tabCustomerTests.Controls.Add(this.pan_CXONE_PrintFile);
-            this.tabCustomerTests.Controls.Add(this.ctrlSteward2);
+            this.tabCustomerTests.Controls.Add(this.ctrlStewardCustomerTests);
             this.tabCustomerTests.Location = new System.Drawing.Point(4, 22);
             this.tabCustomerTests.Name = "tabCustomerTests";
             this.tabCustomerTests.Size = new System.Drawing.Size(721, 362);
@@ -1417,7 +1417,7 @@ namespace PrisaTix
             this.pan_EPS3_AreaTests.Controls.Add(this.btnSELSATRO_Fetch2Cards);
             this.pan_EPS3_AreaTests.Controls.Add(this.btnAreaPicTest);
             this.pan_EPS3_AreaTests.Controls.Add(this.btnCheckErasePrintArea);
-            this.pan_EPS3_AreaTests.Controls.Add(this.pan_EPS3_SELSATRO);
+            this.pan_EPS3_AreaTests.Controls.Add(this.lblSELSATRO);
             this.pan_EPS3_AreaTests.Location = new System.Drawing.Point(3, 186);
             this.pan_EPS3_AreaTests.Name = "pan_EPS3_AreaTests";
             this.pan_EPS3_AreaTests.Size = new System.Drawing.Size(712, 34);
@@ -1453,16 +1453,16 @@ namespace PrisaTix
             this.btnCheckErasePrintArea.UseVisualStyleBackColor = true;
             this.btnCheckErasePrintArea.Click += new System.EventHandler(this.btnCheckErasePrintArea_Click);
             // 
-            // pan_EPS3_SELSATRO
+            // lblSELSATRO
             // 
-            this.pan_EPS3_SELSATRO.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pan_EPS3_SELSATRO.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.pan_EPS3_SELSATRO.Location = new System.Drawing.Point(0, 0);
-            this.pan_EPS3_SELSATRO.Name = "pan_EPS3_SELSATRO";
-            this.pan_EPS3_SELSATRO.Size = new System.Drawing.Size(712, 34);
-            this.pan_EPS3_SELSATRO.TabIndex = 6;
-            this.pan_EPS3_SELSATRO.Text = "SELSATRO";
-            this.pan_EPS3_SELSATRO.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblSELSATRO.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblSELSATRO.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblSELSATRO.Location = new System.Drawing.Point(0, 0);
+            this.lblSELSATRO.Name = "lblSELSATRO";
+            this.lblSELSATRO.Size = new System.Drawing.Size(712, 34);
+            this.lblSELSATRO.TabIndex = 6;
+            this.lblSELSATRO.Text = "SELSATRO";
+            this.lblSELSATRO.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // pan_EPS3_PrintPartialCardUniSweden
             // 
@@ -1652,11 +1652,11 @@ namespace PrisaTix
             // tabServiceS3
             // 
             this.tabServiceS3.Controls.Add(this.btnStartRepair);
-            this.tabServiceS3.Controls.Add(this.tabControl1);
+            this.tabServiceS3.Controls.Add(this.tabService);
             this.tabServiceS3.Controls.Add(this.btnSearchPrinter);
             this.tabServiceS3.Controls.Add(this.btnRegisterPrinternew);
-            this.tabServiceS3.Controls.Add(this.groupBox5);
-            this.tabServiceS3.Controls.Add(this.avR32_Programmer1);
+            this.tabServiceS3.Controls.Add(this.grpLoader);
+            this.tabServiceS3.Controls.Add(this.avr32Programmer);
             this.tabServiceS3.Location = new System.Drawing.Point(4, 22);
             this.tabServiceS3.Name = "tabServiceS3";
             this.tabServiceS3.Padding = new System.Windows.Forms.Padding(3);
@@ -1675,47 +1675,47 @@ namespace PrisaTix
             this.btnStartRepair.UseVisualStyleBackColor = true;
             this.btnStartRepair.Click += new System.EventHandler(this.btnStartRepair_Click);
             // 
-            // tabControl1
+            // tabService
             // 
-            this.tabControl1.Controls.Add(this.tabPage1);
-            this.tabControl1.Controls.Add(this.tabPage2);
-            this.tabControl1.Controls.Add(this.tabPage3);
-            this.tabControl1.Controls.Add(this.tabPage4);
-            this.tabControl1.Controls.Add(this.tabPage5);
-            this.tabControl1.Controls.Add(this.tabPage6);
-            this.tabControl1.Location = new System.Drawing.Point(337, 6);
-            this.tabControl1.Name = "tabControl1";
-            this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new System.Drawing.Size(381, 339);
-            this.tabControl1.TabIndex = 21;
+            this.tabService.Controls.Add(this.tabSerialEthernet);
+            this.tabService.Controls.Add(this.tabOptionSettings);
+            this.tabService.Controls.Add(this.tabEnergySettings);
+            this.tabService.Controls.Add(this.tabCounters);
+            this.tabService.Controls.Add(this.tabSensors);
+            this.tabService.Controls.Add(this.tabHeadPosition);
+            this.tabService.Location = new System.Drawing.Point(337, 6);
+            this.tabService.Name = "tabService";
+            this.tabService.SelectedIndex = 0;
+            this.tabService.Size = new System.Drawing.Size(381, 339);
+            this.tabService.TabIndex = 21;
             // 
-            // tabPage1
+            // tabSerialEthernet
             // 
-            this.tabPage1.Controls.Add(this.groupBox4);
-            this.tabPage1.Location = new System.Drawing.Point(4, 22);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage1.Size = new System.Drawing.Size(373, 313);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "Serial/Ethernet";
-            this.tabPage1.UseVisualStyleBackColor = true;
+            this.tabSerialEthernet.Controls.Add(this.grpSerialEthernet);
+            this.tabSerialEthernet.Location = new System.Drawing.Point(4, 22);
+            this.tabSerialEthernet.Name = "tabSerialEthernet";
+            this.tabSerialEthernet.Padding = new System.Windows.Forms.Padding(3);
+            this.tabSerialEthernet.Size = new System.Drawing.Size(373, 313);
+            this.tabSerialEthernet.TabIndex = 0;
+            this.tabSerialEthernet.Text = "Serial/Ethernet";
+            this.tabSerialEthernet.UseVisualStyleBackColor = true;
             // 
-            // groupBox4
+            // grpSerialEthernet
             // 
-            this.groupBox4.Controls.Add(this.tgbErrorNumber);
-            this.groupBox4.Controls.Add(this.grpGateway);
-            this.groupBox4.Controls.Add(this.grpSubnetMask);
-            this.groupBox4.Controls.Add(this.grpIPAddress);
-            this.groupBox4.Controls.Add(this.grpMacAddress);
-            this.groupBox4.Controls.Add(this.grpSerialnumber);
-            this.groupBox4.Location = new System.Drawing.Point(6, 6);
-            this.groupBox4.Margin = new System.Windows.Forms.Padding(0);
-            this.groupBox4.Name = "groupBox4";
-            this.groupBox4.Padding = new System.Windows.Forms.Padding(0);
-            this.groupBox4.Size = new System.Drawing.Size(361, 303);
-            this.groupBox4.TabIndex = 14;
-            this.groupBox4.TabStop = false;
-            this.groupBox4.Text = "Printer Settings";
+            this.grpSerialEthernet.Controls.Add(this.tgbErrorNumber);
+            this.grpSerialEthernet.Controls.Add(this.grpGateway);
+            this.grpSerialEthernet.Controls.Add(this.grpSubnetMask);
+            this.grpSerialEthernet.Controls.Add(this.grpIPAddress);
+            this.grpSerialEthernet.Controls.Add(this.grpMacAddress);
+            this.grpSerialEthernet.Controls.Add(this.grpSerialnumber);
+            this.grpSerialEthernet.Location = new System.Drawing.Point(6, 6);
+            this.grpSerialEthernet.Margin = new System.Windows.Forms.Padding(0);
+            this.grpSerialEthernet.Name = "grpSerialEthernet";
+            this.grpSerialEthernet.Padding = new System.Windows.Forms.Padding(0);
+            this.grpSerialEthernet.Size = new System.Drawing.Size(361, 303);
+            this.grpSerialEthernet.TabIndex = 14;
+            this.grpSerialEthernet.TabStop = false;
+            this.grpSerialEthernet.Text = "Printer Settings";
             // 
             // tgbErrorNumber
             // 
@@ -1819,18 +1819,18 @@ namespace PrisaTix
             this.grpSerialnumber.Read_Click += new System.EventHandler(this.grpSerialnumber_Read_Click);
             this.grpSerialnumber.Load += new System.EventHandler(this.grpSerialnumber_Load);
             // 
-            // tabPage2
+            // tabOptionSettings
             // 
-            this.tabPage2.Controls.Add(this.eP_DefinitionBitsExt1);
-            this.tabPage2.Controls.Add(this.grpChipreadertype);
-            this.tabPage2.Controls.Add(this.eP_DefinitionBits1);
-            this.tabPage2.Location = new System.Drawing.Point(4, 22);
-            this.tabPage2.Name = "tabPage2";
-            this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage2.Size = new System.Drawing.Size(373, 313);
-            this.tabPage2.TabIndex = 1;
-            this.tabPage2.Text = "Optionsettings";
-            this.tabPage2.UseVisualStyleBackColor = true;
+            this.tabOptionSettings.Controls.Add(this.eP_DefinitionBitsExt1);
+            this.tabOptionSettings.Controls.Add(this.grpChipreadertype);
+            this.tabOptionSettings.Controls.Add(this.eP_DefinitionBits1);
+            this.tabOptionSettings.Location = new System.Drawing.Point(4, 22);
+            this.tabOptionSettings.Name = "tabOptionSettings";
+            this.tabOptionSettings.Padding = new System.Windows.Forms.Padding(3);
+            this.tabOptionSettings.Size = new System.Drawing.Size(373, 313);
+            this.tabOptionSettings.TabIndex = 1;
+            this.tabOptionSettings.Text = "Optionsettings";
+            this.tabOptionSettings.UseVisualStyleBackColor = true;
             // 
             // eP_DefinitionBitsExt1
             // 
@@ -1872,21 +1872,21 @@ namespace PrisaTix
             this.eP_DefinitionBits1.Send_Click += new System.EventHandler(this.eP_DefinitionBits1_Send_Click);
             this.eP_DefinitionBits1.Read_Click += new System.EventHandler(this.eP_DefinitionBits1_Read_Click);
             // 
-            // tabPage3
+            // tabEnergySettings
             // 
-            this.tabPage3.Controls.Add(this.grpPrintPosition);
-            this.tabPage3.Controls.Add(this.grpPrintEnergy);
-            this.tabPage3.Controls.Add(this.grpPrintEnergyFactory);
-            this.tabPage3.Controls.Add(this.numTemporaryPrintEnergy);
-            this.tabPage3.Controls.Add(this.ngbCardPositionOffset);
-            this.tabPage3.Controls.Add(this.grpMaterialType);
-            this.tabPage3.Location = new System.Drawing.Point(4, 22);
-            this.tabPage3.Name = "tabPage3";
-            this.tabPage3.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage3.Size = new System.Drawing.Size(373, 313);
-            this.tabPage3.TabIndex = 2;
-            this.tabPage3.Text = "Energysettings";
-            this.tabPage3.UseVisualStyleBackColor = true;
+            this.tabEnergySettings.Controls.Add(this.grpPrintPosition);
+            this.tabEnergySettings.Controls.Add(this.grpPrintEnergy);
+            this.tabEnergySettings.Controls.Add(this.grpPrintEnergyFactory);
+            this.tabEnergySettings.Controls.Add(this.numTemporaryPrintEnergy);
+            this.tabEnergySettings.Controls.Add(this.ngbCardPositionOffset);
+            this.tabEnergySettings.Controls.Add(this.grpMaterialType);
+            this.tabEnergySettings.Location = new System.Drawing.Point(4, 22);
+            this.tabEnergySettings.Name = "tabEnergySettings";
+            this.tabEnergySettings.Padding = new System.Windows.Forms.Padding(3);
+            this.tabEnergySettings.Size = new System.Drawing.Size(373, 313);
+            this.tabEnergySettings.TabIndex = 2;
+            this.tabEnergySettings.Text = "Energysettings";
+            this.tabEnergySettings.UseVisualStyleBackColor = true;
             // 
             // grpPrintPosition
             // 
@@ -1982,19 +1982,19 @@ namespace PrisaTix
             this.grpMaterialType.Save_Click += new System.EventHandler(this.grpMaterialType_Save_Click);
             this.grpMaterialType.Read_Click += new System.EventHandler(this.grpMaterialType_Read_Click);
             // 
-            // tabPage4
+            // tabCounters
             // 
-            this.tabPage4.Controls.Add(this.tgbPrintheadCorrectionOffset);
-            this.tabPage4.Controls.Add(this.groupBox7);
-            this.tabPage4.Controls.Add(this.tgbPrintheadCounter);
-            this.tabPage4.Controls.Add(this.tgbPrinterCounter);
-            this.tabPage4.Controls.Add(this.tgbCleaningCounter);
-            this.tabPage4.Location = new System.Drawing.Point(4, 22);
-            this.tabPage4.Name = "tabPage4";
-            this.tabPage4.Size = new System.Drawing.Size(373, 313);
-            this.tabPage4.TabIndex = 3;
-            this.tabPage4.Text = "Counters";
-            this.tabPage4.UseVisualStyleBackColor = true;
+            this.tabCounters.Controls.Add(this.tgbPrintheadCorrectionOffset);
+            this.tabCounters.Controls.Add(this.grpPrintheadState);
+            this.tabCounters.Controls.Add(this.tgbPrintheadCounter);
+            this.tabCounters.Controls.Add(this.tgbPrinterCounter);
+            this.tabCounters.Controls.Add(this.tgbCleaningCounter);
+            this.tabCounters.Location = new System.Drawing.Point(4, 22);
+            this.tabCounters.Name = "tabCounters";
+            this.tabCounters.Size = new System.Drawing.Size(373, 313);
+            this.tabCounters.TabIndex = 3;
+            this.tabCounters.Text = "Counters";
+            this.tabCounters.UseVisualStyleBackColor = true;
             // 
             // tgbPrintheadCorrectionOffset
             // 
@@ -2010,16 +2010,16 @@ namespace PrisaTix
             this.tgbPrintheadCorrectionOffset.ValueText = "";
             this.tgbPrintheadCorrectionOffset.Read_Click += new System.EventHandler(this.tgbPrintheadCorrectionOffset_Read_Click);
             // 
-            // groupBox7
+            // grpPrintheadState
             // 
-            this.groupBox7.Controls.Add(this.txtPhState);
-            this.groupBox7.Controls.Add(this.btnReadPhState);
-            this.groupBox7.Location = new System.Drawing.Point(8, 156);
-            this.groupBox7.Name = "groupBox7";
-            this.groupBox7.Size = new System.Drawing.Size(362, 49);
-            this.groupBox7.TabIndex = 5;
-            this.groupBox7.TabStop = false;
-            this.groupBox7.Text = "Printhead State";
+            this.grpPrintheadState.Controls.Add(this.txtPhState);
+            this.grpPrintheadState.Controls.Add(this.btnReadPhState);
+            this.grpPrintheadState.Location = new System.Drawing.Point(8, 156);
+            this.grpPrintheadState.Name = "grpPrintheadState";
+            this.grpPrintheadState.Size = new System.Drawing.Size(362, 49);
+            this.grpPrintheadState.TabIndex = 5;
+            this.grpPrintheadState.TabStop = false;
+            this.grpPrintheadState.Text = "Printhead State";
             // 
             // txtPhState
             // 
@@ -2083,23 +2083,23 @@ namespace PrisaTix
             this.tgbCleaningCounter.ValueText = "";
             this.tgbCleaningCounter.Read_Click += new System.EventHandler(this.tgbCleaningCounter_Read_Click);
             // 
-            // tabPage5
+            // tabSensors
             // 
-            this.tabPage5.Controls.Add(this.label9);
-            this.tabPage5.Controls.Add(this.txtSensorPicture);
-            this.tabPage5.Controls.Add(this.btnExitSensor);
-            this.tabPage5.Controls.Add(this.btnEnableSensor);
-            this.tabPage5.Controls.Add(this.chkBoxDD);
-            this.tabPage5.Controls.Add(this.lblDDValues);
-            this.tabPage5.Controls.Add(this.chart1);
-            this.tabPage5.Controls.Add(this.btnReadSensorBuffer);
-            this.tabPage5.Location = new System.Drawing.Point(4, 22);
-            this.tabPage5.Name = "tabPage5";
-            this.tabPage5.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage5.Size = new System.Drawing.Size(373, 313);
-            this.tabPage5.TabIndex = 4;
-            this.tabPage5.Text = "Sensors";
-            this.tabPage5.UseVisualStyleBackColor = true;
+            this.tabSensors.Controls.Add(this.label9);
+            this.tabSensors.Controls.Add(this.txtSensorPicture);
+            this.tabSensors.Controls.Add(this.btnExitSensor);
+            this.tabSensors.Controls.Add(this.btnEnableSensor);
+            this.tabSensors.Controls.Add(this.chkBoxDD);
+            this.tabSensors.Controls.Add(this.lblDDValues);
+            this.tabSensors.Controls.Add(this.chartSensor);
+            this.tabSensors.Controls.Add(this.btnReadSensorBuffer);
+            this.tabSensors.Location = new System.Drawing.Point(4, 22);
+            this.tabSensors.Name = "tabSensors";
+            this.tabSensors.Padding = new System.Windows.Forms.Padding(3);
+            this.tabSensors.Size = new System.Drawing.Size(373, 313);
+            this.tabSensors.TabIndex = 4;
+            this.tabSensors.Text = "Sensors";
+            this.tabSensors.UseVisualStyleBackColor = true;
             // 
             // label9
             // 
@@ -2164,15 +2164,15 @@ namespace PrisaTix
             this.lblDDValues.TabIndex = 3;
             this.lblDDValues.Text = "DD: 00 00 00 00";
             // 
-            // chart1
+            // chartSensor
             // 
-            this.chart1.BackColor = System.Drawing.Color.Transparent;
+            this.chartSensor.BackColor = System.Drawing.Color.Transparent;
             chartArea6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             chartArea6.Name = "ChartArea1";
-            this.chart1.ChartAreas.Add(chartArea6);
-            this.chart1.Location = new System.Drawing.Point(6, 90);
-            this.chart1.Name = "chart1";
-            this.chart1.Palette = System.Windows.Forms.DataVisualization.Charting.ChartColorPalette.Bright;
+            this.chartSensor.ChartAreas.Add(chartArea6);
+            this.chartSensor.Location = new System.Drawing.Point(6, 90);
+            this.chartSensor.Name = "chartSensor";
+            this.chartSensor.Palette = System.Windows.Forms.DataVisualization.Charting.ChartColorPalette.Bright;
             series6.ChartArea = "ChartArea1";
             series6.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
             series6.Color = System.Drawing.Color.Green;
@@ -2200,15 +2200,15 @@ namespace PrisaTix
             series11.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
             series11.Color = System.Drawing.Color.Red;
             series11.Name = "DD Mark";
-            this.chart1.Series.Add(series6);
-            this.chart1.Series.Add(series8);
-            this.chart1.Series.Add(series9);
-            this.chart1.Series.Add(series10);
-            this.chart1.Series.Add(series11);
-            this.chart1.Size = new System.Drawing.Size(361, 199);
-            this.chart1.TabIndex = 2;
-            this.chart1.Text = "chart1";
-            this.chart1.DoubleClick += new System.EventHandler(this.chart1_DoubleClick);
+            this.chartSensor.Series.Add(series6);
+            this.chartSensor.Series.Add(series8);
+            this.chartSensor.Series.Add(series9);
+            this.chartSensor.Series.Add(series10);
+            this.chartSensor.Series.Add(series11);
+            this.chartSensor.Size = new System.Drawing.Size(361, 199);
+            this.chartSensor.TabIndex = 2;
+            this.chartSensor.Text = "chart1";
+            this.chartSensor.DoubleClick += new System.EventHandler(this.chartSensor_DoubleClick);
             // 
             // btnReadSensorBuffer
             // 
@@ -2220,16 +2220,16 @@ namespace PrisaTix
             this.btnReadSensorBuffer.UseVisualStyleBackColor = true;
             this.btnReadSensorBuffer.Click += new System.EventHandler(this.btnReadSensorBuffer_Click);
             // 
-            // tabPage6
+            // tabHeadPosition
             // 
-            this.tabPage6.Controls.Add(this.grpHeadPosition);
-            this.tabPage6.Location = new System.Drawing.Point(4, 22);
-            this.tabPage6.Name = "tabPage6";
-            this.tabPage6.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage6.Size = new System.Drawing.Size(373, 313);
-            this.tabPage6.TabIndex = 5;
-            this.tabPage6.Text = "tabPage6";
-            this.tabPage6.UseVisualStyleBackColor = true;
+            this.tabHeadPosition.Controls.Add(this.grpHeadPosition);
+            this.tabHeadPosition.Location = new System.Drawing.Point(4, 22);
+            this.tabHeadPosition.Name = "tabHeadPosition";
+            this.tabHeadPosition.Padding = new System.Windows.Forms.Padding(3);
+            this.tabHeadPosition.Size = new System.Drawing.Size(373, 313);
+            this.tabHeadPosition.TabIndex = 5;
+            this.tabHeadPosition.Text = "tabPage6";
+            this.tabHeadPosition.UseVisualStyleBackColor = true;
             // 
             // grpHeadPosition
             // 
@@ -2268,20 +2268,20 @@ namespace PrisaTix
             this.btnRegisterPrinternew.UseVisualStyleBackColor = true;
             this.btnRegisterPrinternew.Click += new System.EventHandler(this.btnRegisterPrinternew_Click);
             // 
-            // groupBox5
+            // grpLoader
             // 
-            this.groupBox5.Controls.Add(this.chkRebootBeforeLoader);
-            this.groupBox5.Controls.Add(this.btnLoaderFile);
-            this.groupBox5.Controls.Add(this.btnReadBuild);
-            this.groupBox5.Controls.Add(this.txtLoaderFile);
-            this.groupBox5.Controls.Add(this.pbLoader);
-            this.groupBox5.Controls.Add(this.btnLoad);
-            this.groupBox5.Location = new System.Drawing.Point(3, 196);
-            this.groupBox5.Name = "groupBox5";
-            this.groupBox5.Size = new System.Drawing.Size(328, 104);
-            this.groupBox5.TabIndex = 15;
-            this.groupBox5.TabStop = false;
-            this.groupBox5.Text = "Loader";
+            this.grpLoader.Controls.Add(this.chkRebootBeforeLoader);
+            this.grpLoader.Controls.Add(this.btnLoaderFile);
+            this.grpLoader.Controls.Add(this.btnReadBuild);
+            this.grpLoader.Controls.Add(this.txtLoaderFile);
+            this.grpLoader.Controls.Add(this.pbLoader);
+            this.grpLoader.Controls.Add(this.btnLoad);
+            this.grpLoader.Location = new System.Drawing.Point(3, 196);
+            this.grpLoader.Name = "grpLoader";
+            this.grpLoader.Size = new System.Drawing.Size(328, 104);
+            this.grpLoader.TabIndex = 15;
+            this.grpLoader.TabStop = false;
+            this.grpLoader.Text = "Loader";
             // 
             // chkRebootBeforeLoader
             // 
@@ -2348,10 +2348,10 @@ namespace PrisaTix
             this.tabOptionalHardware.Controls.Add(this.btnTransparentmodeOn);
             this.tabOptionalHardware.Controls.Add(this.txtReadRFID);
             this.tabOptionalHardware.Controls.Add(this.btnPrinterRfid);
-            this.tabOptionalHardware.Controls.Add(this.groupBox6);
+            this.tabOptionalHardware.Controls.Add(this.grpMagnetcardReader);
             this.tabOptionalHardware.Controls.Add(this.btnMagExit);
             this.tabOptionalHardware.Controls.Add(this.btnMagEnable);
-            this.tabOptionalHardware.Controls.Add(this.grpExtras);
+            this.tabOptionalHardware.Controls.Add(this.grpDirectionDetection);
             this.tabOptionalHardware.Location = new System.Drawing.Point(4, 22);
             this.tabOptionalHardware.Name = "tabOptionalHardware";
             this.tabOptionalHardware.Padding = new System.Windows.Forms.Padding(3);
@@ -2409,16 +2409,16 @@ namespace PrisaTix
             this.btnPrinterRfid.UseVisualStyleBackColor = true;
             this.btnPrinterRfid.Click += new System.EventHandler(this.btnPrinterRfid_Click);
             // 
-            // groupBox6
+            // grpMagnetcardReader
             // 
-            this.groupBox6.Controls.Add(this.txtMagData);
-            this.groupBox6.Controls.Add(this.btnMagRead);
-            this.groupBox6.Location = new System.Drawing.Point(6, 35);
-            this.groupBox6.Name = "groupBox6";
-            this.groupBox6.Size = new System.Drawing.Size(355, 124);
-            this.groupBox6.TabIndex = 16;
-            this.groupBox6.TabStop = false;
-            this.groupBox6.Text = "Magnetcard Reader";
+            this.grpMagnetcardReader.Controls.Add(this.txtMagData);
+            this.grpMagnetcardReader.Controls.Add(this.btnMagRead);
+            this.grpMagnetcardReader.Location = new System.Drawing.Point(6, 35);
+            this.grpMagnetcardReader.Name = "grpMagnetcardReader";
+            this.grpMagnetcardReader.Size = new System.Drawing.Size(355, 124);
+            this.grpMagnetcardReader.TabIndex = 16;
+            this.grpMagnetcardReader.TabStop = false;
+            this.grpMagnetcardReader.Text = "Magnetcard Reader";
             // 
             // txtMagData
             // 
@@ -2462,7 +2462,7 @@ namespace PrisaTix
             // 
             // tabPeripherie
             // 
-            this.tabPeripherie.Controls.Add(this.groupBox8);
+            this.tabPeripherie.Controls.Add(this.grpEraseTemperature);
             this.tabPeripherie.Controls.Add(this.CardCollector);
             this.tabPeripherie.Location = new System.Drawing.Point(4, 22);
             this.tabPeripherie.Name = "tabPeripherie";
@@ -2472,15 +2472,15 @@ namespace PrisaTix
             this.tabPeripherie.Text = "Peripherie";
             this.tabPeripherie.UseVisualStyleBackColor = true;
             // 
-            // groupBox8
+            // grpEraseTemperature
             // 
-            this.groupBox8.Controls.Add(this.tbEraseTemp);
-            this.groupBox8.Location = new System.Drawing.Point(430, 12);
-            this.groupBox8.Name = "groupBox8";
-            this.groupBox8.Size = new System.Drawing.Size(273, 73);
-            this.groupBox8.TabIndex = 2;
-            this.groupBox8.TabStop = false;
-            this.groupBox8.Text = "Erase Temperatur";
+            this.grpEraseTemperature.Controls.Add(this.tbEraseTemp);
+            this.grpEraseTemperature.Location = new System.Drawing.Point(430, 12);
+            this.grpEraseTemperature.Name = "grpEraseTemperature";
+            this.grpEraseTemperature.Size = new System.Drawing.Size(273, 73);
+            this.grpEraseTemperature.TabIndex = 2;
+            this.grpEraseTemperature.TabStop = false;
+            this.grpEraseTemperature.Text = "Erase Temperatur";
             // 
             // tbEraseTemp
             // 
@@ -2504,23 +2504,23 @@ namespace PrisaTix
             this.openFileDialog.RestoreDirectory = true;
             this.openFileDialog.Title = "Select Logfile...";
             // 
-            // menuStrip1
+            // menuStripMain
             // 
-            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1});
-            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
-            this.menuStrip1.Name = "menuStrip1";
-            this.menuStrip1.Size = new System.Drawing.Size(750, 24);
-            this.menuStrip1.TabIndex = 0;
-            this.menuStrip1.Text = "menuStrip1";
+            this.menuStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileToolStripMenuItem});
+            this.menuStripMain.Location = new System.Drawing.Point(0, 0);
+            this.menuStripMain.Name = "menuStripMain";
+            this.menuStripMain.Size = new System.Drawing.Size(750, 24);
+            this.menuStripMain.TabIndex = 0;
+            this.menuStripMain.Text = "menuStrip1";
             // 
-            // toolStripMenuItem1
+            // fileToolStripMenuItem
             // 
-            this.toolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.logfileToolStripMenuItem});
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(37, 20);
-            this.toolStripMenuItem1.Text = "File";
+            this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+            this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
+            this.fileToolStripMenuItem.Text = "File";
             // 
             // logfileToolStripMenuItem
             // 
@@ -2554,17 +2554,17 @@ namespace PrisaTix
             this.openBitmapFileDlg.Filter = "Windows Bitmap|*.bmp|Alle Dateien|*.*";
             this.openBitmapFileDlg.Title = "Select Bitmap to print...";
             // 
-            // ctrlSteward1
+            // ctrlStewardAutoTests
             // 
-            this.ctrlSteward1.AlignControls = true;
-            this.ctrlSteward1.BackColor = System.Drawing.SystemColors.Control;
-            this.ctrlSteward1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("ctrlSteward1.BackgroundImage")));
-            this.ctrlSteward1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.ctrlSteward1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.ctrlSteward1.ChangeColorToParent = true;
-            this.ctrlSteward1.FilterPattern = "";
-            this.ctrlSteward1.Location = new System.Drawing.Point(581, 225);
-            this.ctrlSteward1.ManagedControls = new string[] {
+            this.ctrlStewardAutoTests.AlignControls = true;
+            this.ctrlStewardAutoTests.BackColor = System.Drawing.SystemColors.Control;
+            this.ctrlStewardAutoTests.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("ctrlStewardAutoTests.BackgroundImage")));
+            this.ctrlStewardAutoTests.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.ctrlStewardAutoTests.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ctrlStewardAutoTests.ChangeColorToParent = true;
+            this.ctrlStewardAutoTests.FilterPattern = "";
+            this.ctrlStewardAutoTests.Location = new System.Drawing.Point(581, 225);
+            this.ctrlStewardAutoTests.ManagedControls = new string[] {
         "pan_SMART_DD",
         "pan_SMART_Erase",
         "pan_CXONE_Print",
@@ -2573,24 +2573,24 @@ namespace PrisaTix
         "pan_EPS3_AutoDataTest",
         "pan_EPS3_StateLoop",
         "pan_SMART_Graphiktest"};
-            this.ctrlSteward1.MaximumSize = new System.Drawing.Size(45, 45);
-            this.ctrlSteward1.MinimumSize = new System.Drawing.Size(45, 45);
-            this.ctrlSteward1.Name = "ctrlSteward1";
-            this.ctrlSteward1.Size = new System.Drawing.Size(45, 45);
-            this.ctrlSteward1.TabIndex = 7;
-            this.ctrlSteward1.Visible = false;
+            this.ctrlStewardAutoTests.MaximumSize = new System.Drawing.Size(45, 45);
+            this.ctrlStewardAutoTests.MinimumSize = new System.Drawing.Size(45, 45);
+            this.ctrlStewardAutoTests.Name = "ctrlStewardAutoTests";
+            this.ctrlStewardAutoTests.Size = new System.Drawing.Size(45, 45);
+            this.ctrlStewardAutoTests.TabIndex = 7;
+            this.ctrlStewardAutoTests.Visible = false;
             // 
-            // ctrlSteward2
+            // ctrlStewardCustomerTests
             // 
-            this.ctrlSteward2.AlignControls = true;
-            this.ctrlSteward2.BackColor = System.Drawing.SystemColors.Control;
-            this.ctrlSteward2.BackgroundImage = global::PrisaTix.Properties.Resources.CtrlSteward;
-            this.ctrlSteward2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.ctrlSteward2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.ctrlSteward2.ChangeColorToParent = true;
-            this.ctrlSteward2.FilterPattern = "";
-            this.ctrlSteward2.Location = new System.Drawing.Point(670, 285);
-            this.ctrlSteward2.ManagedControls = new string[] {
+            this.ctrlStewardCustomerTests.AlignControls = true;
+            this.ctrlStewardCustomerTests.BackColor = System.Drawing.SystemColors.Control;
+            this.ctrlStewardCustomerTests.BackgroundImage = global::PrisaTix.Properties.Resources.CtrlSteward;
+            this.ctrlStewardCustomerTests.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.ctrlStewardCustomerTests.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ctrlStewardCustomerTests.ChangeColorToParent = true;
+            this.ctrlStewardCustomerTests.FilterPattern = "";
+            this.ctrlStewardCustomerTests.Location = new System.Drawing.Point(670, 285);
+            this.ctrlStewardCustomerTests.ManagedControls = new string[] {
         "pan_CXONE_PrintFile",
         "pan_CXONE_KeplerDll",
         "pan_CXONE_PrintTxtFile",
@@ -2599,12 +2599,12 @@ namespace PrisaTix
         "pan_EPS3_AreaTests",
         "pan_EPS3_Quanenia",
         "pan_EPS3_QUARALIO"};
-            this.ctrlSteward2.MaximumSize = new System.Drawing.Size(45, 45);
-            this.ctrlSteward2.MinimumSize = new System.Drawing.Size(45, 45);
-            this.ctrlSteward2.Name = "ctrlSteward2";
-            this.ctrlSteward2.Size = new System.Drawing.Size(45, 45);
-            this.ctrlSteward2.TabIndex = 10;
-            this.ctrlSteward2.Visible = false;
+            this.ctrlStewardCustomerTests.MaximumSize = new System.Drawing.Size(45, 45);
+            this.ctrlStewardCustomerTests.MinimumSize = new System.Drawing.Size(45, 45);
+            this.ctrlStewardCustomerTests.Name = "ctrlStewardCustomerTests";
+            this.ctrlStewardCustomerTests.Size = new System.Drawing.Size(45, 45);
+            this.ctrlStewardCustomerTests.TabIndex = 10;
+            this.ctrlStewardCustomerTests.Visible = false;
             // 
             // CardCollector
             // 
@@ -2616,14 +2616,14 @@ namespace PrisaTix
             this.CardCollector.Size = new System.Drawing.Size(410, 310);
             this.CardCollector.TabIndex = 0;
             // 
-            // avR32_Programmer1
+            // avr32Programmer
             // 
-            this.avR32_Programmer1.Location = new System.Drawing.Point(3, 6);
-            this.avR32_Programmer1.MaximumSize = new System.Drawing.Size(500, 184);
-            this.avR32_Programmer1.MinimumSize = new System.Drawing.Size(328, 184);
-            this.avR32_Programmer1.Name = "avR32_Programmer1";
-            this.avR32_Programmer1.Size = new System.Drawing.Size(328, 184);
-            this.avR32_Programmer1.TabIndex = 20;
+            this.avr32Programmer.Location = new System.Drawing.Point(3, 6);
+            this.avr32Programmer.MaximumSize = new System.Drawing.Size(500, 184);
+            this.avr32Programmer.MinimumSize = new System.Drawing.Size(328, 184);
+            this.avr32Programmer.Name = "avr32Programmer";
+            this.avr32Programmer.Size = new System.Drawing.Size(328, 184);
+            this.avr32Programmer.TabIndex = 20;
             // 
             // Form1
             // 
@@ -2634,7 +2634,7 @@ namespace PrisaTix
             this.Controls.Add(this.grpLog);
             this.Controls.Add(this.grpGenerals);
             this.Controls.Add(this.lblMsg);
-            this.Controls.Add(this.menuStrip1);
+            this.Controls.Add(this.menuStripMain);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
@@ -2648,14 +2648,14 @@ namespace PrisaTix
             this.Load += new System.EventHandler(this.Form1_Load);
             this.grpCardActions.ResumeLayout(false);
             this.grpCardActions.PerformLayout();
-            this.grpPrinterSettings.ResumeLayout(false);
+            this.grpGeneralFunctions.ResumeLayout(false);
             this.grpGenerals.ResumeLayout(false);
             this.grpGenerals.PerformLayout();
-            this.grpExtras.ResumeLayout(false);
+            this.grpDirectionDetection.ResumeLayout(false);
             this.grpPrint.ResumeLayout(false);
             this.grpLog.ResumeLayout(false);
             this.tabAutoTests.ResumeLayout(false);
-            this.panel1.ResumeLayout(false);
+            this.panAutoTests.ResumeLayout(false);
             this.pan_SMART_Graphiktest.ResumeLayout(false);
             this.pan_EPS3_StateLoop.ResumeLayout(false);
             this.pan_EPS3_AutoDataTest.ResumeLayout(false);
@@ -2670,11 +2670,11 @@ namespace PrisaTix
             this.pan_CXONE_Print.PerformLayout();
             this.tabCommand.ResumeLayout(false);
             this.tabGeneralCommands.ResumeLayout(false);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox3.ResumeLayout(false);
-            this.groupBox3.PerformLayout();
+            this.grpFontTests.ResumeLayout(false);
+            this.grpFontTests.PerformLayout();
+            this.grpPicture.ResumeLayout(false);
+            this.grpDithering.ResumeLayout(false);
+            this.grpDithering.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbPreview)).EndInit();
             this.tabCustomerTests.ResumeLayout(false);
             this.tabCustomerTests.PerformLayout();
@@ -2695,30 +2695,30 @@ namespace PrisaTix
             this.pan_CXONE_PrintFile.ResumeLayout(false);
             this.pan_CXONE_PrintFile.PerformLayout();
             this.tabServiceS3.ResumeLayout(false);
-            this.tabControl1.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
-            this.groupBox4.ResumeLayout(false);
-            this.tabPage2.ResumeLayout(false);
-            this.tabPage3.ResumeLayout(false);
-            this.tabPage4.ResumeLayout(false);
-            this.groupBox7.ResumeLayout(false);
-            this.groupBox7.PerformLayout();
-            this.tabPage5.ResumeLayout(false);
-            this.tabPage5.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.chart1)).EndInit();
-            this.tabPage6.ResumeLayout(false);
-            this.groupBox5.ResumeLayout(false);
-            this.groupBox5.PerformLayout();
+            this.tabService.ResumeLayout(false);
+            this.tabSerialEthernet.ResumeLayout(false);
+            this.grpSerialEthernet.ResumeLayout(false);
+            this.tabOptionSettings.ResumeLayout(false);
+            this.tabEnergySettings.ResumeLayout(false);
+            this.tabCounters.ResumeLayout(false);
+            this.grpPrintheadState.ResumeLayout(false);
+            this.grpPrintheadState.PerformLayout();
+            this.tabSensors.ResumeLayout(false);
+            this.tabSensors.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.chartSensor)).EndInit();
+            this.tabHeadPosition.ResumeLayout(false);
+            this.grpLoader.ResumeLayout(false);
+            this.grpLoader.PerformLayout();
             this.tabOptionalHardware.ResumeLayout(false);
             this.tabOptionalHardware.PerformLayout();
-            this.groupBox6.ResumeLayout(false);
-            this.groupBox6.PerformLayout();
+            this.grpMagnetcardReader.ResumeLayout(false);
+            this.grpMagnetcardReader.PerformLayout();
             this.tabPeripherie.ResumeLayout(false);
-            this.groupBox8.ResumeLayout(false);
-            this.groupBox8.PerformLayout();
+            this.grpEraseTemperature.ResumeLayout(false);
+            this.grpEraseTemperature.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tbEraseTemp)).EndInit();
-            this.menuStrip1.ResumeLayout(false);
-            this.menuStrip1.PerformLayout();
+            this.menuStripMain.ResumeLayout(false);
+            this.menuStripMain.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -2733,7 +2733,7 @@ namespace PrisaTix
         private System.Windows.Forms.Button btnExit;
         private System.Windows.Forms.Button btnEnable;
         private System.Windows.Forms.Button btnPrint;
-        private System.Windows.Forms.GroupBox grpPrinterSettings;
+        private System.Windows.Forms.GroupBox grpGeneralFunctions;
         private System.Windows.Forms.GroupBox grpGenerals;
         private System.Windows.Forms.GroupBox grpPrint;
         private System.Windows.Forms.Button btPrinterState;
@@ -2769,8 +2769,8 @@ namespace PrisaTix
         private System.Windows.Forms.TabPage tabGeneralCommands;
         private System.Windows.Forms.TabPage tabCustomerTests;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
-        private System.Windows.Forms.MenuStrip menuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.MenuStrip menuStripMain;
+        private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem logfileToolStripMenuItem;
         private System.Windows.Forms.Button btnErrorCard;
         private System.Windows.Forms.Button btnPrintUpdate;
@@ -2798,18 +2798,18 @@ namespace PrisaTix
         private System.Windows.Forms.Button btnUniSweden;
         private System.Windows.Forms.TabPage tabServiceS3;
         private System.Windows.Forms.TabPage tabOptionalHardware;
-        private System.Windows.Forms.GroupBox grpExtras;
+        private System.Windows.Forms.GroupBox grpDirectionDetection;
         private System.Windows.Forms.Button btnResetDD;
         private System.Windows.Forms.Button btnDirectiondetection;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox grpFontTests;
         private System.Windows.Forms.RadioButton rbLarge;
         private System.Windows.Forms.RadioButton rbMedium;
         private System.Windows.Forms.RadioButton rbSmall;
         private System.Windows.Forms.Button btnFontLandscape;
         private System.Windows.Forms.Button btnFontPotrait;
-        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox grpPicture;
         private System.Windows.Forms.CheckBox chkPreView;
-        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.GroupBox grpDithering;
         private System.Windows.Forms.RadioButton rbStucki;
         private System.Windows.Forms.RadioButton rbFloyd;
         private System.Windows.Forms.RadioButton rbNone;
@@ -2821,7 +2821,7 @@ namespace PrisaTix
         private System.Windows.Forms.Button btnPosition;
         private System.Windows.Forms.Panel pan_EPS3_AreaTests;
         private System.Windows.Forms.Button btnCheckErasePrintArea;
-        private System.Windows.Forms.Label pan_EPS3_SELSATRO;
+        private System.Windows.Forms.Label lblSELSATRO;
         private System.Windows.Forms.Button btnStateLoop;
         private System.Windows.Forms.Panel pan_EPS3_Quanenia;
         private System.Windows.Forms.CheckBox chkRotateQuanenia;
@@ -2831,7 +2831,7 @@ namespace PrisaTix
         private System.Windows.Forms.NumericUpDown numQuaneniaX;
         private System.Windows.Forms.Button btnPrintQuanenia;
         private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.GroupBox groupBox4;
+        private System.Windows.Forms.GroupBox grpSerialEthernet;
         private System.Windows.Forms.ImageList imageList1;
         private EingabeTextGroupBox tgbErrorNumber;
         private EingabeTextGroupBox grpGateway;
@@ -2847,25 +2847,25 @@ namespace PrisaTix
         private System.Windows.Forms.Button btnDataTest;
         private System.Windows.Forms.Button btnSELSATRO_Fetch2Cards;
         private System.Windows.Forms.Button btnAreaPicTest;
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panAutoTests;
         private System.Windows.Forms.OpenFileDialog openLoaderFileDialog;
         private System.Windows.Forms.Button btnSearchPrinter;
         private System.Windows.Forms.Button btnRegisterPrinternew;
-        private System.Windows.Forms.GroupBox groupBox5;
+        private System.Windows.Forms.GroupBox grpLoader;
         private System.Windows.Forms.CheckBox chkRebootBeforeLoader;
         private System.Windows.Forms.Button btnLoaderFile;
         private System.Windows.Forms.Button btnReadBuild;
         private System.Windows.Forms.TextBox txtLoaderFile;
         private System.Windows.Forms.ProgressBar pbLoader;
         private System.Windows.Forms.Button btnLoad;
-        private AVR32_Programmer avR32_Programmer1;
+        private AVR32_Programmer avr32Programmer;
         private EP_DefinitionBits eP_DefinitionBits1;
         private System.Windows.Forms.ListBox lbDD;
         private EingabeComboGroupBox grpChipreadertype;
-        private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.TabPage tabPage1;
-        private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.TabPage tabPage3;
+        private System.Windows.Forms.TabControl tabService;
+        private System.Windows.Forms.TabPage tabSerialEthernet;
+        private System.Windows.Forms.TabPage tabOptionSettings;
+        private System.Windows.Forms.TabPage tabEnergySettings;
         private System.Windows.Forms.ListBox lstAdValue;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
@@ -2877,18 +2877,18 @@ namespace PrisaTix
         private System.Windows.Forms.Button btnFont90;
         private System.Windows.Forms.Button btnPosition180;
         private EP_DefinitionBitsExt eP_DefinitionBitsExt1;
-        private System.Windows.Forms.TabPage tabPage4;
+        private System.Windows.Forms.TabPage tabCounters;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Button btnPrintGraphiktestSmart;
         private System.Windows.Forms.Panel pan_SMART_Graphiktest;
         private System.Windows.Forms.NumericUpDown numHeadTempCelsium;
-        private CtrlSteward ctrlSteward1;
+        private CtrlSteward ctrlStewardAutoTests;
         private EingabeTextGroupBox grpPrintEnergy;
         private EingabeTextGroupBox grpPrintPosition;
         private EingabeTextGroupBox grpPrintEnergyFactory;
         private EingabeNumberGroupBox numTemporaryPrintEnergy;
-        private GroupBox groupBox7;
+        private GroupBox grpPrintheadState;
         private TextBox txtPhState;
         private Button btnReadPhState;
         private EingabeTextGroupBox tgbPrintheadCounter;
@@ -2897,13 +2897,13 @@ namespace PrisaTix
         private EingabeTextGroupBox tgbPrintheadCorrectionOffset;
         private EingabeNumberGroupBox ngbCardPositionOffset;
         private EingabeComboGroupBox grpMaterialType;
-        private TabPage tabPage5;
-        private TabPage tabPage6;
-        private System.Windows.Forms.DataVisualization.Charting.Chart chart1;
+        private TabPage tabSensors;
+        private TabPage tabHeadPosition;
+        private System.Windows.Forms.DataVisualization.Charting.Chart chartSensor;
         private System.Windows.Forms.Button btnReadSensorBuffer;
         private System.Windows.Forms.CheckedListBox chkBoxDD;
         private System.Windows.Forms.Label lblDDValues;
-        private CtrlSteward ctrlSteward2;
+        private CtrlSteward ctrlStewardCustomerTests;
         private System.Windows.Forms.Button btnMagRead;
         private System.Windows.Forms.Button btnMagExit;
         private System.Windows.Forms.Button btnMagEnable;
@@ -2919,8 +2919,8 @@ namespace PrisaTix
         private System.Windows.Forms.Button btnTransparentmodeOn;
         private System.Windows.Forms.TextBox txtReadRFID;
         private System.Windows.Forms.Button btnPrinterRfid;
-        private System.Windows.Forms.GroupBox groupBox6;
-        private System.Windows.Forms.GroupBox groupBox8;
+        private System.Windows.Forms.GroupBox grpMagnetcardReader;
+        private System.Windows.Forms.GroupBox grpEraseTemperature;
         private System.Windows.Forms.TrackBar tbEraseTemp;
         private System.Windows.Forms.Button btnStartRepair;
         private System.Windows.Forms.OpenFileDialog openBitmapFileDlg;

@@ -779,20 +779,20 @@ namespace PrisaTix
 
             // The chart is resized to 1024x768 only for the snapshot. Its on-screen size is saved
             // here and restored after DrawToBitmap, so the form layout does not change.
-            int width = chart1.Width;
-            int height = chart1.Height;
+            int width = chartSensor.Width;
+            int height = chartSensor.Height;
 
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1024, 768);
 
-            chart1.Width = 1024;
-            chart1.Height = 768;
+            chartSensor.Width = 1024;
+            chartSensor.Height = 768;
             // Forces a repaint at the new size before DrawToBitmap. Without it the bitmap may hold
             // the chart laid out for the old size.
-            chart1.Update();
-            chart1.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 1024, 768));
+            chartSensor.Update();
+            chartSensor.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 1024, 768));
 
-            chart1.Width = width;
-            chart1.Height = height;
+            chartSensor.Width = width;
+            chartSensor.Height = height;
 
             // Any save error is swallowed, so an empty or invalid path in txtSensorPicture gives
             // no message, and the chart on screen is still updated.
@@ -814,11 +814,11 @@ namespace PrisaTix
         /// </summary>
         void ShowChart(short[] iData, short iVal, short[] iBorders, short[] iAreas)
         {
-            System.Windows.Forms.DataVisualization.Charting.Series seriesData = chart1.Series.FindByName("DD Sensor");
-            System.Windows.Forms.DataVisualization.Charting.Series seriesDataVal = chart1.Series.FindByName("DD Sensor Akt");
-            System.Windows.Forms.DataVisualization.Charting.Series seriesMark = chart1.Series.FindByName("DD Mark");
-            System.Windows.Forms.DataVisualization.Charting.Series seriesMax = chart1.Series.FindByName("DD Max Border");
-            System.Windows.Forms.DataVisualization.Charting.Series seriesMin = chart1.Series.FindByName("DD Min Border");
+            System.Windows.Forms.DataVisualization.Charting.Series seriesData = chartSensor.Series.FindByName("DD Sensor");
+            System.Windows.Forms.DataVisualization.Charting.Series seriesDataVal = chartSensor.Series.FindByName("DD Sensor Akt");
+            System.Windows.Forms.DataVisualization.Charting.Series seriesMark = chartSensor.Series.FindByName("DD Mark");
+            System.Windows.Forms.DataVisualization.Charting.Series seriesMax = chartSensor.Series.FindByName("DD Max Border");
+            System.Windows.Forms.DataVisualization.Charting.Series seriesMin = chartSensor.Series.FindByName("DD Min Border");
 
             // Clears all five series first. Without this, repeated reads would pile points onto
             // the previous trace.
@@ -830,15 +830,15 @@ namespace PrisaTix
 
             // Lets the user drag-select a range to zoom on either axis. A double-click on the
             // chart resets the zoom.
-            chart1.ChartAreas["ChartArea1"].CursorX.IsUserEnabled = true;
-            chart1.ChartAreas["ChartArea1"].CursorX.IsUserSelectionEnabled = true;
-            chart1.ChartAreas["ChartArea1"].AxisX.ScaleView.Zoomable = true;
-            chart1.ChartAreas["ChartArea1"].CursorX.LineColor = Color.Blue;
+            chartSensor.ChartAreas["ChartArea1"].CursorX.IsUserEnabled = true;
+            chartSensor.ChartAreas["ChartArea1"].CursorX.IsUserSelectionEnabled = true;
+            chartSensor.ChartAreas["ChartArea1"].AxisX.ScaleView.Zoomable = true;
+            chartSensor.ChartAreas["ChartArea1"].CursorX.LineColor = Color.Blue;
 
-            chart1.ChartAreas["ChartArea1"].CursorY.IsUserEnabled = true;
-            chart1.ChartAreas["ChartArea1"].CursorY.IsUserSelectionEnabled = true;
-            chart1.ChartAreas["ChartArea1"].CursorY.LineColor = Color.Blue;
-            chart1.ChartAreas["ChartArea1"].AxisY.ScaleView.Zoomable = true;
+            chartSensor.ChartAreas["ChartArea1"].CursorY.IsUserEnabled = true;
+            chartSensor.ChartAreas["ChartArea1"].CursorY.IsUserSelectionEnabled = true;
+            chartSensor.ChartAreas["ChartArea1"].CursorY.LineColor = Color.Blue;
+            chartSensor.ChartAreas["ChartArea1"].AxisY.ScaleView.Zoomable = true;
 
 
 
@@ -887,10 +887,10 @@ namespace PrisaTix
         }
 
 
-        private void chart1_DoubleClick(object sender, EventArgs e)
+        private void chartSensor_DoubleClick(object sender, EventArgs e)
         {
-            chart1.ChartAreas["ChartArea1"].AxisX.ScaleView.ZoomReset(0);
-            chart1.ChartAreas["ChartArea1"].AxisY.ScaleView.ZoomReset(0);
+            chartSensor.ChartAreas["ChartArea1"].AxisX.ScaleView.ZoomReset(0);
+            chartSensor.ChartAreas["ChartArea1"].AxisY.ScaleView.ZoomReset(0);
         }
 
         private void chkBoxDD_SelectedValueChanged(object sender, EventArgs e)
@@ -901,19 +901,19 @@ namespace PrisaTix
         }
 
         /// <summary>
-        /// Checkbox item n toggles chart1.Series[n] by index, not by name. The order of the
+        /// Checkbox item n toggles chartSensor.Series[n] by index, not by name. The order of the
         /// checklist items must therefore match the order of the series collection, and both lists
         /// need at least five entries.
         /// </summary>
         private void chkBoxDD_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.chart1.Series[0].Enabled = (chkBoxDD.GetItemCheckState(0) == CheckState.Checked);
-            this.chart1.Series[1].Enabled = (chkBoxDD.GetItemCheckState(1) == CheckState.Checked);
-            this.chart1.Series[2].Enabled = (chkBoxDD.GetItemCheckState(2) == CheckState.Checked);
-            this.chart1.Series[3].Enabled = (chkBoxDD.GetItemCheckState(3) == CheckState.Checked);
-            this.chart1.Series[4].Enabled = (chkBoxDD.GetItemCheckState(4) == CheckState.Checked);
+            this.chartSensor.Series[0].Enabled = (chkBoxDD.GetItemCheckState(0) == CheckState.Checked);
+            this.chartSensor.Series[1].Enabled = (chkBoxDD.GetItemCheckState(1) == CheckState.Checked);
+            this.chartSensor.Series[2].Enabled = (chkBoxDD.GetItemCheckState(2) == CheckState.Checked);
+            this.chartSensor.Series[3].Enabled = (chkBoxDD.GetItemCheckState(3) == CheckState.Checked);
+            this.chartSensor.Series[4].Enabled = (chkBoxDD.GetItemCheckState(4) == CheckState.Checked);
 
-            chart1.Invalidate();
+            chartSensor.Invalidate();
         }
 
         private void btnReadRfidData_Click(object sender, EventArgs e)

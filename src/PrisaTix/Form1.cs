@@ -946,32 +946,32 @@ namespace PrisaTix
             switch ((sender as ComboBox).SelectedIndex)
             {
                 case 0 :
-                    ctrlSteward1.FilterPattern = "_SMART_";
-                    ctrlSteward2.FilterPattern = "_SMART_";
+                    ctrlStewardAutoTests.FilterPattern = "_SMART_";
+                    ctrlStewardCustomerTests.FilterPattern = "_SMART_";
                     break;
                 case 1 :
-                    ctrlSteward1.FilterPattern = "_CXONE_";
-                    ctrlSteward2.FilterPattern = "_CXONE_";
+                    ctrlStewardAutoTests.FilterPattern = "_CXONE_";
+                    ctrlStewardCustomerTests.FilterPattern = "_CXONE_";
                     break;
                 case 2 :
-                    ctrlSteward1.FilterPattern = "_CXONE_";
-                    ctrlSteward2.FilterPattern = "_CXONE_";
+                    ctrlStewardAutoTests.FilterPattern = "_CXONE_";
+                    ctrlStewardCustomerTests.FilterPattern = "_CXONE_";
                     break;
                 case 3 :
-                    ctrlSteward1.FilterPattern = "_MARS_";
-                    ctrlSteward2.FilterPattern = "_MARS_";
+                    ctrlStewardAutoTests.FilterPattern = "_MARS_";
+                    ctrlStewardCustomerTests.FilterPattern = "_MARS_";
                     break;
                 case 4 :
-                    ctrlSteward1.FilterPattern = "_EPS3_";
-                    ctrlSteward2.FilterPattern = "_EPS3_";
+                    ctrlStewardAutoTests.FilterPattern = "_EPS3_";
+                    ctrlStewardCustomerTests.FilterPattern = "_EPS3_";
                     break;
                 default :
-                    ctrlSteward1.FilterPattern = "_CXONE_";
-                    ctrlSteward2.FilterPattern = "_CXONE_";
+                    ctrlStewardAutoTests.FilterPattern = "_CXONE_";
+                    ctrlStewardCustomerTests.FilterPattern = "_CXONE_";
                     break;
             }
-            ctrlSteward1.FilterControls();
-            ctrlSteward2.FilterControls();
+            ctrlStewardAutoTests.FilterControls();
+            ctrlStewardCustomerTests.FilterControls();
             HandleTabs(sender);
         }
 
