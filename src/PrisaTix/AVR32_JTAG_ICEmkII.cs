@@ -107,17 +107,17 @@ namespace PrisaTix
                 _ProgrammerOutput = programmersString;
                 // Each listed programmer is taken as the last space-separated word of its line,
                 // with the trailing carriage return removed.
-                String[] tempString = programmersString.Split('\n');
+                String[] lines = programmersString.Split('\n');
                 // Lines without a space, such as the empty piece after the last newline, list no
                 // programmer; the array is cut to the programmers found.
-                _AvailableProgrammers = new String[tempString.Length];
+                _AvailableProgrammers = new String[lines.Length];
                 int ItemPos = 0;
-                foreach (String item in tempString)
+                foreach (String item in lines)
                 {
-                    int temp = item.LastIndexOf(' ');
-                    if (temp > 0)
+                    int lastSpace = item.LastIndexOf(' ');
+                    if (lastSpace > 0)
                     {
-                        _AvailableProgrammers[ItemPos++] = item.Substring(temp).Replace('\r', ' ').Trim();
+                        _AvailableProgrammers[ItemPos++] = item.Substring(lastSpace).Replace('\r', ' ').Trim();
                     }
                 }
                 Array.Resize(ref _AvailableProgrammers, ItemPos);
@@ -142,7 +142,7 @@ namespace PrisaTix
                 // On failure the list holds one empty entry, so callers can index element 0
                 // without a null check.
                 _SelectedProgrammer = "";
-                Return = -1;
+                Return = (int)Programmer_Errors.NO_PROGRAMMER_FOUND;
                 _AvailableProgrammers = new string[1];
                 _AvailableProgrammers[0] = "";
             }
@@ -163,7 +163,7 @@ namespace PrisaTix
             // Erase and programming both need a programmer from DetectProgrammer; an empty
             // selection stops before avr32program is started.
             if (_SelectedProgrammer == "")
-                return Return = (int)Programmer_Errors.NO_PROGRAMMER_SELECTED;
+                return (int)Programmer_Errors.NO_PROGRAMMER_SELECTED;
 
             System.Diagnostics.Process avr32program = new System.Diagnostics.Process();
             avr32program.StartInfo.CreateNoWindow = true;
@@ -175,7 +175,7 @@ namespace PrisaTix
             avr32program.StartInfo.UseShellExecute = false;
             avr32program.StartInfo.RedirectStandardOutput = true;
             avr32program.Start();
-            String programmersString = avr32program.StandardOutput.ReadToEnd();
+            String output = avr32program.StandardOutput.ReadToEnd();
             avr32program.WaitForExit();
 
             if (avr32program.ExitCode == 0)
@@ -187,7 +187,7 @@ namespace PrisaTix
                 Return = (int)Programmer_Errors.ERROR_EXECUTION;
             }
             // The output is kept after success as well as after failure.
-            _ProgrammerOutput = programmersString;
+            _ProgrammerOutput = output;
             avr32program.Close();
             avr32program.Dispose();
 
@@ -198,26 +198,26 @@ namespace PrisaTix
         /// Programs device connected to Programmer. A compiled SmartCard-AVR32-Project (.elf) or a 
         /// binary image (.bin) is needed. Programmer has to be selected.
         /// </summary>
-        /// <param name="ElfFileName">
+        /// <param name="FileName">
         /// The filename of the .elf or .bin file. Path and extension needed.
         /// </param>
         /// <returns>
         /// -3: Program error, -2: No programmer selected, 0: No error.
         /// </returns>
-        public int LoadDevice(String ElfFileName)
+        public int LoadDevice(String FileName)
         {
             int Return = -1;
             bool ElfFile = true;
 
             // A name with the extension .bin, in any case, is handled as a raw binary image;
             // everything else is handled as ELF.
-            if (System.IO.Path.GetExtension(ElfFileName).Equals(".bin", StringComparison.OrdinalIgnoreCase))
+            if (System.IO.Path.GetExtension(FileName).Equals(".bin", StringComparison.OrdinalIgnoreCase))
             {
                 ElfFile = false;
             }
             
             if (_SelectedProgrammer == "")
-                return Return = (int)Programmer_Errors.NO_PROGRAMMER_SELECTED;
+                return (int)Programmer_Errors.NO_PROGRAMMER_SELECTED;
 
             System.Diagnostics.Process avr32program = new System.Diagnostics.Process();
             avr32program.StartInfo.CreateNoWindow = true;
@@ -227,7 +227,7 @@ namespace PrisaTix
                 avr32program.StartInfo.Arguments = "-c USB:" + _SelectedProgrammer + " "
                     + "-pjtagicemkii --gui --part UC3A0512 program" + " "
                     + "-finternal@0x80000000" + " "
-                    + "-cint " + "-F elf -O 0 " + "-e -u -R " + "\"" + ElfFileName + "\"";
+                    + "-cint " + "-F elf -O 0 " + "-e -u -R " + "\"" + FileName + "\"";
             }
             else
             {
@@ -237,12 +237,12 @@ namespace PrisaTix
                 avr32program.StartInfo.Arguments = "-c USB:" + _SelectedProgrammer + " "
                     + "-pjtagicemkii --gui --part UC3A0512 program" + " "
                     + "-finternal@0x80000000" + " "
-                    + "-cint " + "-F bin -O 2147483648 " + "-e -u -R -r " + "\"" + ElfFileName + "\"";
+                    + "-cint " + "-F bin -O 2147483648 " + "-e -u -R -r " + "\"" + FileName + "\"";
             }
             avr32program.StartInfo.UseShellExecute = false;
             avr32program.StartInfo.RedirectStandardOutput = true;
             avr32program.Start();
-            String programmersString = avr32program.StandardOutput.ReadToEnd();
+            String output = avr32program.StandardOutput.ReadToEnd();
             avr32program.WaitForExit();
 
             if (avr32program.ExitCode == 0)
@@ -254,7 +254,7 @@ namespace PrisaTix
                 Return = (int)Programmer_Errors.ERROR_EXECUTION;
             }
             // The output is kept after success as well as after failure.
-            _ProgrammerOutput = programmersString;
+            _ProgrammerOutput = output;
             avr32program.Close();
             avr32program.Dispose();
             return Return;

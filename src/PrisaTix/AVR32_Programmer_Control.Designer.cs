@@ -33,8 +33,8 @@ namespace PrisaTix {
             this.btnLoaderFile = new System.Windows.Forms.Button();
             this.btnAVR32ProgrammerRefresh = new System.Windows.Forms.Button();
             this.btnProgramm = new System.Windows.Forms.Button();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.groupBox1.SuspendLayout();
+            this.grpAvr32 = new System.Windows.Forms.GroupBox();
+            this.grpAvr32.SuspendLayout();
             this.SuspendLayout();
             // 
             // rtStatus
@@ -116,36 +116,36 @@ namespace PrisaTix {
             this.btnProgramm.UseVisualStyleBackColor = true;
             this.btnProgramm.Click += new System.EventHandler(this.btnProgramm_Click);
             // 
-            // groupBox1
+            // grpAvr32
             // 
-            this.groupBox1.Controls.Add(this.btnProgramm);
-            this.groupBox1.Controls.Add(this.btnAVR32ProgrammerRefresh);
-            this.groupBox1.Controls.Add(this.btnLoaderFile);
-            this.groupBox1.Controls.Add(this.label2);
-            this.groupBox1.Controls.Add(this.txtLoaderFile);
-            this.groupBox1.Controls.Add(this.label1);
-            this.groupBox1.Controls.Add(this.rtStatus);
-            this.groupBox1.Controls.Add(this.cmbProgrammers);
-            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox1.Location = new System.Drawing.Point(0, 0);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(328, 184);
-            this.groupBox1.TabIndex = 13;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "AVR32 Inbetriebnahme";
+            this.grpAvr32.Controls.Add(this.btnProgramm);
+            this.grpAvr32.Controls.Add(this.btnAVR32ProgrammerRefresh);
+            this.grpAvr32.Controls.Add(this.btnLoaderFile);
+            this.grpAvr32.Controls.Add(this.label2);
+            this.grpAvr32.Controls.Add(this.txtLoaderFile);
+            this.grpAvr32.Controls.Add(this.label1);
+            this.grpAvr32.Controls.Add(this.rtStatus);
+            this.grpAvr32.Controls.Add(this.cmbProgrammers);
+            this.grpAvr32.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grpAvr32.Location = new System.Drawing.Point(0, 0);
+            this.grpAvr32.Name = "grpAvr32";
+            this.grpAvr32.Size = new System.Drawing.Size(328, 184);
+            this.grpAvr32.TabIndex = 13;
+            this.grpAvr32.TabStop = false;
+            this.grpAvr32.Text = "AVR32 Inbetriebnahme";
             // 
             // AVR32_Programmer
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.grpAvr32);
             this.MaximumSize = new System.Drawing.Size(500, 184);
             this.MinimumSize = new System.Drawing.Size(328, 184);
             this.Name = "AVR32_Programmer";
             this.Size = new System.Drawing.Size(328, 184);
             this.Load += new System.EventHandler(this.AVR32_Programmer_Load);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.grpAvr32.ResumeLayout(false);
+            this.grpAvr32.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -160,6 +160,6 @@ namespace PrisaTix {
         private System.Windows.Forms.TextBox txtLoaderFile;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox grpAvr32;
     }
 }

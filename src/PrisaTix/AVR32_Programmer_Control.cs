@@ -71,35 +71,35 @@ namespace PrisaTix
 
         private void AVR32_Programmer_ViewError(string Message)
         {
-            int tmp;
+            int start;
 
             // Remember where the new line starts, so only the appended text is selected and
             // coloured. Earlier lines keep their colour.
-            tmp = rtStatus.TextLength;
+            start = rtStatus.TextLength;
             rtStatus.AppendText("ERROR: " + Message + Environment.NewLine);
-            rtStatus.Select(tmp, (rtStatus.TextLength - tmp));
+            rtStatus.Select(start, (rtStatus.TextLength - start));
             rtStatus.SelectionColor = Color.Red;
             rtStatus.Invalidate();
         }
 
         private void AVR32_Programmer_ViewSuccess(string Message)
         {
-            int tmp;
+            int start;
 
-            tmp = rtStatus.TextLength;
+            start = rtStatus.TextLength;
             rtStatus.AppendText(Message + Environment.NewLine);
-            rtStatus.Select(tmp, (rtStatus.TextLength - tmp));
+            rtStatus.Select(start, (rtStatus.TextLength - start));
             rtStatus.SelectionColor = Color.Green;
             rtStatus.Invalidate();
         }
 
         private void AVR32_Programmer_ViewInfo(string Message)
         {
-            int tmp;
+            int start;
 
-            tmp = rtStatus.TextLength;
+            start = rtStatus.TextLength;
             rtStatus.AppendText(Message + Environment.NewLine);
-            rtStatus.Select(tmp, (rtStatus.TextLength - tmp));
+            rtStatus.Select(start, (rtStatus.TextLength - start));
             rtStatus.SelectionColor = Color.Blue;
             rtStatus.Invalidate();
         }

@@ -76,7 +76,7 @@ namespace VELSATO.Tests
                 string outside = "";
                 w.Run(() =>
                 {
-                    Control box = w.Get<Control>("avr32Programmer").Controls["groupBox1"];
+                    Control box = w.Get<Control>("avr32Programmer").Controls["grpAvr32"];
                     foreach (string b in new[] { "btnAVR32ProgrammerRefresh", "btnLoaderFile", "btnProgramm" })
                         if (!box.ClientRectangle.Contains(box.Controls[b].Bounds)) outside += b + " ";
                 });
