@@ -151,9 +151,8 @@ namespace PrisaTix
          _printerDispatcher.Printer.AddPrintArea(0, 0x60, 100, 1150);
 
 
-         Ditheringalgorithm dal = Ditheringalgorithm.None;
          if (File.Exists("D:\\CARD.bmp"))
-            _printerDispatcher.Printer.AddBitmap(0, 125, new Bitmap("D:\\CARD.bmp"), 84, 1000, dal);
+            _printerDispatcher.Printer.AddBitmap(0, 125, new Bitmap("D:\\CARD.bmp"), 84, 1000, Ditheringalgorithm.None);
       }
       private void FormatTextCard()
       {

@@ -68,8 +68,7 @@ namespace PrisaTix
         {
             // A new Random is built on every call, so calls that come very close together can get
             // the same seed and return the same value.
-            Random random = new Random();
-            return random.Next(min, max);
+            return new Random().Next(min, max);
         }
         private void BuildData()
         {

@@ -92,12 +92,12 @@ namespace PrisaTix
           {
             if ((e.Data[0] & 0x08) != 0)
             {
-              byte[] MessageIn = new byte[2];
-              MessageIn[0] = 0;
-              MessageIn[1] = 0;
+              byte[] data = new byte[2];
+              data[0] = 0;
+              data[1] = 0;
 
               // Sends one byte of the two-byte zero buffer.
-              _printerDispatcher.SendPrinterData(ref MessageIn, 1, true);
+              _printerDispatcher.SendPrinterData(ref data, 1, true);
 
               _AutoState = 3;
             }

@@ -100,9 +100,9 @@ namespace PrisaTix
                 iError = RequestPrinterParameters();
                 if(iError == 0)
                 {
-                    string sXML = "";
-                    _EasyPrinterData.SerializeDataToText(ref sXML);
-                    txtConclusion.Text = sXML;
+                    string summary = "";
+                    _EasyPrinterData.SerializeDataToText(ref summary);
+                    txtConclusion.Text = summary;
                     CreateOoRepairDoc();
                 }
                 else if (iError == ERROR_NO_DEVICE_CONNECTED)
@@ -378,9 +378,9 @@ namespace PrisaTix
                 iError = RequestPrinterParameters();
                 if (iError == 0)
                 {
-                    string sXML = "";
-                    _EasyPrinterData.SerializeDataToText(ref sXML);
-                    txtConclusion.Text = sXML;
+                    string summary = "";
+                    _EasyPrinterData.SerializeDataToText(ref summary);
+                    txtConclusion.Text = summary;
                     // This modal box holds the flow until the user has closed the open repair
                     // report, before that file is read and replaced.
                     MessageBox.Show("Reparaturbericht bitte schliesen! Dann mit OK betätigen!");
