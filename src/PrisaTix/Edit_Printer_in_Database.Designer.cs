@@ -25,7 +25,7 @@ namespace PrisaTix
             this.txtMemo = new System.Windows.Forms.TextBox();
             this.lblNeverChanges6 = new System.Windows.Forms.Label();
             this.txtFirmware = new System.Windows.Forms.TextBox();
-            this.txtProddate = new System.Windows.Forms.Label();
+            this.lblProdDate = new System.Windows.Forms.Label();
             this.lblNeverChanges14 = new System.Windows.Forms.Label();
             this.txtMAC = new System.Windows.Forms.TextBox();
             this.lblNeverChanges10 = new System.Windows.Forms.Label();
@@ -42,7 +42,7 @@ namespace PrisaTix
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.btnPrintLabel = new System.Windows.Forms.Button();
             this.btnAddCustomer = new System.Windows.Forms.Button();
-            this.printPreviewDialog1 = new System.Windows.Forms.PrintPreviewDialog();
+            this.dlgLabelPreview = new System.Windows.Forms.PrintPreviewDialog();
             this.numPrintEnergyOffsetFactory = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.numCardPositionOffsetFactory = new System.Windows.Forms.TextBox();
@@ -139,14 +139,14 @@ namespace PrisaTix
             this.txtFirmware.Size = new System.Drawing.Size( 100, 20 );
             this.txtFirmware.TabIndex = 10;
             // 
-            // txtProddate
+            // lblProdDate
             // 
-            this.txtProddate.AutoSize = true;
-            this.txtProddate.Location = new System.Drawing.Point( 327, 50 );
-            this.txtProddate.Name = "txtProddate";
-            this.txtProddate.Size = new System.Drawing.Size( 84, 13 );
-            this.txtProddate.TabIndex = 13;
-            this.txtProddate.Text = "Production Date";
+            this.lblProdDate.AutoSize = true;
+            this.lblProdDate.Location = new System.Drawing.Point( 327, 50 );
+            this.lblProdDate.Name = "lblProdDate";
+            this.lblProdDate.Size = new System.Drawing.Size( 84, 13 );
+            this.lblProdDate.TabIndex = 13;
+            this.lblProdDate.Text = "Production Date";
             // 
             // lblNeverChanges14
             // 
@@ -308,7 +308,7 @@ namespace PrisaTix
             this.groupBox1.Controls.Add( this.txtMemo );
             this.groupBox1.Controls.Add( this.txtMAC );
             this.groupBox1.Controls.Add( this.lblNeverChanges5 );
-            this.groupBox1.Controls.Add( this.txtProddate );
+            this.groupBox1.Controls.Add( this.lblProdDate );
             this.groupBox1.Controls.Add( this.txtFirmware );
             this.groupBox1.Controls.Add( this.lblNeverChanges6 );
             this.groupBox1.Location = new System.Drawing.Point( 12, 12 );
@@ -338,15 +338,15 @@ namespace PrisaTix
             this.btnAddCustomer.UseVisualStyleBackColor = true;
             this.btnAddCustomer.Click += new System.EventHandler( this.btnAddCustomer_Click );
             // 
-            // printPreviewDialog1
+            // dlgLabelPreview
             // 
-            this.printPreviewDialog1.AutoScrollMargin = new System.Drawing.Size( 0, 0 );
-            this.printPreviewDialog1.AutoScrollMinSize = new System.Drawing.Size( 0, 0 );
-            this.printPreviewDialog1.ClientSize = new System.Drawing.Size( 400, 300 );
-            this.printPreviewDialog1.Enabled = true;
-            this.printPreviewDialog1.Icon = ( (System.Drawing.Icon)( resources.GetObject( "printPreviewDialog1.Icon" ) ) );
-            this.printPreviewDialog1.Name = "printPreviewDialog1";
-            this.printPreviewDialog1.Visible = false;
+            this.dlgLabelPreview.AutoScrollMargin = new System.Drawing.Size( 0, 0 );
+            this.dlgLabelPreview.AutoScrollMinSize = new System.Drawing.Size( 0, 0 );
+            this.dlgLabelPreview.ClientSize = new System.Drawing.Size( 400, 300 );
+            this.dlgLabelPreview.Enabled = true;
+            this.dlgLabelPreview.Icon = ( (System.Drawing.Icon)( resources.GetObject( "dlgLabelPreview.Icon" ) ) );
+            this.dlgLabelPreview.Name = "dlgLabelPreview";
+            this.dlgLabelPreview.Visible = false;
             // 
             // numPrintEnergyOffsetFactory
             // 
@@ -520,7 +520,7 @@ namespace PrisaTix
         private System.Windows.Forms.TextBox txtMemo;
         private System.Windows.Forms.Label lblNeverChanges6;
         private System.Windows.Forms.TextBox txtFirmware;
-        private System.Windows.Forms.Label txtProddate;
+        private System.Windows.Forms.Label lblProdDate;
         private System.Windows.Forms.Label lblNeverChanges14;
         private System.Windows.Forms.TextBox txtMAC;
         private System.Windows.Forms.Label lblNeverChanges10;
@@ -538,7 +538,7 @@ namespace PrisaTix
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btnAddCustomer;
         private System.Windows.Forms.Button btnPrintLabel;
-        private System.Windows.Forms.PrintPreviewDialog printPreviewDialog1;
+        private System.Windows.Forms.PrintPreviewDialog dlgLabelPreview;
         private EP_DefinitionBitsExt eP_DefinitionBitsExt;
         private System.Windows.Forms.TextBox numHeadPositionOffset;
         private System.Windows.Forms.Label label4;

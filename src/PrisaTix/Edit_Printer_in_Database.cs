@@ -96,8 +96,7 @@ namespace PrisaTix
             txtMaterialType.Text = "Unknown";
             foreach( object o in Enum.GetValues( typeof( VELSATO.Printer.TrwMaterialType ) ) )
             {
-                int matCheck = Convert.ToInt32( o );
-                if( matCheck == matType )
+                if( Convert.ToInt32( o ) == matType )
                 {
                     txtMaterialType.Text = o.ToString();
                     break;
@@ -116,7 +115,7 @@ namespace PrisaTix
 
             for( int i = 0; i < cust.Count; i++ )
             {
-                cmbCustomername.Items.Add( (Customer)cust[i] );
+                cmbCustomername.Items.Add( cust[i] );
             }
             // Only the text is set and no list item becomes selected, so Save changes row 8 only
             // once the user picks an entry.
@@ -282,11 +281,11 @@ namespace PrisaTix
             }
 
             LabelDocument ld = new LabelDocument();
-            ld.SerialNunber = txtSerialnumber.Text;
+            ld.SerialNumber = txtSerialnumber.Text;
             ld.MAC = txtMAC.Text;
             ld.PrinterName = printername;
-            printPreviewDialog1.Document = ld;
-            printPreviewDialog1.ShowDialog();
+            dlgLabelPreview.Document = ld;
+            dlgLabelPreview.ShowDialog();
         }
     }
 }

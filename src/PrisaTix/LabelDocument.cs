@@ -12,7 +12,7 @@ namespace PrisaTix
     public class LabelDocument : PrintDocument 
     {
         string _MAC;
-        string _SerialNunber;
+        string _SerialNumber;
         string _PrinterName;
 
         public string MAC
@@ -20,10 +20,10 @@ namespace PrisaTix
             get { return _MAC; }
             set { _MAC = value; }
         }
-        public string SerialNunber
+        public string SerialNumber
         {
-            get { return _SerialNunber; }
-            set { _SerialNunber = value; }
+            get { return _SerialNumber; }
+            set { _SerialNumber = value; }
         }
         public string PrinterName
         {
@@ -34,7 +34,7 @@ namespace PrisaTix
         public LabelDocument()
         {
             _MAC = "";
-            _SerialNunber = "";
+            _SerialNumber = "";
 
             // This is the default target; it can be overridden through PrinterName before
             // printing.
@@ -71,21 +71,21 @@ namespace PrisaTix
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Near;
             sf.LineAlignment = StringAlignment.Center;
-            System.Drawing.Font f = new System.Drawing.Font("Courier New", 8, FontStyle.Bold);
-            System.Drawing.Font f1 = new System.Drawing.Font("Bar-Code 39", 14, FontStyle.Regular);
+            System.Drawing.Font textFont = new System.Drawing.Font("Courier New", 8, FontStyle.Bold);
+            System.Drawing.Font barcodeFont = new System.Drawing.Font("Bar-Code 39", 14, FontStyle.Regular);
 
-            Gfx.DrawString("MAC: " + _MAC.Trim(), f, Brushes.Black, 5, 2, sf);
+            Gfx.DrawString("MAC: " + _MAC.Trim(), textFont, Brushes.Black, 5, 2, sf);
             // Code 39 needs '*' start and stop characters around the data for the barcode to be
             // read.
-            Gfx.DrawString("*" + _SerialNunber.Trim() + "*", f1, Brushes.Black, 2, 6, sf);
-            Gfx.DrawString(" S/N: " + _SerialNunber.Trim(), f, Brushes.Black, 5, 10, sf);
+            Gfx.DrawString("*" + _SerialNumber.Trim() + "*", barcodeFont, Brushes.Black, 2, 6, sf);
+            Gfx.DrawString(" S/N: " + _SerialNumber.Trim(), textFont, Brushes.Black, 5, 10, sf);
 
             sf.Dispose();
             sf = null;
-            f.Dispose();
-            f = null;
-            f1.Dispose();
-            f1 = null;
+            textFont.Dispose();
+            textFont = null;
+            barcodeFont.Dispose();
+            barcodeFont = null;
         }
     }
 }

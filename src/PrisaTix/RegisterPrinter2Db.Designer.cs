@@ -41,13 +41,13 @@ namespace PrisaTix
             this.cmbCustomer = new System.Windows.Forms.ComboBox();
             this.btnAddCustomer = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.frmConfigurarionExt = new PrisaTix.EP_DefinitionBitsExt();
+            this.eP_DefinitionBitsExt = new PrisaTix.EP_DefinitionBitsExt();
             this.btnAddMACRange = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.frmConfigurarion = new PrisaTix.EP_DefinitionBits();
+            this.eP_DefinitionBits = new PrisaTix.EP_DefinitionBits();
             this.cmbInternalOption = new System.Windows.Forms.ComboBox();
             this.label4 = new System.Windows.Forms.Label();
             this.btnGetSerialnumber = new System.Windows.Forms.Button();
@@ -56,7 +56,7 @@ namespace PrisaTix
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnUpdatePrinter = new System.Windows.Forms.Button();
             this.btnPrintLabel = new System.Windows.Forms.Button();
-            this.printPreviewDialog1 = new System.Windows.Forms.PrintPreviewDialog();
+            this.dlgLabelPreview = new System.Windows.Forms.PrintPreviewDialog();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox3.SuspendLayout();
@@ -170,13 +170,13 @@ namespace PrisaTix
             // 
             // groupBox2
             // 
-            this.groupBox2.Controls.Add(this.frmConfigurarionExt);
+            this.groupBox2.Controls.Add(this.eP_DefinitionBitsExt);
             this.groupBox2.Controls.Add(this.btnAddMACRange);
             this.groupBox2.Controls.Add(this.label8);
             this.groupBox2.Controls.Add(this.label7);
             this.groupBox2.Controls.Add(this.label6);
             this.groupBox2.Controls.Add(this.label5);
-            this.groupBox2.Controls.Add(this.frmConfigurarion);
+            this.groupBox2.Controls.Add(this.eP_DefinitionBits);
             this.groupBox2.Controls.Add(this.cmbInternalOption);
             this.groupBox2.Controls.Add(this.label4);
             this.groupBox2.Controls.Add(this.btnGetSerialnumber);
@@ -197,16 +197,16 @@ namespace PrisaTix
             this.groupBox2.TabStop = false;
             this.groupBox2.Text = "Connected Printer";
             // 
-            // frmConfigurarionExt
+            // eP_DefinitionBitsExt
             // 
-            this.frmConfigurarionExt.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.frmConfigurarionExt.Location = new System.Drawing.Point(392, 227);
-            this.frmConfigurarionExt.Name = "frmConfigurarionExt";
-            this.frmConfigurarionExt.PrinterDefinitionBitsExt = ((byte)(0));
-            this.frmConfigurarionExt.ShowButtons = false;
-            this.frmConfigurarionExt.Size = new System.Drawing.Size(283, 117);
-            this.frmConfigurarionExt.TabIndex = 22;
-            this.frmConfigurarionExt.Data_Changed += new System.EventHandler(this.frmConfigurarionExt_Data_Changed);
+            this.eP_DefinitionBitsExt.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.eP_DefinitionBitsExt.Location = new System.Drawing.Point(392, 227);
+            this.eP_DefinitionBitsExt.Name = "eP_DefinitionBitsExt";
+            this.eP_DefinitionBitsExt.PrinterDefinitionBitsExt = ((byte)(0));
+            this.eP_DefinitionBitsExt.ShowButtons = false;
+            this.eP_DefinitionBitsExt.Size = new System.Drawing.Size(283, 117);
+            this.eP_DefinitionBitsExt.TabIndex = 22;
+            this.eP_DefinitionBitsExt.Data_Changed += new System.EventHandler(this.eP_DefinitionBitsExt_Data_Changed);
             // 
             // btnAddMACRange
             // 
@@ -258,17 +258,17 @@ namespace PrisaTix
             this.label5.TabIndex = 17;
             this.label5.Text = "Configuration:";
             // 
-            // frmConfigurarion
+            // eP_DefinitionBits
             // 
-            this.frmConfigurarion.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.frmConfigurarion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.frmConfigurarion.Location = new System.Drawing.Point(115, 227);
-            this.frmConfigurarion.Name = "frmConfigurarion";
-            this.frmConfigurarion.PrinterDefinitionBits = ((byte)(0));
-            this.frmConfigurarion.ShowButtons = false;
-            this.frmConfigurarion.Size = new System.Drawing.Size(271, 117);
-            this.frmConfigurarion.TabIndex = 16;
-            this.frmConfigurarion.Data_Changed += new System.EventHandler(this.frmConfigurarion_Data_Changed);
+            this.eP_DefinitionBits.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.eP_DefinitionBits.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.eP_DefinitionBits.Location = new System.Drawing.Point(115, 227);
+            this.eP_DefinitionBits.Name = "eP_DefinitionBits";
+            this.eP_DefinitionBits.PrinterDefinitionBits = ((byte)(0));
+            this.eP_DefinitionBits.ShowButtons = false;
+            this.eP_DefinitionBits.Size = new System.Drawing.Size(271, 117);
+            this.eP_DefinitionBits.TabIndex = 16;
+            this.eP_DefinitionBits.Data_Changed += new System.EventHandler(this.eP_DefinitionBits_Data_Changed);
             // 
             // cmbInternalOption
             // 
@@ -351,15 +351,15 @@ namespace PrisaTix
             this.btnPrintLabel.UseVisualStyleBackColor = true;
             this.btnPrintLabel.Click += new System.EventHandler(this.btnPrintLabel_Click);
             // 
-            // printPreviewDialog1
+            // dlgLabelPreview
             // 
-            this.printPreviewDialog1.AutoScrollMargin = new System.Drawing.Size(0, 0);
-            this.printPreviewDialog1.AutoScrollMinSize = new System.Drawing.Size(0, 0);
-            this.printPreviewDialog1.ClientSize = new System.Drawing.Size(400, 300);
-            this.printPreviewDialog1.Enabled = true;
-            this.printPreviewDialog1.Icon = ((System.Drawing.Icon)(resources.GetObject("printPreviewDialog1.Icon")));
-            this.printPreviewDialog1.Name = "printPreviewDialog1";
-            this.printPreviewDialog1.Visible = false;
+            this.dlgLabelPreview.AutoScrollMargin = new System.Drawing.Size(0, 0);
+            this.dlgLabelPreview.AutoScrollMinSize = new System.Drawing.Size(0, 0);
+            this.dlgLabelPreview.ClientSize = new System.Drawing.Size(400, 300);
+            this.dlgLabelPreview.Enabled = true;
+            this.dlgLabelPreview.Icon = ((System.Drawing.Icon)(resources.GetObject("dlgLabelPreview.Icon")));
+            this.dlgLabelPreview.Name = "dlgLabelPreview";
+            this.dlgLabelPreview.Visible = false;
             // 
             // RegisterPrinter2Db
             // 
@@ -407,15 +407,15 @@ namespace PrisaTix
         private System.Windows.Forms.Button btnGetSerialnumber;
         private System.Windows.Forms.ComboBox cmbInternalOption;
         private System.Windows.Forms.Label label4;
-        private EP_DefinitionBits frmConfigurarion;
+        private EP_DefinitionBits eP_DefinitionBits;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Button btnUpdatePrinter;
         private System.Windows.Forms.Button btnAddMACRange;
-        private EP_DefinitionBitsExt frmConfigurarionExt;
+        private EP_DefinitionBitsExt eP_DefinitionBitsExt;
         private System.Windows.Forms.Button btnPrintLabel;
-        private System.Windows.Forms.PrintPreviewDialog printPreviewDialog1;
+        private System.Windows.Forms.PrintPreviewDialog dlgLabelPreview;
     }
 }

@@ -159,8 +159,8 @@ namespace PrisaTix
             // because that font is monospaced.
             int[] TabPos = new int[] { 0, 30 };
 
-            frmConfigurarion.PrinterDefinitionBits = _PrinterInfo.ConfigFlags;
-            frmConfigurarionExt.PrinterDefinitionBitsExt = _PrinterInfo.ConfigFlagsExt;
+            eP_DefinitionBits.PrinterDefinitionBits = _PrinterInfo.ConfigFlags;
+            eP_DefinitionBitsExt.PrinterDefinitionBitsExt = _PrinterInfo.ConfigFlagsExt;
 
             cmbInternalOption.SelectedIndex = cmbInternalOption.Items.IndexOf(_PrinterInfo.InternalOption);
 
@@ -245,8 +245,7 @@ namespace PrisaTix
             cmbInternalOption.Items.Clear();
             // A fresh EasyPrinterComm supplies the option list, so this also works when no printer
             // was passed in.
-            EasyPrinterComm c = new EasyPrinterComm();
-            cmbInternalOption.Items.AddRange(c.GetInternalOptions());
+            cmbInternalOption.Items.AddRange(new EasyPrinterComm().GetInternalOptions());
         }
 
         private void ViewPrinterFromDataBase(PrinterDb pd)
@@ -280,8 +279,7 @@ namespace PrisaTix
                 }
             }
 
-            ListViewItem lvi = new ListViewItem(s);
-            lstPrinterInDatabase.Items.Add(lvi);
+            lstPrinterInDatabase.Items.Add(new ListViewItem(s));
 
             for (int i = 0; i < pd.Result.Count; i++)
             {
@@ -294,8 +292,7 @@ namespace PrisaTix
         {
             cmbCustomer.Items.Clear();
             PrinterDb db = new PrinterDb();
-            List<Customer> l = db.GetCustomers();
-            foreach (Customer c in l)
+            foreach (Customer c in db.GetCustomers())
             {
                 cmbCustomer.Items.Add(c);
             }
@@ -397,9 +394,9 @@ namespace PrisaTix
             Close();
         }
 
-        private void frmConfigurarion_Data_Changed(object sender, EventArgs e)
+        private void eP_DefinitionBits_Data_Changed(object sender, EventArgs e)
         {
-            _PrinterInfo.ConfigFlags = frmConfigurarion.PrinterDefinitionBits;
+            _PrinterInfo.ConfigFlags = eP_DefinitionBits.PrinterDefinitionBits;
             ViewData();
         }
 
@@ -411,7 +408,6 @@ namespace PrisaTix
 
         private void btnGetSerialnumber_Click(object sender, EventArgs e)
         {
-            int n;
             // Serial layout is the year in four digits, the week in two digits, then a four-digit
             // counter per week. If the last serial with this prefix ends in "0012", the new one
             // ends in "0013". The first serial of a week ends in "0000". D4 pads but does not cut,
@@ -423,8 +419,7 @@ namespace PrisaTix
             string last = db.GetLastPrinterSerial(_PrinterInfo.Serialnumber);
             if (last != "")
             {
-                n = Convert.ToInt32(last.Substring(6)) + 1;
-                _PrinterInfo.Serialnumber += n.ToString("D4");
+                _PrinterInfo.Serialnumber += (Convert.ToInt32(last.Substring(6)) + 1).ToString("D4");
             }
             else
             {
@@ -434,11 +429,9 @@ namespace PrisaTix
         }
         private int GetWeekNumber(DateTime dtPassed)
         {
-            System.Globalization.CultureInfo ciCurr = System.Globalization.CultureInfo.CurrentCulture;
             // GetWeekOfYear returns 52 or 53 for the first days of January; the caller passes the
             // week's Thursday, whose week and year belong together.
-            int weekNum = ciCurr.Calendar.GetWeekOfYear(dtPassed, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
-            return weekNum;
+            return System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(dtPassed, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
         private void btnUpdatePrinter_Click(object sender, EventArgs e)
@@ -524,9 +517,9 @@ namespace PrisaTix
             m.Dispose();
         }
 
-        private void frmConfigurarionExt_Data_Changed(object sender, EventArgs e)
+        private void eP_DefinitionBitsExt_Data_Changed(object sender, EventArgs e)
         {
-            _PrinterInfo.ConfigFlagsExt = frmConfigurarionExt.PrinterDefinitionBitsExt;
+            _PrinterInfo.ConfigFlagsExt = eP_DefinitionBitsExt.PrinterDefinitionBitsExt;
             ViewData();
         }
 
@@ -546,11 +539,11 @@ namespace PrisaTix
                 MessageBox.Show("Settingsfile wurde nicht gefunden!"+ Environment.NewLine + " Es wird versucht folgenden Drucker zu verwenden: "+ Environment.NewLine +printer, "Fehler bei Druckerauswahl", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             LabelDocument d = new LabelDocument();
-            d.SerialNunber = PrinterInfo.Serialnumber;
+            d.SerialNumber = PrinterInfo.Serialnumber;
             d.MAC = PrinterInfo.MAC;
             d.PrinterName = printer;
-            printPreviewDialog1.Document = d;
-            printPreviewDialog1.ShowDialog();
+            dlgLabelPreview.Document = d;
+            dlgLabelPreview.ShowDialog();
         }
     }
 }

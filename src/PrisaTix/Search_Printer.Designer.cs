@@ -19,7 +19,7 @@ namespace PrisaTix
             this.lblCond1 = new System.Windows.Forms.Label();
             this.cmbOperand1 = new System.Windows.Forms.ComboBox();
             this.txtValue1 = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnSearch = new System.Windows.Forms.Button();
             this.lstResult = new System.Windows.Forms.ListView();
             this.txtValue2 = new System.Windows.Forms.TextBox();
             this.cmbOperand2 = new System.Windows.Forms.ComboBox();
@@ -69,7 +69,7 @@ namespace PrisaTix
             this.cmbColumn1.Name = "cmbColumn1";
             this.cmbColumn1.Size = new System.Drawing.Size(127, 21);
             this.cmbColumn1.TabIndex = 0;
-            this.cmbColumn1.SelectedIndexChanged += new System.EventHandler(this.cmbSpalte1_SelectedIndexChanged);
+            this.cmbColumn1.SelectedIndexChanged += new System.EventHandler(this.cmbColumn1_SelectedIndexChanged);
             this.cmbColumn1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Run_Search);
             // 
             // lblCond1
@@ -97,15 +97,15 @@ namespace PrisaTix
             this.txtValue1.TabIndex = 4;
             this.txtValue1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Run_Search);
             // 
-            // button1
+            // btnSearch
             // 
-            this.button1.Location = new System.Drawing.Point(317, 221);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(349, 23);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Search";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.Start_Search);
+            this.btnSearch.Location = new System.Drawing.Point(317, 221);
+            this.btnSearch.Name = "btnSearch";
+            this.btnSearch.Size = new System.Drawing.Size(349, 23);
+            this.btnSearch.TabIndex = 1;
+            this.btnSearch.Text = "Search";
+            this.btnSearch.UseVisualStyleBackColor = true;
+            this.btnSearch.Click += new System.EventHandler(this.Start_Search);
             // 
             // lstResult
             // 
@@ -530,7 +530,7 @@ namespace PrisaTix
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.lstResult);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnSearch);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximumSize = new System.Drawing.Size(989, 637);
             this.MinimumSize = new System.Drawing.Size(989, 637);
@@ -553,7 +553,7 @@ namespace PrisaTix
         private System.Windows.Forms.Label lblCond1;
         private System.Windows.Forms.ComboBox cmbOperand1;
         private System.Windows.Forms.TextBox txtValue1;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnSearch;
         private System.Windows.Forms.ListView lstResult;
         private System.Windows.Forms.TextBox txtValue2;
         private System.Windows.Forms.ComboBox cmbOperand2;

@@ -125,7 +125,7 @@ namespace PrisaTix
                 
         }
 
-        private void cmbSpalte1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbColumn1_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }
@@ -208,25 +208,25 @@ namespace PrisaTix
         {
             if (e.KeyChar.ToString() == "\r")
             {
-                Start_Search(button1,new EventArgs());
+                Start_Search(btnSearch,new EventArgs());
             }
         }
 
         private void chklstSelColumns_SelectedIndexChanged(object sender, EventArgs e)
         {
             int j=0;
-            string[] asac = new string[chklstSelColumns.CheckedItems.Count];
+            string[] selectedColumns = new string[chklstSelColumns.CheckedItems.Count];
             for (int i = 0; i < _NameOfAllAvailableColumns.Length; i++)
             {
                 if (chklstSelColumns.GetItemCheckState(i) == CheckState.Checked)
                 {
-                    asac[j] = _NameOfAllAvailableColumns[i];
+                    selectedColumns[j] = _NameOfAllAvailableColumns[i];
                     j++;
                 }
 
             }
 
-            _ColumnNames = asac;
+            _ColumnNames = selectedColumns;
             string[,] lastSelectedItems = new string[5,2];
             lastSelectedItems[0,0] = cmbColumn1.SelectedItem as string;
             lastSelectedItems[1, 0] = cmbColumn2.SelectedItem as string;

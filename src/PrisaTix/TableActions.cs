@@ -34,9 +34,7 @@ namespace PrisaTix
         /// <returns>Returns a string[n,3] array of the needed Information of the Printer</returns>
         public string[,] GetPrinterInfobyID(int PrinterID, string[] NameOfneededColumns, string[] AllColumnswithTable)
         {
-            List<BasicOdbcResult> LogOdbc = new List<BasicOdbcResult>();
-            List<string[]> Log = new List<string[]>();
-            GetEntry GE = new GetEntry();
+            List<BasicOdbcResult> ColumnResults = new List<BasicOdbcResult>();
             // PrinterID is an int, so concatenating it cannot inject SQL text; the joins mean a
             // printer without a matching customer or MAC row returns no rows and so throws below.
             string CMD = "SELECT * from ((tabprinter INNER JOIN tabcustomer ON tabprinter.lngCustomer=tabcustomer.IDCustomer) INNER JOIN tabmac on tabprinter.lngMAC=tabmac.IDMAC) WHERE IDPrinter=" + PrinterID.ToString();
@@ -47,19 +45,19 @@ namespace PrisaTix
                 // shorter than three characters throws, and a name with any other prefix is
                 // dropped, which shifts every later row against AllColumnswithTable.
                 if (NameOfneededColumns[i].Substring(0, 3).Equals("txt"))
-                    LogOdbc.Add(new StringOdbcResult(NameOfneededColumns[i]));
+                    ColumnResults.Add(new StringOdbcResult(NameOfneededColumns[i]));
                 else if (NameOfneededColumns[i].Substring(0, 3).Equals("lng") || NameOfneededColumns[i].Substring(0, 2).Equals("ID") || NameOfneededColumns[i].Substring(0, 3).Equals("num"))
-                    LogOdbc.Add(new Int32OdbcResult(NameOfneededColumns[i]));
+                    ColumnResults.Add(new Int32OdbcResult(NameOfneededColumns[i]));
                 else if (NameOfneededColumns[i].Substring(0, 3).Equals("dat"))
-                    LogOdbc.Add(new DateOdbcResult(NameOfneededColumns[i]));
+                    ColumnResults.Add(new DateOdbcResult(NameOfneededColumns[i]));
             }
             // Info rows are [display column, column name, value]; the row count follows the
             // recognised columns, not NameOfneededColumns.Length.
-            Info = new string[LogOdbc.Count, 3];
-            for (int j = 0; j < LogOdbc.Count; j++)
+            Info = new string[ColumnResults.Count, 3];
+            for (int j = 0; j < ColumnResults.Count; j++)
                 Info[j, 0] = AllColumnswithTable[j];
-            for (int j = 0; j < LogOdbc.Count; j++)
-                Info[j, 1] = LogOdbc[j].Name;
+            for (int j = 0; j < ColumnResults.Count; j++)
+                Info[j, 1] = ColumnResults[j].Name;
             using OdbcConnection Connection = new OdbcConnection(_ConnectionString);
             Connection.Open();
             _Command = new OdbcCommand(CMD, Connection);
@@ -68,15 +66,15 @@ namespace PrisaTix
             // and the reader with it are released when the method ends.
             if (_Reader.Read())
             {
-                for (int j = 0; j < LogOdbc.Count; j++)
+                for (int j = 0; j < ColumnResults.Count; j++)
                 {
                     // GetOrdinal throws if a requested column name is not in the joined result.
-                    LogOdbc[j].Value = _Reader.GetValue(_Reader.GetOrdinal(LogOdbc[j].Name));
+                    ColumnResults[j].Value = _Reader.GetValue(_Reader.GetOrdinal(ColumnResults[j].Name));
                 }
                 for (int j = 0; j < Info.GetLength(0); j++)
                 {
                     // A DBNull value becomes an empty string here rather than null.
-                    Info[j, 2] = LogOdbc[j].Value.ToString();
+                    Info[j, 2] = ColumnResults[j].Value.ToString();
                 }
             }
             else
@@ -94,7 +92,7 @@ namespace PrisaTix
         public void PerformUpdate(string TabName, string key, string[,] Settings)
         {
             string CMD = "UPDATE " + TabName + " SET ";
-            int keyindex = -1;
+            int keyRow = -1;
             try
             {
                 // Settings.Length is the total element count (rows times 3), so the loop runs past
@@ -103,7 +101,7 @@ namespace PrisaTix
                 for (int i = 0; i < Settings.Length; i++)
                     if (Settings[i, 1] == key)
                     {
-                        keyindex = i;
+                        keyRow = i;
                         break;
                     }
             }
@@ -118,16 +116,16 @@ namespace PrisaTix
                     // itself is left out of the SET list.
                     if (Settings[i, 0].Contains(TabName) && !Settings[i, 0].Contains(key))
                     {
-                        int keyIndex = 0;
+                        int valueRow = 0;
                         // Finds the row whose bare column name (column 1) ends this qualified
                         // name, so its value in column 2 is used; running past the end is caught
                         // below and the column is skipped.
-                        for (keyIndex = 0; keyIndex < Settings.Length; keyIndex++)
+                        for (valueRow = 0; valueRow < Settings.Length; valueRow++)
                         {
-                            if (Settings[i, 0].EndsWith("." + Settings[keyIndex, 1]))
+                            if (Settings[i, 0].EndsWith("." + Settings[valueRow, 1]))
                                 break;
                         }
-                        string value = Settings[keyIndex, 2] ?? "";
+                        string value = Settings[valueRow, 2] ?? "";
                         if (p > 0)
                             CMD += " , ";
                         CMD += Settings[i, 0] + " = ";
@@ -142,8 +140,8 @@ namespace PrisaTix
                 catch (IndexOutOfRangeException)
                 { }
             }
-            // If no row matched the key, keyindex stays -1 and this line throws.
-            string keyValue = Settings[keyindex, 2] ?? "";
+            // If no row matched the key, keyRow stays -1 and this line throws.
+            string keyValue = Settings[keyRow, 2] ?? "";
             CMD += ("WHERE " + key + "=?;");
             // The key value is added last because its ? comes last, in the WHERE clause.
             values.Add(keyValue);
@@ -232,7 +230,7 @@ namespace PrisaTix
         {
             // Computed in double so that LastAddress minus FirstAddress cannot overflow int; for
             // example 0x000010 to 0x00001F gives 16 addresses.
-            double All = (double)LastAddress - (double)FirstAddress + (double)1;
+            double All = (double)LastAddress - FirstAddress + 1;
             if (All > 0)
             {
                 using OdbcConnection Connection = new OdbcConnection(_ConnectionString);
@@ -244,17 +242,14 @@ namespace PrisaTix
                 string HexAddr = "";
                 int IDMAC = Int32.Parse(_Reader.GetValue(0).ToString()) + 1;
                 double Position = 0;
-                int n;
                 while (FirstAddress <= LastAddress)
                 {
                     // The device part is uppercase hex left-padded to six digits, for example 31
                     // becomes 00001F, and is appended to OUI to form txtMAC.
                     HexAddr = FirstAddress.ToString("X");
-                    n = 0;
                     while (HexAddr.Length<6)
                     {
                         HexAddr = "0"+HexAddr;
-                        n++;
                     }
                     CMD = "INSERT INTO tabMAC (IDMAC,txtMAC) VALUES (" + IDMAC.ToString() + ", ?);";
                     _Command = new OdbcCommand(CMD, Connection);
@@ -265,7 +260,7 @@ namespace PrisaTix
                     Position++;
                     // Throws NullReferenceException if no handler is attached to ProgressChanged.
                     // Percent rises to 100 at the last insert.
-                    ProgressChanged(Convert.ToInt32((Position / All) * (double)100));                  
+                    ProgressChanged(Convert.ToInt32((Position / All) * 100));                  
                     // Yields one millisecond per insert, which sets the pace for the progress
                     // event; every row uses the same open connection.
                     System.Threading.Thread.Sleep(1);

@@ -108,7 +108,7 @@ namespace VELSATO.Tests
                 Call(form, "btnGetSerialnumber_Click");
                 Call(form, "btnGetMAC_Click");
                 // The user ticks an extended configuration bit; closing writes it to the printer too.
-                CheckBox bit3 = (CheckBox)Get<EP_DefinitionBitsExt>(form, "frmConfigurarionExt").Controls[3];
+                CheckBox bit3 = (CheckBox)Get<EP_DefinitionBitsExt>(form, "eP_DefinitionBitsExt").Controls[3];
                 bit3.Checked = !bit3.Checked;
                 Get<ComboBox>(form, "cmbCustomer").SelectedItem = Get<ComboBox>(form, "cmbCustomer").Items.Cast<Customer>().First(c => c.ID == customer);
                 Assert.Equal("Printer has been registered successfully", Click(form, "btnRegisterPrinter_Click"));
@@ -210,7 +210,7 @@ namespace VELSATO.Tests
                 label.PrintController = preview;
                 label.Print();
                 pages = preview.GetPreviewPageInfo();
-                Assert.Equal("T" + Run + "L", label.SerialNunber);
+                Assert.Equal("T" + Run + "L", label.SerialNumber);
             });
             Assert.Single(pages);
         }
