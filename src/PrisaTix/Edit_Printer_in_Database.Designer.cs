@@ -39,7 +39,7 @@ namespace PrisaTix
             this.txtPrinterID = new System.Windows.Forms.TextBox();
             this.lblNeverChanges1 = new System.Windows.Forms.Label();
             this.cmbCustomername = new System.Windows.Forms.ComboBox();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.grpEditPrinter = new System.Windows.Forms.GroupBox();
             this.btnPrintLabel = new System.Windows.Forms.Button();
             this.btnAddCustomer = new System.Windows.Forms.Button();
             this.dlgLabelPreview = new System.Windows.Forms.PrintPreviewDialog();
@@ -59,7 +59,7 @@ namespace PrisaTix
             this.eP_DefinitionBits = new EP_DefinitionBits();
             this.txtMaterialType = new System.Windows.Forms.TextBox();
             this.label7 = new System.Windows.Forms.Label();
-            this.groupBox1.SuspendLayout();
+            this.grpEditPrinter.SuspendLayout();
             this.SuspendLayout();
             // 
             // lblNeverChanges2
@@ -268,55 +268,55 @@ namespace PrisaTix
             this.cmbCustomername.Size = new System.Drawing.Size( 121, 21 );
             this.cmbCustomername.TabIndex = 35;
             // 
-            // groupBox1
+            // grpEditPrinter
             // 
-            this.groupBox1.Controls.Add( this.txtMaterialType );
-            this.groupBox1.Controls.Add( this.label7 );
-            this.groupBox1.Controls.Add( this.numUserPrintEnergyOffset );
-            this.groupBox1.Controls.Add( this.label6 );
-            this.groupBox1.Controls.Add( this.numPrintPositionOffset );
-            this.groupBox1.Controls.Add( this.label5 );
-            this.groupBox1.Controls.Add( this.numHeadPositionOffset );
-            this.groupBox1.Controls.Add( this.label4 );
-            this.groupBox1.Controls.Add( this.numPrintHeadOffset );
-            this.groupBox1.Controls.Add( this.label3 );
-            this.groupBox1.Controls.Add( this.numCardPositionOffsetFactory );
-            this.groupBox1.Controls.Add( this.label2 );
-            this.groupBox1.Controls.Add( this.numPrintEnergyOffsetFactory );
-            this.groupBox1.Controls.Add( this.label1 );
-            this.groupBox1.Controls.Add( this.eP_DefinitionBitsExt );
-            this.groupBox1.Controls.Add( this.btnPrintLabel );
-            this.groupBox1.Controls.Add( this.btnAddCustomer );
-            this.groupBox1.Controls.Add( this.eP_DefinitionBits );
-            this.groupBox1.Controls.Add( this.cmbCustomername );
-            this.groupBox1.Controls.Add( this.txtPrinterID );
-            this.groupBox1.Controls.Add( this.rdbtnlngMAC );
-            this.groupBox1.Controls.Add( this.lblNeverChanges1 );
-            this.groupBox1.Controls.Add( this.rdbtnMACAdress );
-            this.groupBox1.Controls.Add( this.txtSerialnumber );
-            this.groupBox1.Controls.Add( this.btnSave );
-            this.groupBox1.Controls.Add( this.lblNeverChanges2 );
-            this.groupBox1.Controls.Add( this.lblNeverChanges13 );
-            this.groupBox1.Controls.Add( this.txtConfigBits );
-            this.groupBox1.Controls.Add( this.date_prodDate );
-            this.groupBox1.Controls.Add( this.lblNeverChanges3 );
-            this.groupBox1.Controls.Add( this.lblNeverChanges10 );
-            this.groupBox1.Controls.Add( this.cmbInternalOption );
-            this.groupBox1.Controls.Add( this.txtlngMAC );
-            this.groupBox1.Controls.Add( this.lblNeverChanges4 );
-            this.groupBox1.Controls.Add( this.lblNeverChanges14 );
-            this.groupBox1.Controls.Add( this.txtMemo );
-            this.groupBox1.Controls.Add( this.txtMAC );
-            this.groupBox1.Controls.Add( this.lblNeverChanges5 );
-            this.groupBox1.Controls.Add( this.lblProdDate );
-            this.groupBox1.Controls.Add( this.txtFirmware );
-            this.groupBox1.Controls.Add( this.lblNeverChanges6 );
-            this.groupBox1.Location = new System.Drawing.Point( 12, 12 );
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size( 643, 440 );
-            this.groupBox1.TabIndex = 36;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Edit Printer";
+            this.grpEditPrinter.Controls.Add( this.txtMaterialType );
+            this.grpEditPrinter.Controls.Add( this.label7 );
+            this.grpEditPrinter.Controls.Add( this.numUserPrintEnergyOffset );
+            this.grpEditPrinter.Controls.Add( this.label6 );
+            this.grpEditPrinter.Controls.Add( this.numPrintPositionOffset );
+            this.grpEditPrinter.Controls.Add( this.label5 );
+            this.grpEditPrinter.Controls.Add( this.numHeadPositionOffset );
+            this.grpEditPrinter.Controls.Add( this.label4 );
+            this.grpEditPrinter.Controls.Add( this.numPrintHeadOffset );
+            this.grpEditPrinter.Controls.Add( this.label3 );
+            this.grpEditPrinter.Controls.Add( this.numCardPositionOffsetFactory );
+            this.grpEditPrinter.Controls.Add( this.label2 );
+            this.grpEditPrinter.Controls.Add( this.numPrintEnergyOffsetFactory );
+            this.grpEditPrinter.Controls.Add( this.label1 );
+            this.grpEditPrinter.Controls.Add( this.eP_DefinitionBitsExt );
+            this.grpEditPrinter.Controls.Add( this.btnPrintLabel );
+            this.grpEditPrinter.Controls.Add( this.btnAddCustomer );
+            this.grpEditPrinter.Controls.Add( this.eP_DefinitionBits );
+            this.grpEditPrinter.Controls.Add( this.cmbCustomername );
+            this.grpEditPrinter.Controls.Add( this.txtPrinterID );
+            this.grpEditPrinter.Controls.Add( this.rdbtnlngMAC );
+            this.grpEditPrinter.Controls.Add( this.lblNeverChanges1 );
+            this.grpEditPrinter.Controls.Add( this.rdbtnMACAdress );
+            this.grpEditPrinter.Controls.Add( this.txtSerialnumber );
+            this.grpEditPrinter.Controls.Add( this.btnSave );
+            this.grpEditPrinter.Controls.Add( this.lblNeverChanges2 );
+            this.grpEditPrinter.Controls.Add( this.lblNeverChanges13 );
+            this.grpEditPrinter.Controls.Add( this.txtConfigBits );
+            this.grpEditPrinter.Controls.Add( this.date_prodDate );
+            this.grpEditPrinter.Controls.Add( this.lblNeverChanges3 );
+            this.grpEditPrinter.Controls.Add( this.lblNeverChanges10 );
+            this.grpEditPrinter.Controls.Add( this.cmbInternalOption );
+            this.grpEditPrinter.Controls.Add( this.txtlngMAC );
+            this.grpEditPrinter.Controls.Add( this.lblNeverChanges4 );
+            this.grpEditPrinter.Controls.Add( this.lblNeverChanges14 );
+            this.grpEditPrinter.Controls.Add( this.txtMemo );
+            this.grpEditPrinter.Controls.Add( this.txtMAC );
+            this.grpEditPrinter.Controls.Add( this.lblNeverChanges5 );
+            this.grpEditPrinter.Controls.Add( this.lblProdDate );
+            this.grpEditPrinter.Controls.Add( this.txtFirmware );
+            this.grpEditPrinter.Controls.Add( this.lblNeverChanges6 );
+            this.grpEditPrinter.Location = new System.Drawing.Point( 12, 12 );
+            this.grpEditPrinter.Name = "grpEditPrinter";
+            this.grpEditPrinter.Size = new System.Drawing.Size( 643, 440 );
+            this.grpEditPrinter.TabIndex = 36;
+            this.grpEditPrinter.TabStop = false;
+            this.grpEditPrinter.Text = "Edit Printer";
             // 
             // btnPrintLabel
             // 
@@ -501,13 +501,13 @@ namespace PrisaTix
             this.AutoScaleDimensions = new System.Drawing.SizeF( 6F, 13F );
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size( 662, 464 );
-            this.Controls.Add( this.groupBox1 );
+            this.Controls.Add( this.grpEditPrinter );
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "Edit_Printer_in_Database";
             this.Text = "Edit Printer";
             this.Load += new System.EventHandler( this.Edit_Printer_in_Database_Load );
-            this.groupBox1.ResumeLayout( false );
-            this.groupBox1.PerformLayout();
+            this.grpEditPrinter.ResumeLayout( false );
+            this.grpEditPrinter.PerformLayout();
             this.ResumeLayout( false );
         }
 
@@ -535,7 +535,7 @@ namespace PrisaTix
         private System.Windows.Forms.TextBox txtPrinterID;
         private System.Windows.Forms.Label lblNeverChanges1;
         private System.Windows.Forms.ComboBox cmbCustomername;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox grpEditPrinter;
         private System.Windows.Forms.Button btnAddCustomer;
         private System.Windows.Forms.Button btnPrintLabel;
         private System.Windows.Forms.PrintPreviewDialog dlgLabelPreview;

@@ -30,7 +30,7 @@ namespace PrisaTix
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RegisterPrinter2Db));
             this.btnRegisterPrinter = new System.Windows.Forms.Button();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.grpSummary = new System.Windows.Forms.GroupBox();
             this.lblPrinterValues = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.dtProductionDate = new System.Windows.Forms.DateTimePicker();
@@ -40,7 +40,7 @@ namespace PrisaTix
             this.btnGetMAC = new System.Windows.Forms.Button();
             this.cmbCustomer = new System.Windows.Forms.ComboBox();
             this.btnAddCustomer = new System.Windows.Forms.Button();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.grpConnectedPrinter = new System.Windows.Forms.GroupBox();
             this.eP_DefinitionBitsExt = new PrisaTix.EP_DefinitionBitsExt();
             this.btnAddMACRange = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
@@ -51,15 +51,15 @@ namespace PrisaTix
             this.cmbInternalOption = new System.Windows.Forms.ComboBox();
             this.label4 = new System.Windows.Forms.Label();
             this.btnGetSerialnumber = new System.Windows.Forms.Button();
-            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.grpPrinterInDatabase = new System.Windows.Forms.GroupBox();
             this.lstPrinterInDatabase = new System.Windows.Forms.ListView();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnUpdatePrinter = new System.Windows.Forms.Button();
             this.btnPrintLabel = new System.Windows.Forms.Button();
             this.dlgLabelPreview = new System.Windows.Forms.PrintPreviewDialog();
-            this.groupBox1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
-            this.groupBox3.SuspendLayout();
+            this.grpSummary.SuspendLayout();
+            this.grpConnectedPrinter.SuspendLayout();
+            this.grpPrinterInDatabase.SuspendLayout();
             this.SuspendLayout();
             // 
             // btnRegisterPrinter
@@ -72,15 +72,15 @@ namespace PrisaTix
             this.btnRegisterPrinter.UseVisualStyleBackColor = true;
             this.btnRegisterPrinter.Click += new System.EventHandler(this.btnRegisterPrinter_Click);
             // 
-            // groupBox1
+            // grpSummary
             // 
-            this.groupBox1.Controls.Add(this.lblPrinterValues);
-            this.groupBox1.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox1.Location = new System.Drawing.Point(115, 350);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(563, 152);
-            this.groupBox1.TabIndex = 2;
-            this.groupBox1.TabStop = false;
+            this.grpSummary.Controls.Add(this.lblPrinterValues);
+            this.grpSummary.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.grpSummary.Location = new System.Drawing.Point(115, 350);
+            this.grpSummary.Name = "grpSummary";
+            this.grpSummary.Size = new System.Drawing.Size(563, 152);
+            this.grpSummary.TabIndex = 2;
+            this.grpSummary.TabStop = false;
             // 
             // lblPrinterValues
             // 
@@ -168,34 +168,34 @@ namespace PrisaTix
             this.btnAddCustomer.UseVisualStyleBackColor = true;
             this.btnAddCustomer.Click += new System.EventHandler(this.btnAddCustomer_Click);
             // 
-            // groupBox2
+            // grpConnectedPrinter
             // 
-            this.groupBox2.Controls.Add(this.eP_DefinitionBitsExt);
-            this.groupBox2.Controls.Add(this.btnAddMACRange);
-            this.groupBox2.Controls.Add(this.label8);
-            this.groupBox2.Controls.Add(this.label7);
-            this.groupBox2.Controls.Add(this.label6);
-            this.groupBox2.Controls.Add(this.label5);
-            this.groupBox2.Controls.Add(this.eP_DefinitionBits);
-            this.groupBox2.Controls.Add(this.cmbInternalOption);
-            this.groupBox2.Controls.Add(this.label4);
-            this.groupBox2.Controls.Add(this.btnGetSerialnumber);
-            this.groupBox2.Controls.Add(this.btnAddCustomer);
-            this.groupBox2.Controls.Add(this.cmbCustomer);
-            this.groupBox2.Controls.Add(this.label3);
-            this.groupBox2.Controls.Add(this.btnGetMAC);
-            this.groupBox2.Controls.Add(this.txtMemo);
-            this.groupBox2.Controls.Add(this.label2);
-            this.groupBox2.Controls.Add(this.dtProductionDate);
-            this.groupBox2.Controls.Add(this.label1);
-            this.groupBox2.Controls.Add(this.groupBox1);
-            this.groupBox2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox2.Location = new System.Drawing.Point(18, 12);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(683, 508);
-            this.groupBox2.TabIndex = 13;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Connected Printer";
+            this.grpConnectedPrinter.Controls.Add(this.eP_DefinitionBitsExt);
+            this.grpConnectedPrinter.Controls.Add(this.btnAddMACRange);
+            this.grpConnectedPrinter.Controls.Add(this.label8);
+            this.grpConnectedPrinter.Controls.Add(this.label7);
+            this.grpConnectedPrinter.Controls.Add(this.label6);
+            this.grpConnectedPrinter.Controls.Add(this.label5);
+            this.grpConnectedPrinter.Controls.Add(this.eP_DefinitionBits);
+            this.grpConnectedPrinter.Controls.Add(this.cmbInternalOption);
+            this.grpConnectedPrinter.Controls.Add(this.label4);
+            this.grpConnectedPrinter.Controls.Add(this.btnGetSerialnumber);
+            this.grpConnectedPrinter.Controls.Add(this.btnAddCustomer);
+            this.grpConnectedPrinter.Controls.Add(this.cmbCustomer);
+            this.grpConnectedPrinter.Controls.Add(this.label3);
+            this.grpConnectedPrinter.Controls.Add(this.btnGetMAC);
+            this.grpConnectedPrinter.Controls.Add(this.txtMemo);
+            this.grpConnectedPrinter.Controls.Add(this.label2);
+            this.grpConnectedPrinter.Controls.Add(this.dtProductionDate);
+            this.grpConnectedPrinter.Controls.Add(this.label1);
+            this.grpConnectedPrinter.Controls.Add(this.grpSummary);
+            this.grpConnectedPrinter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.grpConnectedPrinter.Location = new System.Drawing.Point(18, 12);
+            this.grpConnectedPrinter.Name = "grpConnectedPrinter";
+            this.grpConnectedPrinter.Size = new System.Drawing.Size(683, 508);
+            this.grpConnectedPrinter.TabIndex = 13;
+            this.grpConnectedPrinter.TabStop = false;
+            this.grpConnectedPrinter.Text = "Connected Printer";
             // 
             // eP_DefinitionBitsExt
             // 
@@ -300,16 +300,16 @@ namespace PrisaTix
             this.btnGetSerialnumber.UseVisualStyleBackColor = true;
             this.btnGetSerialnumber.Click += new System.EventHandler(this.btnGetSerialnumber_Click);
             // 
-            // groupBox3
+            // grpPrinterInDatabase
             // 
-            this.groupBox3.Controls.Add(this.lstPrinterInDatabase);
-            this.groupBox3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox3.Location = new System.Drawing.Point(18, 526);
-            this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(683, 79);
-            this.groupBox3.TabIndex = 14;
-            this.groupBox3.TabStop = false;
-            this.groupBox3.Text = "Printer in Database";
+            this.grpPrinterInDatabase.Controls.Add(this.lstPrinterInDatabase);
+            this.grpPrinterInDatabase.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.grpPrinterInDatabase.Location = new System.Drawing.Point(18, 526);
+            this.grpPrinterInDatabase.Name = "grpPrinterInDatabase";
+            this.grpPrinterInDatabase.Size = new System.Drawing.Size(683, 79);
+            this.grpPrinterInDatabase.TabIndex = 14;
+            this.grpPrinterInDatabase.TabStop = false;
+            this.grpPrinterInDatabase.Text = "Printer in Database";
             // 
             // lstPrinterInDatabase
             // 
@@ -369,8 +369,8 @@ namespace PrisaTix
             this.Controls.Add(this.btnPrintLabel);
             this.Controls.Add(this.btnUpdatePrinter);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.groupBox3);
-            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.grpPrinterInDatabase);
+            this.Controls.Add(this.grpConnectedPrinter);
             this.Controls.Add(this.btnRegisterPrinter);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -379,10 +379,10 @@ namespace PrisaTix
             this.Text = "Register Printer in [DRALEFEN-U] Database";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.RegisterPrinter2Db_FormClosed);
             this.Load += new System.EventHandler(this.RegisterPrinter2Db_Load);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
-            this.groupBox3.ResumeLayout(false);
+            this.grpSummary.ResumeLayout(false);
+            this.grpConnectedPrinter.ResumeLayout(false);
+            this.grpConnectedPrinter.PerformLayout();
+            this.grpPrinterInDatabase.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
@@ -390,7 +390,7 @@ namespace PrisaTix
         #endregion
 
         private System.Windows.Forms.Button btnRegisterPrinter;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox grpSummary;
         private System.Windows.Forms.Label lblPrinterValues;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.DateTimePicker dtProductionDate;
@@ -400,8 +400,8 @@ namespace PrisaTix
         private System.Windows.Forms.Button btnGetMAC;
         private System.Windows.Forms.ComboBox cmbCustomer;
         private System.Windows.Forms.Button btnAddCustomer;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.GroupBox grpConnectedPrinter;
+        private System.Windows.Forms.GroupBox grpPrinterInDatabase;
         private System.Windows.Forms.ListView lstPrinterInDatabase;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnGetSerialnumber;

@@ -155,7 +155,7 @@ namespace PrisaTix
             // again. During load this returns early until both combo boxes are filled.
             if (_bfInit == true) return;
 
-            // The summary label inherits Courier New from groupBox1, and the padding only lines up
+            // The summary label inherits Courier New from grpSummary, and the padding only lines up
             // because that font is monospaced.
             int[] TabPos = new int[] { 0, 30 };
 

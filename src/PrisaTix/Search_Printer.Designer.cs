@@ -44,8 +44,8 @@ namespace PrisaTix
             this.cmbOrderBy3 = new System.Windows.Forms.ComboBox();
             this.cmbOrderAscDesc1 = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.grpConditions = new System.Windows.Forms.GroupBox();
+            this.grpOrderBy = new System.Windows.Forms.GroupBox();
             this.cmbOrderAscDesc5 = new System.Windows.Forms.ComboBox();
             this.cmbOrderAscDesc4 = new System.Windows.Forms.ComboBox();
             this.cmbOrderAscDesc3 = new System.Windows.Forms.ComboBox();
@@ -53,13 +53,13 @@ namespace PrisaTix
             this.cmbOrderBy4 = new System.Windows.Forms.ComboBox();
             this.cmbOrderBy5 = new System.Windows.Forms.ComboBox();
             this.nmrOrderby = new System.Windows.Forms.NumericUpDown();
-            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.grpColumns = new System.Windows.Forms.GroupBox();
             this.chklstSelColumns = new System.Windows.Forms.CheckedListBox();
             ((System.ComponentModel.ISupportInitialize)(this.nmrcond)).BeginInit();
-            this.groupBox1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
+            this.grpConditions.SuspendLayout();
+            this.grpOrderBy.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nmrOrderby)).BeginInit();
-            this.groupBox3.SuspendLayout();
+            this.grpColumns.SuspendLayout();
             this.SuspendLayout();
             // 
             // cmbColumn1
@@ -354,57 +354,57 @@ namespace PrisaTix
             this.label1.TabIndex = 33;
             this.label1.Text = "Number of Columns to Order by:";
             // 
-            // groupBox1
+            // grpConditions
             // 
-            this.groupBox1.Controls.Add(this.lblCond5);
-            this.groupBox1.Controls.Add(this.cmbColumn1);
-            this.groupBox1.Controls.Add(this.lblCond1);
-            this.groupBox1.Controls.Add(this.cmbOperand1);
-            this.groupBox1.Controls.Add(this.txtValue1);
-            this.groupBox1.Controls.Add(this.cmbColumn2);
-            this.groupBox1.Controls.Add(this.lblneverchanges1);
-            this.groupBox1.Controls.Add(this.lblCond2);
-            this.groupBox1.Controls.Add(this.nmrcond);
-            this.groupBox1.Controls.Add(this.cmbOperand2);
-            this.groupBox1.Controls.Add(this.txtValue5);
-            this.groupBox1.Controls.Add(this.txtValue2);
-            this.groupBox1.Controls.Add(this.cmbOperand5);
-            this.groupBox1.Controls.Add(this.cmbColumn3);
-            this.groupBox1.Controls.Add(this.lblCond3);
-            this.groupBox1.Controls.Add(this.cmbColumn5);
-            this.groupBox1.Controls.Add(this.cmbOperand3);
-            this.groupBox1.Controls.Add(this.txtValue4);
-            this.groupBox1.Controls.Add(this.txtValue3);
-            this.groupBox1.Controls.Add(this.cmbOperand4);
-            this.groupBox1.Controls.Add(this.cmbColumn4);
-            this.groupBox1.Controls.Add(this.lblCond4);
-            this.groupBox1.Location = new System.Drawing.Point(22, 19);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(458, 196);
-            this.groupBox1.TabIndex = 34;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Search for:";
+            this.grpConditions.Controls.Add(this.lblCond5);
+            this.grpConditions.Controls.Add(this.cmbColumn1);
+            this.grpConditions.Controls.Add(this.lblCond1);
+            this.grpConditions.Controls.Add(this.cmbOperand1);
+            this.grpConditions.Controls.Add(this.txtValue1);
+            this.grpConditions.Controls.Add(this.cmbColumn2);
+            this.grpConditions.Controls.Add(this.lblneverchanges1);
+            this.grpConditions.Controls.Add(this.lblCond2);
+            this.grpConditions.Controls.Add(this.nmrcond);
+            this.grpConditions.Controls.Add(this.cmbOperand2);
+            this.grpConditions.Controls.Add(this.txtValue5);
+            this.grpConditions.Controls.Add(this.txtValue2);
+            this.grpConditions.Controls.Add(this.cmbOperand5);
+            this.grpConditions.Controls.Add(this.cmbColumn3);
+            this.grpConditions.Controls.Add(this.lblCond3);
+            this.grpConditions.Controls.Add(this.cmbColumn5);
+            this.grpConditions.Controls.Add(this.cmbOperand3);
+            this.grpConditions.Controls.Add(this.txtValue4);
+            this.grpConditions.Controls.Add(this.txtValue3);
+            this.grpConditions.Controls.Add(this.cmbOperand4);
+            this.grpConditions.Controls.Add(this.cmbColumn4);
+            this.grpConditions.Controls.Add(this.lblCond4);
+            this.grpConditions.Location = new System.Drawing.Point(22, 19);
+            this.grpConditions.Name = "grpConditions";
+            this.grpConditions.Size = new System.Drawing.Size(458, 196);
+            this.grpConditions.TabIndex = 34;
+            this.grpConditions.TabStop = false;
+            this.grpConditions.Text = "Search for:";
             // 
-            // groupBox2
+            // grpOrderBy
             // 
-            this.groupBox2.Controls.Add(this.cmbOrderAscDesc5);
-            this.groupBox2.Controls.Add(this.cmbOrderAscDesc4);
-            this.groupBox2.Controls.Add(this.cmbOrderAscDesc3);
-            this.groupBox2.Controls.Add(this.cmbOrderAscDesc2);
-            this.groupBox2.Controls.Add(this.cmbOrderBy4);
-            this.groupBox2.Controls.Add(this.cmbOrderBy5);
-            this.groupBox2.Controls.Add(this.nmrOrderby);
-            this.groupBox2.Controls.Add(this.label1);
-            this.groupBox2.Controls.Add(this.cmbOrderBy1);
-            this.groupBox2.Controls.Add(this.cmbOrderBy2);
-            this.groupBox2.Controls.Add(this.cmbOrderAscDesc1);
-            this.groupBox2.Controls.Add(this.cmbOrderBy3);
-            this.groupBox2.Location = new System.Drawing.Point(510, 19);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(258, 196);
-            this.groupBox2.TabIndex = 35;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Order by";
+            this.grpOrderBy.Controls.Add(this.cmbOrderAscDesc5);
+            this.grpOrderBy.Controls.Add(this.cmbOrderAscDesc4);
+            this.grpOrderBy.Controls.Add(this.cmbOrderAscDesc3);
+            this.grpOrderBy.Controls.Add(this.cmbOrderAscDesc2);
+            this.grpOrderBy.Controls.Add(this.cmbOrderBy4);
+            this.grpOrderBy.Controls.Add(this.cmbOrderBy5);
+            this.grpOrderBy.Controls.Add(this.nmrOrderby);
+            this.grpOrderBy.Controls.Add(this.label1);
+            this.grpOrderBy.Controls.Add(this.cmbOrderBy1);
+            this.grpOrderBy.Controls.Add(this.cmbOrderBy2);
+            this.grpOrderBy.Controls.Add(this.cmbOrderAscDesc1);
+            this.grpOrderBy.Controls.Add(this.cmbOrderBy3);
+            this.grpOrderBy.Location = new System.Drawing.Point(510, 19);
+            this.grpOrderBy.Name = "grpOrderBy";
+            this.grpOrderBy.Size = new System.Drawing.Size(258, 196);
+            this.grpOrderBy.TabIndex = 35;
+            this.grpOrderBy.TabStop = false;
+            this.grpOrderBy.Text = "Order by";
             // 
             // cmbOrderAscDesc5
             // 
@@ -501,15 +501,15 @@ namespace PrisaTix
             0});
             this.nmrOrderby.ValueChanged += new System.EventHandler(this.nmrOrderby_ValueChanged);
             // 
-            // groupBox3
+            // grpColumns
             // 
-            this.groupBox3.Controls.Add(this.chklstSelColumns);
-            this.groupBox3.Location = new System.Drawing.Point(775, 19);
-            this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(196, 196);
-            this.groupBox3.TabIndex = 36;
-            this.groupBox3.TabStop = false;
-            this.groupBox3.Text = "Columns to search in";
+            this.grpColumns.Controls.Add(this.chklstSelColumns);
+            this.grpColumns.Location = new System.Drawing.Point(775, 19);
+            this.grpColumns.Name = "grpColumns";
+            this.grpColumns.Size = new System.Drawing.Size(196, 196);
+            this.grpColumns.TabIndex = 36;
+            this.grpColumns.TabStop = false;
+            this.grpColumns.Text = "Columns to search in";
             // 
             // chklstSelColumns
             // 
@@ -526,9 +526,9 @@ namespace PrisaTix
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(983, 613);
-            this.Controls.Add(this.groupBox3);
-            this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.grpColumns);
+            this.Controls.Add(this.grpOrderBy);
+            this.Controls.Add(this.grpConditions);
             this.Controls.Add(this.lstResult);
             this.Controls.Add(this.btnSearch);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -539,12 +539,12 @@ namespace PrisaTix
             this.Load += new System.EventHandler(this.Search_Printer_Load);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Run_Search);
             ((System.ComponentModel.ISupportInitialize)(this.nmrcond)).EndInit();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
+            this.grpConditions.ResumeLayout(false);
+            this.grpConditions.PerformLayout();
+            this.grpOrderBy.ResumeLayout(false);
+            this.grpOrderBy.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nmrOrderby)).EndInit();
-            this.groupBox3.ResumeLayout(false);
+            this.grpColumns.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
@@ -578,8 +578,8 @@ namespace PrisaTix
         private System.Windows.Forms.ComboBox cmbOrderBy3;
         private System.Windows.Forms.ComboBox cmbOrderAscDesc1;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox grpConditions;
+        private System.Windows.Forms.GroupBox grpOrderBy;
         private System.Windows.Forms.ComboBox cmbOrderBy4;
         private System.Windows.Forms.ComboBox cmbOrderBy5;
         private System.Windows.Forms.NumericUpDown nmrOrderby;
@@ -587,7 +587,7 @@ namespace PrisaTix
         private System.Windows.Forms.ComboBox cmbOrderAscDesc4;
         private System.Windows.Forms.ComboBox cmbOrderAscDesc3;
         private System.Windows.Forms.ComboBox cmbOrderAscDesc2;
-        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.GroupBox grpColumns;
         private System.Windows.Forms.CheckedListBox chklstSelColumns;
     }
 }
