@@ -21,7 +21,7 @@ namespace PrisaTix
         /// 100..140, dashed lines at 110..116, 138 and 139, and letter rows at 120, 125, 130 and
         /// 135.
         /// </summary>
-        private void IntercardPrint1()
+        private void IntercardPrintText()
         {
             // && short-circuits, so InitPrintData is not sent when the feed fails.
             if ((printerDispatcher.Printer.FeedCardFromFrontSlot() == 0) && (printerDispatcher.Printer.InitPrintData() == 0))
@@ -58,10 +58,10 @@ namespace PrisaTix
         }
 
         /// <summary>
-        /// Uses the same band and chain as IntercardPrint1, but with two rows at offsets 25 and 30
+        /// Uses the same band and chain as IntercardPrintText, but with two rows at offsets 25 and 30
         /// and rotation always off, so chkRotateQuanenia has no effect here.
         /// </summary>
-        private void IntercardPrint2()
+        private void IntercardPrintHashes()
         {
             if ((printerDispatcher.Printer.FeedCardFromFrontSlot() == 0) && (printerDispatcher.Printer.InitPrintData() == 0))
             {
@@ -270,7 +270,7 @@ namespace PrisaTix
             DisableControls();
 
             printerDispatcher.Printer.WaitForAnswer = true;
-            // Needs an EasyPrinterComm, as in IntercardPrint1.
+            // Needs an EasyPrinterComm, as in IntercardPrintText.
             if ((printerDispatcher.Printer as EasyPrinterComm).SetEraseTemperatur(value) == 0)
             {
                 lblMsg.ForeColor = Color.Black;

@@ -981,13 +981,13 @@ namespace PrisaTix
             {
                 PrinterCommandToLog("Print Intercard TEXT to " + comPort.Port + "!");
 
-                IntercardPrint1();
+                IntercardPrintText();
             }
             else
             {
                 PrinterCommandToLog("Print Intercard ### to " + comPort.Port + "!");
 
-                IntercardPrint2();
+                IntercardPrintHashes();
             }
 
             EnableControls();
